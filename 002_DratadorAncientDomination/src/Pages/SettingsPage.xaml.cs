@@ -1,0 +1,90 @@
+using Android;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Provider;
+using Android.Speech;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+using Dratador.AncientDomination.Services;
+using Microsoft.Maui.Graphics;
+using Microsoft.Maui.Storage;
+using Microsoft.Maui.Platform;
+using AndroidX.Core.Content;
+using System;
+using System.Net.Http;
+using System.Net.Http.Json;
+
+namespace Dratador.AncientDomination.Pages;
+
+public partial class SettingsPage
+{
+    private const int SpeechToTextRequestCode = 42;
+
+    private async void OnEditNameIconTapped(object? sender, EventArgs e)
+    {
+        try
+        {
+            // Permission is asked first, so the microphone prompt appears even when recognition
+            // then proves unavailable.
+            await RequestRecordAudioPermissionOnUiThreadAsync();
+
+            if (!SpeechRecognizer.IsRecognitionAvailable(Android.App.Application.Context))
+            {
+                await DisplayAlertAsync("خطا", "سرویس تبدیل صدا به متن روی این دستگاه در دسترس نیست.", "باشه");
+                return;
+            }
+
+            var intent = new Intent(RecognizerIntent.ActionRecognizeSpeech);
+            intent.PutExtra(RecognizerIntent.ExtraLanguageModel, RecognizerIntent.LanguageModelFreeForm);
+            intent.PutExtra(RecognizerIntent.ExtraLanguage, "fa-IR");
+            intent.PutExtra(RecognizerIntent.ExtraPrompt, "نام جدید خود را بگویید...");
+
+            // The recognized text returns through ActivityResultHelper.ProcessActivityResult under
+            // this request code. With no current activity nothing starts and no error is shown.
+            Microsoft.Maui.ApplicationModel.Platform.CurrentActivity?.StartActivityForResult(intent, SpeechToTextRequestCode);
+        }
+        catch (Exception ex)
+        {
+            Log.Error("HG_MAUI", $"Error starting name recognizer: {ex.Message}");
+            await DisplayAlertAsync("خطا", "خطا در فعال\u200Cسازی میکروفون: " + ex.Message, "باشه");
+        }
+    }
+}
+
+#region ProcessActivityResultClass
+
+public static class ActivityResultHelper
+{
+    public static void ProcessActivityResult(SettingsPage page, int requestCode, int resultCode, Intent? data)
+    {
+        // 42 must equal SpeechToTextRequestCode.
+        if (requestCode == 42) // SpeechToText
+        {
+            // -1 is Activity Result.Ok. A cancelled recognition or a null intent is dropped
+            // without feedback.
+            if (resultCode == -1 && data != null) // Result.Ok
+            {
+                var matches = data.GetStringArrayListExtra(RecognizerIntent.ExtraResults);
+                if (matches != null && matches.Count > 0)
+                {
+                    // Only the first candidate is used; a null or empty list leaves the name
+                    // unchanged.
+                    var spokenText = matches[0];
+                    _ = page.HandleSpeechResultAsync(spokenText);
+                }
+            }
+        }
+        else if (requestCode == 43) // PickImage
+        {
+            if (resultCode == -1 && data?.Data != null) // Result.Ok
+            {
+                var uri = data.Data;
+                _ = page.HandleImagePickResultAsync(uri);
+            }
+        }
+    }
+}
+
+#endregion

@@ -1,0 +1,10 @@
+namespace Dratador.AncientDomination.Common;
+
+/// <summary>
+/// Selects an engine through IAiDecisionEngineFactory.
+/// </summary>
+public enum AiScenario
+{
+    Standard,
+    CapitalRush
+}
