@@ -1,13 +1,19 @@
 namespace Dratador.AncientDomination.Common;
 
 /// <summary>
-/// Lifecycle of a chest slot.
+/// Lifecycle of a chest slot: progresses from Locked to Unlocking to ReadyToOpen.
 /// </summary>
 public enum ChestStatus
 {
+    Locked,       // Waiting (Not unlocked/timer not started)
+    Unlocking,    // Timer is running
+    ReadyToOpen,  // Ready to collect
     Empty,    // Empty slot
-    Waiting,  // Waiting (Not unlocked/timer not started)
-    Opening,  // Timer is running
-    Ready,    // Ready to collect
-    Referral  // Friend invitation requirement active
+    Referral, // Friend invitation requirement active
+    Waiting = Locked,
+    Closed = Locked,
+    Live = Locked,
+    Opening = Unlocking,
+    Ready = ReadyToOpen,
+    Claimable = ReadyToOpen
 }

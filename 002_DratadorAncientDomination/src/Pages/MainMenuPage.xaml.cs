@@ -309,7 +309,7 @@ public partial class MainMenuPage : ContentPage
                 if (param is ChestViewModel chestVM && chestVM.HasChest)
                 {
                     // READY (0) -> Server Start Unlock (Mission 12)
-                    if (chestVM.Chest.Status == ChestStatus.Ready)
+                    if (chestVM.Chest.Status == ChestStatus.Locked)
                     {
                         // Check if any chest is currently UNLOCKING or CLAIMABLE
                         if (Chests.Any(c => c.HasChest && (c.Chest.Status == ChestStatus.Unlocking || c.Chest.Status == ChestStatus.Claimable)))
