@@ -1,7 +1,3 @@
-using Dratador.AncientDomination.Assets;
-using Dratador.AncientDomination.Licences;
-using Dratador.AncientDomination.ModuleControlServices;
-using Dratador.AncientDomination.Popups;
 using Dratador.AncientDomination.ViewModels;
 
 namespace Dratador.AncientDomination.Pages;

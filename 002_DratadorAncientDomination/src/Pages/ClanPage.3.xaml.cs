@@ -152,18 +152,5 @@ public partial class ClanPage : ContentPage
             card.Content = row;
             return card;
         }
-
-        /// <summary>
-        /// Page resources win over application resources for the same key. Returns null when
-        /// neither has the key.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            if (OwnerPage != null && OwnerPage.Resources.TryGetValue(key, out var value))
-                return value;
-            if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            return null;
-        }
     }
 }

@@ -90,24 +90,6 @@ namespace Dratador.AncientDomination.Pages
                 card.Content = grid;
                 return card;
             }
-
-            private object FindResource(string key)
-            {
-                // Searched nearest to farthest, so a key defined closer to the card wins;
-                // application resources are checked only after all of these.
-                var ancestors = new object[] { collectionView1, verticalStackLayout21, scrollView2, grid3, grid13, border46, grid14, grid16, __root };
-                foreach (var ancestor in ancestors)
-                {
-                    if (ancestor is VisualElement element && element.Resources != null && element.Resources.TryGetValue(key, out var value))
-                        return value;
-                }
-
-                if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out var applicationValue))
-                    return applicationValue;
-
-                // A missing key fails while the card is built, not later when it is drawn.
-                throw new KeyNotFoundException($"StaticResource not found for key {key}");
-            }
         }
     }
 }

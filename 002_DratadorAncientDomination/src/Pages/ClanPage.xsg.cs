@@ -118,23 +118,6 @@ namespace Dratador.AncientDomination.Pages {
 			border46.SetValue(global::Microsoft.Maui.Controls.Border.ContentProperty, grid13);
 			return border46;
     }
-
-    /// <summary>
-    /// Looks up a resource by key, first in the owner page's dictionary and then in the
-    /// application's, so a page-level entry hides an application entry with the same key. Returns
-    /// null when neither has the key or neither is available, and callers pass that null straight
-    /// into the property they set.
-    /// </summary>
-    private object FindResource(string key)
-    {
-			if (OwnerPage != null && OwnerPage.Resources.TryGetValue(key, out var value))
-				return value;
-			// The null-conditional yields null when there is no current application; comparing
-			// with true treats that the same as a missing key.
-			if (global::Microsoft.Maui.Controls.Application.Current?.Resources.TryGetValue(key, out value) == true)
-				return value;
-			return null;
-    }
     }
 	}
 }

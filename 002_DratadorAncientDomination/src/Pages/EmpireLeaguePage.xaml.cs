@@ -8,9 +8,9 @@ public partial class EmpireLeaguePage : ContentPage
 	/// <summary>
 	/// Defaults to the shared localization instance.
 	/// </summary>
-	public EmpireLeaguePage(ServerConnection service) : this(service, LocalizationManager.Instance) { }
+	public EmpireLeaguePage(GameApiClient service) : this(service, LocalizationManager.Instance) { }
 
-	public EmpireLeaguePage(ServerConnection service, LocalizationManager localization)
+	public EmpireLeaguePage(GameApiClient service, LocalizationManager localization)
 	{
 		_vm = new EmpireLeagueViewModel(service, localization);
 		BindingContext = _vm;

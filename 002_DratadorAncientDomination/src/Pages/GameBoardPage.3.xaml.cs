@@ -1,14 +1,12 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Dratador.AncientDomination.Common;
-using Dratador.AncientDomination.Common.DTOs;
 using Dratador.AncientDomination.Helpers;
 using Dratador.AncientDomination.Services;
 using Dratador.AncientDomination.State;
 using System.Linq;
 using SkiaSharp;
 using PointF = Microsoft.Maui.Graphics.PointF;
-using Dratador.AncientDomination.Hubs;
 
 namespace Dratador.AncientDomination.Pages;
 

@@ -1,7 +1,5 @@
 using Dratador.AncientDomination.Common;
-using Dratador.AncientDomination.Components;
 using Dratador.AncientDomination.Helpers;
-using Dratador.AncientDomination.Partials;
 using Dratador.AncientDomination.Services;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Maui;
@@ -18,7 +16,6 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using static Dratador.AncientDomination.Common.ApiModels;
 
 namespace Dratador.AncientDomination.Pages;
 

@@ -10,11 +10,7 @@ using Microsoft.Maui.Layouts;
 using SkiaSharp;
 using SkiaSharp.Views.Maui;
 using SkiaSharp.Views.Maui.Controls;
-using SkiaSharp.Views.Maui.Skia;
 using Dratador.AncientDomination.Common;
-using Dratador.AncientDomination.Common.Dtos;
-using Dratador.AncientDomination.Core;
-using Dratador.AncientDomination.Core.Analytics;
 using Dratador.AncientDomination.Helpers;
 using Dratador.AncientDomination.Models;
 using Dratador.AncientDomination.Services;
@@ -22,6 +18,7 @@ using Dratador.AncientDomination.Services;
 [QueryProperty(nameof(GameId), "gameId")]
 public partial class GameBoardPage : ContentPage
 {
+    public string? GameId { get; set; }
     private async void ShowEndGameModal(bool isWin, int coinsEarned, int scoreEarned)
     {
         // Wait briefly to ensure all final game logs are loaded

@@ -1,7 +1,6 @@
 using Dratador.AncientDomination.Common;
 using Dratador.AncientDomination.Helpers;
 using Dratador.AncientDomination.Services;
-using Dratador.AncientDomination.Popups;
 using Microsoft.Maui;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
@@ -14,8 +13,7 @@ using System.IO;
 using System.Text.Json;
 using System;
 using System.Threading.Tasks;
-using Dratador.AncientDomination.Common.Generals;
-using Microsoft.Maui.Shapes;   // برای استفاده از RoundRectangle
+using RoundRectangle = Microsoft.Maui.Controls.Shapes.RoundRectangle;   // برای استفاده از RoundRectangle
 
 using System.Linq; // برای عملیات لیست
 using Microsoft.Maui.Graphics;

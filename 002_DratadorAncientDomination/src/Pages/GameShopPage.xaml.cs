@@ -5,7 +5,6 @@ using Com.Miralia.Sdk;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Threading;
-using Android.Content;
 using System.Threading.Tasks;
 using Dratador.AncientDomination;
 

@@ -5,7 +5,6 @@ using Microsoft.Maui.Graphics;
 namespace Dratador.AncientDomination.Pages;
 
 using Dratador.AncientDomination.ViewModels;
-using Dratador.AncientDomination.Components;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using System.Threading.Tasks;
@@ -66,7 +65,7 @@ public partial class MainMenuPage : ContentPage
 		}
 	}
 }
-public class ChestViewModel : ObservableObject
+public partial class ChestViewModel : ObservableObject
 {
     private Common.Chest? _chest;
 

@@ -2,7 +2,6 @@
 
 namespace Dratador.AncientDomination.Pages;
 
-[global::Microsoft.Maui.Controls.Xaml.XamlFilePathAttribute("Pages\\SettingsPage.xaml")]
 [global::Microsoft.Maui.Controls.Xaml.XamlCompilationAttribute(global::Microsoft.Maui.Controls.Xaml.XamlCompilationOptions.Skip)]
 public partial class SettingsPage : global::Microsoft.Maui.Controls.ContentPage
 {

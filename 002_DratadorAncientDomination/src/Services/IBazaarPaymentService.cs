@@ -1,6 +1,3 @@
-using Android.App;
-using Android.Content;
-using Android.OS;
 using Dratador.AncientDomination.Common;
 using Dratador.AncientDomination.Models;
 using System.Threading.Tasks.Sources;

@@ -1,8 +1,4 @@
 using Dratador.AncientDomination.Common;
-using Dratador.AncientDomination.Database;
-using Dratador.AncientDomination.Database.Model;
-using Dratador.AncientDomination.Resources.Strings;
-using Dratador.AncientDomination.Tools;
 using Dratador.AncientDomination.ViewModels;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;

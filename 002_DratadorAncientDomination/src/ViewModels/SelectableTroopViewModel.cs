@@ -1,4 +1,3 @@
-using Dratador.AncientDomination.Common.Transfer.Offline;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using System;

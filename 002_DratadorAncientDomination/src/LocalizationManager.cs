@@ -1,0 +1,6 @@
+namespace Dratador.AncientDomination;
+
+public class LocalizationManager
+{
+    public static LocalizationManager Instance { get; } = new();
+}

@@ -1,0 +1,11 @@
+namespace Dratador.AncientDomination.Pages;
+
+public partial class MainMenuPage
+{
+    // The chest pulse loop StartPulseAnimation runs (MainMenuPage.2.xaml.cs).
+    private sealed class ChestAnimator
+    {
+        public MainMenuPage Owner;
+        public CancellationToken token;
+    }
+}
