@@ -52,7 +52,7 @@ protected override void OnResume()
                     // so the crash is not reported again.
                     if (Application.Current?.Windows.FirstOrDefault()?.Page != null)
                     {
-                        await AlertService.ShowCustomAlertAsync("خطا", "در اجرای قبلی برنامه خطایی رخ داده بود. اگر مشکل ادامه داشت، لطفاً با پشتیبانی تماس بگیرید.", "باشه", hexColor: "#C9973B");
+                        await AlertService.ShowCustomAlertAsync("خطا", "در اجرای قبلی برنامه خطایی رخ داده بود. اگر مشکل ادامه داشت، لطفاً با پشتیبانی تماس بگیرید.", "باشه", acceptColorHex: "#C9973B");
                     }
                 });
             }

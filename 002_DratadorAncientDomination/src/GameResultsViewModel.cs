@@ -127,7 +127,7 @@ public class GameResultsViewModel : INotifyPropertyChanged
             : (GameDataRegistry.Factions.TryGetValue(me.Faction, out var myFaction) ? myFaction.ImageSource : "icon.png");
 
         var opponent = amIPlayer1 ? finalGame.Player2 : finalGame.Player1;
-        OpponentName = opponent.Name.GetBotName(opponent.Id);
+        OpponentName = BotHelper.GetBotName(opponent.Name, opponent.Id);
         OpponentAvatar = !string.IsNullOrWhiteSpace(opponent.DisplayAvatar)
             ? opponent.DisplayAvatar
             : (GameDataRegistry.Factions.TryGetValue(opponent.Faction, out var oppFaction) ? oppFaction.ImageSource : "icon.png");

@@ -23,7 +23,8 @@ public static class MusicService
     {
         Victory,
         Defeat,
-        Battle
+        Battle,
+        ChestError
     }
 
     private static IAudioPlayer _player;

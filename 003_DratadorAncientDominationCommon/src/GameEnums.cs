@@ -71,6 +71,7 @@ public enum HeroRarity
 /// </summary>
 public enum HeroType
 {
+    None = -1, // no hero: a match state update that carries none keeps the one known
     Agrippina = 0,
     AlexanderTheGreat = 1,
     Artemisia = 2,

@@ -128,7 +128,7 @@ public static class FactionSelectionHelper
         FactionType.Persia => "افزایش پایداری در نبرد طولانی (+10% شانس برد)",
         FactionType.Egypt => "تاثیر دعای کاهنان در دفاع و حمله (+15% معنویت)",
         FactionType.Rome => "نظم و آرایش نظامی در حمله (+20% قدرت هجومی)",
-        FactionType.Mongol => "سرعت در تاخت و تاز (+25% حمله وحشیانه)",
+        FactionType.Greece => "سرعت در تاخت و تاز (+25% حمله وحشیانه)",
         _ => "تاثیر استراتژیک معمولی"
     };
 

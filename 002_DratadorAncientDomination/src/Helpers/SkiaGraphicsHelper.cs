@@ -389,7 +389,7 @@ namespace Dratador.AncientDomination.Helpers
             
             switch (wallType)
             {
-                case WallType.Wood:
+                case WallType.Wooden:
                     var woodSideColor = SKColor.Parse("#4A2A10"); // Darker brown
                     style = new WallStyle
                     {
@@ -417,7 +417,7 @@ namespace Dratador.AncientDomination.Helpers
                     };
                     break;
                     
-                case WallType.Stone:
+                case WallType.Concrete:
                     var stoneSideColor = SKColor.Parse("#616161"); // Medium gray
                     style = new WallStyle
                     {
@@ -445,7 +445,7 @@ namespace Dratador.AncientDomination.Helpers
                     };
                     break;
                     
-                case WallType.Gold:
+                case WallType.Golden:
                     var goldSideColor = SKColor.Parse("#8A6D1A"); // Dark gold
                     style = new WallStyle
                     {

@@ -121,7 +121,7 @@ public partial class FactionSelectionPage : ContentPage
                     // selection.
                     if (!token.IsCancellationRequested && IsVisible && !_selectedFaction.HasValue)
                     {
-                        SelectFaction(FactionType.Orangern);
+                        SelectFaction(FactionType.Persia);
                     }
                 });
             }

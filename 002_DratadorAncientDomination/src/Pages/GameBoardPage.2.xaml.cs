@@ -108,37 +108,37 @@ public partial class GameBoardPage : ContentPage
         if (_isSupportMode)
         {
             ActionPanelHeader.Text = "🛡️ انتقال و پشتیبانی";
-            ActionPanelHeader.TextColor = Colors.Parse("#4caf50");
+            ActionPanelHeader.TextColor = Color.Parse("#4caf50");
             SourceTitleLabel.Text = "باقی‌مانده مبدأ";
             MidTitleLabel.Text = "در حال انتقال";
             TargetTitleLabel.Text = "مجموع جدید مقصد";
-            TargetInfoBorder.Stroke = Colors.Parse("#2196f3");
-            TargetInfoBorder.BackgroundColor = Colors.Parse("#1A2196f3");
-            TargetTotalLabel.TextColor = Colors.Parse("#90caf9");
-            MidInfoBorder.Stroke = Colors.Parse("#4caf50");
-            MidInfoBorder.BackgroundColor = Colors.Parse("#1A4caf50");
-            MidInfoLabel.TextColor = Colors.Parse("#a5d6a7");
+            TargetInfoBorder.Stroke = Color.Parse("#2196f3");
+            TargetInfoBorder.BackgroundColor = Color.Parse("#1A2196f3");
+            TargetTotalLabel.TextColor = Color.Parse("#90caf9");
+            MidInfoBorder.Stroke = Color.Parse("#4caf50");
+            MidInfoBorder.BackgroundColor = Color.Parse("#1A4caf50");
+            MidInfoLabel.TextColor = Color.Parse("#a5d6a7");
             MidSubLabel.IsVisible = false;
             BtnConfirmAction.Text = "✔ تأیید انتقال";
-            BtnConfirmAction.BackgroundColor = Colors.Parse("#4caf50");
+            BtnConfirmAction.BackgroundColor = Color.Parse("#4caf50");
             BtnBattleAnalysisBorder.IsVisible = false;
         }
         else
         {
             ActionPanelHeader.Text = "⚔️ فرمان حمله";
-            ActionPanelHeader.TextColor = Colors.Parse("#e74c3c");
+            ActionPanelHeader.TextColor = Color.Parse("#e74c3c");
             SourceTitleLabel.Text = "باقی‌مانده مبدأ";
             MidTitleLabel.Text = "قدرت هجومی کل";
             TargetTitleLabel.Text = "نیروی دشمن 🛡️";
-            TargetInfoBorder.Stroke = Colors.Parse("#b71c1c");
-            TargetInfoBorder.BackgroundColor = Colors.Parse("#33b71c1c");
-            TargetTotalLabel.TextColor = Colors.Parse("#ef9a9a");
-            MidInfoBorder.Stroke = Colors.Parse("#C9973B");
-            MidInfoBorder.BackgroundColor = Colors.Parse("#1AC9973B");
-            MidInfoLabel.TextColor = Colors.Parse("#FFD700");
+            TargetInfoBorder.Stroke = Color.Parse("#b71c1c");
+            TargetInfoBorder.BackgroundColor = Color.Parse("#33b71c1c");
+            TargetTotalLabel.TextColor = Color.Parse("#ef9a9a");
+            MidInfoBorder.Stroke = Color.Parse("#C9973B");
+            MidInfoBorder.BackgroundColor = Color.Parse("#1AC9973B");
+            MidInfoLabel.TextColor = Color.Parse("#FFD700");
             MidSubLabel.IsVisible = true;
             BtnConfirmAction.Text = "🔥 یورش!";
-            BtnConfirmAction.BackgroundColor = Colors.Parse("#e74c3c");
+            BtnConfirmAction.BackgroundColor = Color.Parse("#e74c3c");
             BtnBattleAnalysisBorder.IsVisible = true;
         }
 
@@ -221,21 +221,21 @@ public partial class GameBoardPage : ContentPage
                     Text = rpgIconStr,
                     FontFamily = "RPGAwesome",
                     FontSize = 16,
-                    TextColor = Colors.Parse("#F5E6C8"),
+                    TextColor = Color.Parse("#F5E6C8"),
                     VerticalOptions = LayoutOptions.Center
                 };
 
                 nameLblContainer.Children.Add(iconLabel);
 
                 // 🚀 ایجاد بج شماره سطح حرفه‌ای (کنار آیکون رو به روی سربازان دکمه بازیکن)
-                var playerProfile = _myFaction == Faction.Dratador ? _currentGame?.Player1 : _currentGame?.Player2;
+                var playerProfile = _myFaction == Faction.Player1 ? _currentGame?.Player1 : _currentGame?.Player2;
                 // A troop type with no stored level shows level 1.
                 int troopLevel = playerProfile?.TroopLevels != null && playerProfile.TroopLevels.TryGetValue(troopKey, out int lvl) ? lvl : 1;
 
                 var levelBadgeBorder = new Border
                 {
                     Stroke = Colors.Transparent,
-                    BackgroundColor = Colors.Parse("#66000000"),
+                    BackgroundColor = Color.Parse("#66000000"),
                     StrokeShape = new Microsoft.Maui.Controls.Shapes.RoundRectangle { CornerRadius = 10 },
                     Padding = new Thickness(4, 0),
                     HeightRequest = 14,
@@ -253,7 +253,7 @@ public partial class GameBoardPage : ContentPage
                 };
 
                 nameLblContainer.Children.Add(levelBadgeBorder);
-                nameLblContainer.Children.Add(new Label { Text = $"{farsi} (⚔️ {troopPower})", TextColor = Colors.Parse("#D0C0A0"), FontSize = 11, VerticalOptions = LayoutOptions.Center, LineBreakMode = LineBreakMode.TailTruncation });
+                nameLblContainer.Children.Add(new Label { Text = $"{farsi} (⚔️ {troopPower})", TextColor = Color.Parse("#D0C0A0"), FontSize = 11, VerticalOptions = LayoutOptions.Center, LineBreakMode = LineBreakMode.TailTruncation });
 
                 stackName.Children.Add(nameLblContainer);
 
@@ -262,9 +262,9 @@ public partial class GameBoardPage : ContentPage
                     Minimum = 0,
                     Maximum = maxTroop,
                     Value = Math.Min(maxTroop, movableCapacity),
-                    MinimumTrackColor = _isSupportMode ? Colors.Parse("#4caf50") : Colors.Parse("#e74c3c"),
-                    MaximumTrackColor = Colors.Parse("#33C9973B"),
-                    ThumbColor = Colors.Parse("#F5E6C8"),
+                    MinimumTrackColor = _isSupportMode ? Color.Parse("#4caf50") : Color.Parse("#e74c3c"),
+                    MaximumTrackColor = Color.Parse("#33C9973B"),
+                    ThumbColor = Color.Parse("#F5E6C8"),
                     VerticalOptions = LayoutOptions.Center,
                     HeightRequest = 36
                 };
@@ -287,8 +287,8 @@ public partial class GameBoardPage : ContentPage
                     Padding = new Thickness(5, 0),
                     HeightRequest = 34,
                     CornerRadius = 5,
-                    BackgroundColor = Colors.Parse("#22FFFFFF"),
-                    TextColor = _isSupportMode ? Colors.Parse("#4caf50") : Colors.Parse("#e74c3c"),
+                    BackgroundColor = Color.Parse("#22FFFFFF"),
+                    TextColor = _isSupportMode ? Color.Parse("#4caf50") : Color.Parse("#e74c3c"),
                     VerticalOptions = LayoutOptions.Center
                 };
 
@@ -320,8 +320,8 @@ public partial class GameBoardPage : ContentPage
                 var sliderBorder = new Border
                 {
                     Content = rowGrid,
-                    BackgroundColor = Colors.Parse("#15FFFFFF"),
-                    Stroke = Colors.Parse("#22C9973B"),
+                    BackgroundColor = Color.Parse("#15FFFFFF"),
+                    Stroke = Color.Parse("#22C9973B"),
                     StrokeThickness = 1,
                     StrokeShape = new Microsoft.Maui.Controls.Shapes.RoundRectangle { CornerRadius = 8 },
                     Padding = new Thickness(6, 4),
@@ -348,7 +348,7 @@ public partial class GameBoardPage : ContentPage
         }
 
         // مدیریت ورودی قهرمان متحرک
-        var myProfile = _myFaction == Faction.Dratador ? _currentGame.Player1 : _currentGame.Player2;
+        var myProfile = _myFaction == Faction.Player1 ? _currentGame.Player1 : _currentGame.Player2;
 
         // The hero is offered only if alive and stationed in the source province, and it is
         // switched on by default.

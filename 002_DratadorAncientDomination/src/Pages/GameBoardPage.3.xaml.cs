@@ -26,7 +26,7 @@ public partial class GameBoardPage : ContentPage
         SourceRemainingLabel.Text = UIHelper.FormatNumber(_sourceProvince.TotalTroops - totalSelected);
 
         // 2. Determine Opponent and Player Profiles
-        PlayerProfile? playerProfile = _myFaction == Faction.Country1 ? _currentGame!.Player1 : _currentGame!.Player2;
+        PlayerProfile? playerProfile = _myFaction == Faction.Player1 ? _currentGame!.Player1 : _currentGame!.Player2;
         // Each troop type's count is weighted by its power, and types with no power entry count as
         // 1. For example, 300 of a power-2 type plus 100 of an unlisted type gives 700.
         int selectedAttackPower = _activeActionSliders.Sum(kvp => (int)Math.Round(kvp.Value.Value) * (_activeTroopPowers.TryGetValue(kvp.Key, out int pow) ? pow : 1));
@@ -49,11 +49,11 @@ public partial class GameBoardPage : ContentPage
             AddBattleAnalysisRow("🎲", "شانس پایه حمله", "+10%", "#B0A08A");
 
             // B. Check My Faction Ability (+10%)
-            PlayerProfile? opponentProfile = _myFaction == Faction.Country1 ? _currentGame.Player2 : _currentGame.Player1;
+            PlayerProfile? opponentProfile = _myFaction == Faction.Player1 ? _currentGame.Player2 : _currentGame.Player1;
 
             if (playerProfile != null && GameDataRegistry.Factions.TryGetValue(playerProfile.Faction, out var myFInfo) && myFInfo.Ability != null)
             {
-                if (myFInfo.Ability.FactionAbilityType == FactionAbilityType.AttackChanceBoost)
+                if (myFInfo.Ability.FactionAbilityType == FactionAbilityType.AlwaysPositiveLuck)
                 {
                     totalChancePercentage += 10;
                     AddBattleAnalysisRow("🛡", $"شانس امپراتوری شما ({myFInfo.FarsiName})", "+10%", "#4caf50");
@@ -61,11 +61,11 @@ public partial class GameBoardPage : ContentPage
             }
 
             // C. Check Opponent Faction Ability (-10%)
-            if (opponentProfile != null && _targetProvince.Faction != Faction.None && GameDataRegistry.Factions.TryGetValue(opponentProfile.Faction, out var oFInfo) && oFInfo.Ability != null)
+            if (opponentProfile != null && _targetProvince.Faction != Faction.Neutral && GameDataRegistry.Factions.TryGetValue(opponentProfile.Faction, out var oFInfo) && oFInfo.Ability != null)
             {
                 // Reached only when the target province has an owner, so attacking a neutral
                 // province ignores the opponent's faction ability.
-                if (oFInfo.Ability.FactionAbilityType == FactionAbilityType.DefenceChanceReduction)
+                if (oFInfo.Ability.FactionAbilityType == FactionAbilityType.AlwaysNegetiveEnemyLuck)
                 {
                     totalChancePercentage -= 10;
                     AddBattleAnalysisRow("🏰", $"تاثیر امپراتوری دشمن ({oFInfo.FarsiName})", "-10%", "#e74c3c");
@@ -425,15 +425,15 @@ public partial class GameBoardPage : ContentPage
         {
             // A player id that matches neither profile resolves to Country1.
             if (_currentGame.Player1?.Id == playerId)
-                _myFaction = Faction.Country1;
+                _myFaction = Faction.Player1;
             else if (_currentGame.Player2?.Id == playerId)
-                _myFaction = Faction.Country2;
+                _myFaction = Faction.Player2;
             else
-                _myFaction = Faction.Country1; // Fallback to Country1 if playerId lookup fails
+                _myFaction = Faction.Player1; // Fallback to Country1 if playerId lookup fails
         }
         else
         {
-            _myFaction = Faction.Country1;
+            _myFaction = Faction.Player1;
         }
 
         _isPlayersTurn = game.CurrentTurn == _myFaction;
@@ -496,17 +496,17 @@ public partial class GameBoardPage : ContentPage
             }
 
             // C. Map Faction & Color
-            if (p.Faction == Faction.Country1)
+            if (p.Faction == Faction.Player1)
             {
                 // An alpha of 140 out of 255 makes the fill roughly 55% opaque, so the map shows
                 // through.
                 p.Color = SKColor.Parse("#1565c0").WithAlpha(140);
             }
-            else if (p.Faction == Faction.Country2)
+            else if (p.Faction == Faction.Player2)
             {
                 p.Color = SKColor.Parse("#b71c1c").WithAlpha(140);
             }
-            else if (p.Faction == Faction.None)
+            else if (p.Faction == Faction.Neutral)
             {
                 p.Color = SKColor.Parse("#6d4c41").WithAlpha(140);
             }

@@ -125,13 +125,13 @@ namespace Dratador.AncientDomination.Pages
                     foreach (var gain in _troopGains)
                     {
                         var p = _provincesDict.GetValueOrDefault(gain.Key);
-                        if (p != null && (p.Faction == Faction.Roman || p.Faction == Faction.AlienRace))
+                        if (p != null && (p.Faction == Faction.Player1 || p.Faction == Faction.Player2))
                         {
                             // Alpha is clamped to 0..1 and scaled to a byte, so 0.5 gives 127.
-                            // offsetY moves the text from 28 units above the centroid.
-                            byte alpha = (byte)(Math.Clamp(gain.Value.alpha, 0f, 1.0f) * 255);
+                            // YOffset moves the text from 28 units above the centroid.
+                            byte alpha = (byte)(Math.Clamp(gain.Value.Timer, 0f, 1.0f) * 255);
                             _gainPaint.Color = SKColor.Parse("#4caf50").WithAlpha(alpha);
-                            canvas.DrawText(gain.Value.text, p.CentroidX, p.CentroidY - 28f + gain.Value.offsetY, SKTextAlign.Center, _gainFont, _gainPaint);
+                            canvas.DrawText(gain.Value.Text, p.CentroidX, p.CentroidY - 28f + gain.Value.YOffset, SKTextAlign.Center, _gainFont, _gainPaint);
                         }
                     }
 
@@ -142,7 +142,7 @@ namespace Dratador.AncientDomination.Pages
                     {   
                         // Fully transparent provinces are never labelled.
                         if (p.Color.Alpha == 0) continue;
-                        if (p.Faction != Faction.Neutral && p.Faction != Faction.Roman && p.Faction != Faction.AlienRace) continue;
+                        if (p.Faction != Faction.Neutral && p.Faction != Faction.Player1 && p.Faction != Faction.Player2) continue;
                         if (p.Path == null || p.Path.IsEmpty) continue;
 
                         bool heroPresent = (_currentGame.Player1 != null && _currentGame.Player1.IsHeroAlive && _currentGame.Player1.HeroProvinceId == p.Id) || 
@@ -159,7 +159,7 @@ namespace Dratador.AncientDomination.Pages
                     foreach (var p in _provinces)
                     {   
                         if (p.Color.Alpha == 0) continue;
-                        if (p.Faction != Faction.Neutral && p.Faction != Faction.Roman && p.Faction != Faction.AlienRace) continue;
+                        if (p.Faction != Faction.Neutral && p.Faction != Faction.Player1 && p.Faction != Faction.Player2) continue;
                         if (p.Path == null || p.Path.IsEmpty) continue;
 
                         SKBitmap? hBitmap = null;
@@ -207,7 +207,7 @@ namespace Dratador.AncientDomination.Pages
                         foreach (int nId in sel.NeighborIds)
                         {
                             Province? neighbor = _provincesDict.GetValueOrDefault(nId);
-                            if (neighbor != null && (neighbor.Faction == Faction.Neutral || neighbor.Faction == Faction.Roman || neighbor.Faction == Faction.AlienRace))
+                            if (neighbor != null && (neighbor.Faction == Faction.Neutral || neighbor.Faction == Faction.Player1 || neighbor.Faction == Faction.Player2))
                             {
                             // Blue means a move to the same faction. Red means any other, neutral
                             // included.
@@ -284,7 +284,7 @@ namespace Dratador.AncientDomination.Pages
 
         private async Task CheckForGameOverAsync(GameMatch? game)
         {
-            if (game == null || game.Status == GameStatus.Active) return;
+            if (game == null || game.Status == GameStatus.InProgress) return;
             // Both flags are set before the first await, so a second state update arriving during
             // the delay or the chest modal returns here, and HandleGameStateUpdated drops it too.
             if (_hasNavigatedToResults || _isLeavingGameBoard) return;
@@ -310,9 +310,9 @@ namespace Dratador.AncientDomination.Pages
 
                 // پخش موسیقی بلافاصله در پس‌زمینه به محض حل شدن نتیجه
                 if (resultsViewModel.IsWin)
-                    _ = MusicService.PlaySfxAsync(MusicService.SFXType.Victory);
+                    MusicService.PlaySfxAsync(MusicService.SFXType.Victory);
                 else
-                    _ = MusicService.PlaySfxAsync(MusicService.SFXType.Defeat);
+                    MusicService.PlaySfxAsync(MusicService.SFXType.Defeat);
 
                 // 3. Short pause before showing the rewards
                 await Task.Delay(1000);
@@ -399,7 +399,7 @@ namespace Dratador.AncientDomination.Pages
                 MainThread.BeginInvokeOnMainThread(() =>
                 {
                     // پخش اولین صدای هشدار برای جایزه پنل صندوق قفل شده
-                    _ = MusicService.PlaySfxAsync(MusicService.SFXType.ChestError);
+                    MusicService.PlaySfxAsync(MusicService.SFXType.ChestError);
 
                     EndGameChestTitleLabel.Text = "صندوق جایزه این نبرد";
                     EndGameChestNameTextLabel.Text = hasChest ? chestName : $"{coinsEarned:N0} سکه پاداش";

@@ -74,8 +74,8 @@ public partial class GameBoardPage : ContentPage
     {
         if (_currentGame == null) return;
 
-        WallType p1Wall = _currentGame.Player1?.WallType ?? WallType.None;
-        WallType p2Wall = _currentGame.Player2?.WallType ?? WallType.None;
+        WallType p1Wall = _currentGame.Player1?.WallType ?? WallType.Wooden;
+        WallType p2Wall = _currentGame.Player2?.WallType ?? WallType.Wooden;
 
         foreach (var p in _provinces)
         {
@@ -209,7 +209,7 @@ public partial class GameBoardPage : ContentPage
     {
         var myProfile = (_myFaction == Faction.Player1) ? _currentGame.Player1 : _currentGame.Player2;
         int playerGold = myProfile?.Gold ?? 0;
-        WallType currentWall = myProfile?.WallType ?? WallType.None;
+        WallType currentWall = myProfile?.WallType ?? WallType.Wooden;
 
         string currentName = "نامشخص";
         string currentBonus = "";
@@ -221,8 +221,8 @@ public partial class GameBoardPage : ContentPage
         }
         CurrentWallStatusLabel.Text = $"سطح فعلی: {currentName}{currentBonus}";
 
-        // HighWall is the top tier, so no upgrade is offered.
-        if (currentWall == WallType.HighWall)
+        // Golden is the top tier, so no upgrade is offered.
+        if (currentWall == WallType.Golden)
         {
             NextWallCostLabel.Text = "استحکامات در بالاترین سطح قرار دارد.";
             NextWallCostLabel.TextColor = Colors.LightGreen;
@@ -236,11 +236,11 @@ public partial class GameBoardPage : ContentPage
 
             switch (currentWall)
             {
-                case WallType.None: (nextWall, upgradeCost) = (WallType.Wall, 10000); break;
-                case WallType.Wall: (nextWall, upgradeCost) = (WallType.Barricade, 13000); break;
-                case WallType.Barricade: (nextWall, upgradeCost) = (WallType.Fortified, 20000); break;
-                // This branch covers Fortified and any other value not listed above.
-                default: (nextWall, upgradeCost) = (WallType.HighWall, 40000); break;
+                case WallType.Wooden: (nextWall, upgradeCost) = (WallType.Brick, 10000); break;
+                case WallType.Brick: (nextWall, upgradeCost) = (WallType.Concrete, 13000); break;
+                case WallType.Concrete: (nextWall, upgradeCost) = (WallType.Steel, 20000); break;
+                // This branch covers Steel and any other value not listed above.
+                default: (nextWall, upgradeCost) = (WallType.Golden, 40000); break;
             }
 
             string nextName = GameDataRegistry.Walls.TryGetValue(nextWall, out var nextInfo) ? nextInfo.Name : "نامشخص";

@@ -122,7 +122,7 @@ public partial class GameBoardPage : ContentPage
             {
                 // Faction الف reads Player1's troop levels and any other faction reads Player2's.
                 // The level defaults to 1 when the profile or its entry is missing.
-                var myProfile = _myFaction == Faction.الف ? _currentGame?.Player1 : _currentGame?.Player2;
+                var myProfile = _myFaction == Faction.Player1 ? _currentGame?.Player1 : _currentGame?.Player2;
                 var level = myProfile?.TroopLevels != null && myProfile.TroopLevels.TryGetValue(kvp.Key, out var l) ? l : 1;
                 var levelBadgeBorder = new Border
                 {
@@ -208,8 +208,8 @@ public partial class GameBoardPage : ContentPage
         InfoProvMiners.Text = province.Miners.ToString();
 
         // Wall level
-        var myWallType = _currentGame.Player1?.WallType ?? WallType.Simple;
-        // When Player1 is null the type defaults to Simple. A type missing from the registry shows
+        var myWallType = _currentGame.Player1?.WallType ?? WallType.Wooden;
+        // When Player1 is null the type defaults to Wooden. A type missing from the registry shows
         // the plain fallback label.
         if (GameDataRegistry.Walls.TryGetValue(myWallType, out var wallInfo))
         {
@@ -406,8 +406,8 @@ public partial class GameBoardPage : ContentPage
             if (state.Player1.HeroLevels != null) _currentGame.Player1.HeroLevels = state.Player1.HeroLevels;
             if (!string.IsNullOrEmpty(state.Player1.Name)) _currentGame.Player1.Name = state.Player1.Name;
             if (!string.IsNullOrEmpty(state.Player1.Avatar)) _currentGame.Player1.Avatar = state.Player1.Avatar;
-            if (state.Player1.Faction != FactionType.Unknown) _currentGame.Player1.Faction = state.Player1.Faction;
-            if (state.Player1.HeroType != HeroType.none) _currentGame.Player1.HeroType = state.Player1.HeroType;
+            if (state.Player1.Faction != FactionType.None) _currentGame.Player1.Faction = state.Player1.Faction;
+            if (state.Player1.HeroType != HeroType.None) _currentGame.Player1.HeroType = state.Player1.HeroType;
         }
         else if (state.Player1 != null)
         {
@@ -425,8 +425,8 @@ public partial class GameBoardPage : ContentPage
             if (state.Player2.HeroLevels != null) _currentGame.Player2.HeroLevels = state.Player2.HeroLevels;
             if (!string.IsNullOrEmpty(state.Player2.Name)) _currentGame.Player2.Name = state.Player2.Name;
             if (!string.IsNullOrEmpty(state.Player2.Avatar)) _currentGame.Player2.Avatar = state.Player2.Avatar;
-            if (state.Player2.Faction != FactionType.Unknown) _currentGame.Player2.Faction = state.Player2.Faction;
-            if (state.Player2.HeroType != HeroType.none) _currentGame.Player2.HeroType = state.Player2.HeroType;
+            if (state.Player2.Faction != FactionType.None) _currentGame.Player2.Faction = state.Player2.Faction;
+            if (state.Player2.HeroType != HeroType.None) _currentGame.Player2.HeroType = state.Player2.HeroType;
         }
         else if (state.Player2 != null)
         {
@@ -451,9 +451,9 @@ public partial class GameBoardPage : ContentPage
                 local.Faction = p.Faction;
 
                 // Reapply color
-                if (local.Faction == Faction.الف) local.Color = SKColor.Parse("#1565c0").WithAlpha(140);
-                else if (local.Faction == Faction.پاسارگاد) local.Color = SKColor.Parse("#b71c1c").WithAlpha(140);
-                else if (local.Faction == Faction.بی_طرف) local.Color = SKColor.Parse("#6d4c41").WithAlpha(140);
+                if (local.Faction == Faction.Player1) local.Color = SKColor.Parse("#1565c0").WithAlpha(140);
+                else if (local.Faction == Faction.Player2) local.Color = SKColor.Parse("#b71c1c").WithAlpha(140);
+                else if (local.Faction == Faction.Neutral) local.Color = SKColor.Parse("#6d4c41").WithAlpha(140);
                 else local.Color = SKColors.Transparent;
             }
         }

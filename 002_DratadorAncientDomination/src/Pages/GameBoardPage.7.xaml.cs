@@ -13,6 +13,7 @@ using SkiaSharp.Views.Maui.Controls;
 using Dratador.AncientDomination.Common;
 using Dratador.AncientDomination.Helpers;
 using Dratador.AncientDomination.Models;
+using Dratador.AncientDomination.Client.Models;
 using Dratador.AncientDomination.Services;
 
 [QueryProperty(nameof(GameId), "gameId")]
@@ -177,7 +178,7 @@ public partial class GameBoardPage : ContentPage
 
                             if (log.Type == ActionType.Attack)
                             {
-                                _ = MusicService.PlaySfxAsync(MusicService.SFXType.Battle);
+                                MusicService.PlaySfxAsync(MusicService.SFXType.Battle);
                                 bool success = log.Captured;
                                 // Green means the outcome favoured the local player: our attack
                                 // captured, or the opponent's attack failed.

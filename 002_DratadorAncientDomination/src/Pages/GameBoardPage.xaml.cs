@@ -160,8 +160,8 @@ namespace Dratador.AncientDomination.Pages
                     ApplyGameState(refreshedGame);
                     
                     // If game finished while we were away, trigger end-game popup
-                    if (refreshedGame.Status == GameStatus.PlayerWon || 
-                        refreshedGame.Status == GameStatus.EnemyWon ||
+                    if (refreshedGame.Status == GameStatus.Player1Won || 
+                        refreshedGame.Status == GameStatus.Player2Won ||
                         refreshedGame.Status == GameStatus.Draw)
                     {
                         // The label is updated on the main thread because this handler can
@@ -243,11 +243,11 @@ namespace Dratador.AncientDomination.Pages
                         var currentTuple = _troopGains[key];
                         // Entries that have fully faded are dropped without being written back.
                         // The rest are stored again with the lower alpha and larger upward offset.
-                        currentTuple.Alpha -= 0.03f;
+                        currentTuple.Timer -= 0.03f;
                         // Float upwards at a constant speed
-                        currentTuple.Dy -= 1.0f;
+                        currentTuple.YOffset -= 1.0f;
 
-                        if (currentTuple.Alpha <= 0)
+                        if (currentTuple.Timer <= 0)
                         {
                             toRemove.Add(key);
                         }
@@ -282,15 +282,15 @@ namespace Dratador.AncientDomination.Pages
         private Faction GetOpponentFaction()
         {
             // Any faction other than Blue is treated as having Blue as its opponent.
-            return _myFaction == Faction.Blue ? Faction.Red : Faction.Blue;
+            return _myFaction == Faction.Player1 ? Faction.Player2 : Faction.Player1;
         }
 
         private void ApplyPlayerDetails()
         {
             if (_currentGame == null) return;
 
-            var p1 = _myFaction == Faction.Blue ? _currentGame.Player1 : _currentGame.Player2;
-            var p2 = _myFaction == Faction.Blue ? _currentGame.Player2 : _currentGame.Player1;
+            var p1 = _myFaction == Faction.Player1 ? _currentGame.Player1 : _currentGame.Player2;
+            var p2 = _myFaction == Faction.Player1 ? _currentGame.Player2 : _currentGame.Player1;
 
             OpponentNameLabel.Text = UIHelper.TruncateName(p1?.Name ?? "---", 10);
             PlayerNameLabel.Text = UIHelper.TruncateName(p2?.Name ?? "---", 10);
@@ -428,7 +428,7 @@ namespace Dratador.AncientDomination.Pages
                     // Levels always come from the local player's profile, matching the showLevels
                     // flag that is only set for the player's own side. A missing entry shows level
                     // 1.
-                    var profile = _myFaction == Faction.Blue ? _currentGame?.Player1 : _currentGame?.Player2;
+                    var profile = _myFaction == Faction.Player1 ? _currentGame?.Player1 : _currentGame?.Player2;
                     int troopLevel = 1;
                     if (profile?.TroopLevels != null && profile.TroopLevels.TryGetValue(troop.Key, out int l))
                         troopLevel = l;

@@ -484,7 +484,7 @@ public partial class GameShopPage : ContentPage, IQueryAttributable
             var apiClient = Application.Current?.MainPage?.Handler?.MauiContext?.Services.GetService<GameApiClient>();
             if (gameState?.CurrentPlayer != null && apiClient != null)
             {
-                await apiClient.LogAdResultAsync(gameState.CurrentPlayer.Token, _currentAdLogId, isRewarded);
+                await apiClient.LogAdResultAsync(gameState.CurrentPlayer.Token, _currentAdLogId, isRewarded, null);
                 _currentAdLogId = null;
             }
         }

@@ -62,7 +62,7 @@ public partial class MainMenuPage : ContentPage
                         }
                     };
                 }
-                else if (profile.CurrentTutorialStep.TargetAction == MissionActionType.TutorialNextDialog || (!hasReward && profile.IsTutorialRewardReady))
+                else if (profile.CurrentTutorialStep.TargetAction == MissionActionType.NextDialog || (!hasReward && profile.IsTutorialRewardReady))
                 {
                     // Next / Finish Dialog
                     TutorialRewardButton.IsVisible = true;
@@ -202,7 +202,7 @@ public partial class MainMenuPage : ContentPage
 
             // This is read before the step is advanced below, so both the background task and the
             // claim path test the step the player tapped.
-            var isJustNextDialog = profile.CurrentTutorialStep.TargetAction == MissionActionType.TutorialNextDialog;
+            var isJustNextDialog = profile.CurrentTutorialStep.TargetAction == MissionActionType.NextDialog;
 
             // Handle Next Dialog / Step without API claim
             if (profile.CurrentTutorialStep.RewardCoins <= 0 && profile.CurrentTutorialStep.RewardGems <= 0)
@@ -213,7 +213,7 @@ public partial class MainMenuPage : ContentPage
                     {
                         if (isJustNextDialog && !profile.IsTutorialRewardReady)
                         {
-                            await _apiClient.TriggerTutorialActionAsync(_gameState.Token, MissionActionType.TutorialNextDialog);
+                            await _apiClient.TriggerTutorialActionAsync(_gameState.Token, MissionActionType.NextDialog);
                         }
                         await _apiClient.ClaimTutorialRewardAsync(_gameState.Token);
                     }
@@ -245,7 +245,7 @@ public partial class MainMenuPage : ContentPage
             // Normal API Claim
             if (isJustNextDialog && !profile.IsTutorialRewardReady)
             {
-                await _apiClient.TriggerTutorialActionAsync(_gameState.Token, MissionActionType.TutorialNextDialog);
+                await _apiClient.TriggerTutorialActionAsync(_gameState.Token, MissionActionType.NextDialog);
             }
 
             var response = await _apiClient.ClaimTutorialRewardAsync(_gameState.Token);
@@ -287,7 +287,7 @@ public partial class MainMenuPage : ContentPage
         try
         {
             // The action report is not awaited, so navigation never waits on the server.
-            _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token!, MissionActionType.OpenGame);
+            _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token!, MissionActionType.OnlineBattle);
             await NavigationHelper.GoToAsync<MainHubPage>();
         }
         catch (Exception ex)
@@ -328,7 +328,7 @@ public partial class MainMenuPage : ContentPage
     private async void OnGameShopClicked(object? sender, System.EventArgs e)
     {
         if (sender is View v) await AnimateButtonPress(v);
-        _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token!, MissionActionType.VisitShop);
+        _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token!, MissionActionType.OpenShop);
         await NavigationHelper.GoToAsync(nameof(GameShopPage));
     }
 
@@ -341,14 +341,14 @@ public partial class MainMenuPage : ContentPage
     private async void OnClanClicked(object? sender, EventArgs e)
     {
         if (sender is View v) await AnimateButtonPress(v);
-        _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token!, MissionActionType.VisitClanHall);
+        _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token!, MissionActionType.OpenAlliance);
         await NavigationHelper.GoToAsync(nameof(ClanPage));
     }
 
     private async void OnEmpireLeagueClicked(object? sender, EventArgs e)
     {
         if (sender is View v) await AnimateButtonPress(v);
-        _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token!, MissionActionType.VisitTournaments);
+        _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token!, MissionActionType.OpenLeague);
         await NavigationHelper.GoToAsync(nameof(EmpireLeaguePage));
     }
 
@@ -361,7 +361,7 @@ public partial class MainMenuPage : ContentPage
     private async void OnMissionsClicked(object? sender, System.EventArgs e)
     {
         if (sender is View v) await AnimateButtonPress(v);
-        _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token!, MissionActionType.VisitMissions);
+        _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token!, MissionActionType.OpenMissions);
         await NavigationHelper.GoToAsync<MissionPage>();
     }
 

@@ -327,7 +327,7 @@ public partial class MainMenuPage : ContentPage
 
                             // This is fire-and-forget. It is not awaited, and its result is
                             // ignored.
-                            _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token, MissionActionType.OpenRewardsMenu);
+                            _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token, MissionActionType.OpenChest);
                         }
                         else
                         {

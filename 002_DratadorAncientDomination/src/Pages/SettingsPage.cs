@@ -59,10 +59,10 @@ public partial class SettingsPage : ContentPage
         {
             [ProfileTab.Profile] = new TabRefs(
                 TabProfile, TabProfileIcon, TabProfileLabel, TabProfileIndicator,
-                ProfileScrollView, showSave: true),
+                ProfileScrollView, ShowSave: true),
             [ProfileTab.Settings] = new TabRefs(
                 TabSettings, TabSettingsIcon, TabSettingsLabel, TabSettingsIndicator,
-                SettingsView, showSave: false),
+                SettingsView, ShowSave: false),
         };
     }
 

@@ -77,7 +77,7 @@ public partial class BarracksViewModel : ObservableObject
         {
             // The call is not awaited, so the constructor does not wait on it and its result and
             // exceptions are not observed.
-            _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token, MissionActionType.NavigateSection);
+            _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token, MissionActionType.OpenArmory);
         }
 
         LoadTroops();
@@ -310,7 +310,7 @@ public partial class BarracksViewModel : ObservableObject
         {
             if (!string.IsNullOrEmpty(_gameState.Token))
             {
-                _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token, MissionActionType.NavigateSection);
+                _ = _apiClient.TriggerTutorialActionAsync(_gameState.Token, MissionActionType.OpenArmory);
             }
             await Dratador.AncientDomination.Services.ToastService.ShowSuccessAsync("نیرو با موفقیت ارتقا یافت!");
             

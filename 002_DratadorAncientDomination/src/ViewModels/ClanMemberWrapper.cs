@@ -30,8 +30,8 @@ public partial class ClanMemberWrapper : ObservableObject
     
     public string PersianRole => Role switch
     {
-        ClanRole.Emperor => "امپراتور",
-        ClanRole.Commander => "فرمانده",
+        ClanRole.Leader => "امپراتور",
+        ClanRole.CoLeader => "فرمانده",
         ClanRole.Elder => "ریش‌سفید",
         ClanRole.Member => "سرباز",
         _ => "سرباز"

@@ -364,8 +364,8 @@ public partial class ClanViewModel : ObservableObject
                 // A player missing from the member list counts as Soldier and gets no management
                 // rights. IsLeader comes from LeaderId, while CanManageClan comes from the role in
                 // the list, so the two are separate checks.
-                var myRole = clan.Members.FirstOrDefault(m => m.UserId == _gameState.CurrentPlayer?.Id)?.Role ?? ClanRole.Soldier;
-                CanManageClan = (myRole == ClanRole.Emperor || myRole == ClanRole.Commander);
+                var myRole = clan.Members.FirstOrDefault(m => m.UserId == _gameState.CurrentPlayer?.Id)?.Role ?? ClanRole.Member;
+                CanManageClan = (myRole == ClanRole.Leader || myRole == ClanRole.CoLeader);
 
                 MemberList.Clear();
                 foreach (var member in clan.Members)
@@ -378,7 +378,7 @@ public partial class ClanViewModel : ObservableObject
                     { 
                         Member = member,
                         CanBeKicked = CanManageClan && myRole > member.Role && member.UserId != _gameState.CurrentPlayer?.Id,
-                        CanChangeRole = CanManageClan && (myRole > member.Role || myRole == ClanRole.Emperor) && member.UserId != _gameState.CurrentPlayer?.Id,
+                        CanChangeRole = CanManageClan && (myRole > member.Role || myRole == ClanRole.Leader) && member.UserId != _gameState.CurrentPlayer?.Id,
                         IsMe = member.UserId == _gameState.CurrentPlayer?.Id
                     });
                 }
@@ -1153,15 +1153,15 @@ public partial class ClanViewModel : ObservableObject
         string action = await AlertService.ShowOptionsAsync("تغییر مقام", "انصراف", options.ToArray());
         if (action == "انصراف" || string.IsNullOrEmpty(action)) return;
 
-        // Any label that matches neither of the two checks below maps to Soldier.
-        ClanRole newRole = ClanRole.Soldier;
-        if (action == "امپراتور") newRole = ClanRole.Emperor;
-        else if (action == "فرمانده") newRole = ClanRole.Commander;
+        // Any label that matches neither of the two checks below maps to Member.
+        ClanRole newRole = ClanRole.Member;
+        if (action == "امپراتور") newRole = ClanRole.Leader;
+        else if (action == "فرمانده") newRole = ClanRole.CoLeader;
 
         // Picking the member's current role sends no request.
         if (targetMember.Role == newRole) return;
 
-        if (newRole == ClanRole.Emperor)
+        if (newRole == ClanRole.Leader)
         {
             // The handover to a new Emperor needs a second confirmation before the request is
             // sent.

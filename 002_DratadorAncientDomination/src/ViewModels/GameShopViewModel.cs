@@ -107,14 +107,14 @@ public partial class GameShopViewModel : ObservableObject
                             ChestItems.Add(item);
                         }
                         break;
-                    case ShopItemType.Gem:
+                    case ShopItemType.GemBundle:
                         foreach (var item in group.Items)
                         {
                             item.ImageUrl = GameConfig.GetImagePath(item.ImageUrl);
                             GemItems.Add(item);
                         }
                         break;
-                    case ShopItemType.Coin:
+                    case ShopItemType.CoinPackage:
                         foreach (var item in group.Items)
                         {
                             item.ImageUrl = GameConfig.GetImagePath(item.ImageUrl);

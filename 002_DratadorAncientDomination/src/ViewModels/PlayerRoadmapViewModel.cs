@@ -442,8 +442,8 @@ namespace Dratador.AncientDomination.ViewModels
         {
             return rewardType switch
             {
-                RewardType.Coins => "💰",
-                RewardType.Gems => "💎",
+                RewardType.Coin => "💰",
+                RewardType.Gem => "💎",
                 RewardType.Chest => "🎁",
                 RewardType.Hero => "🦸‍♂️",
                 _ => "🎁"
@@ -502,12 +502,12 @@ namespace Dratador.AncientDomination.ViewModels
                     }
                 }
             }
-            else if (type == RewardType.Coins)
+            else if (type == RewardType.Coin)
             {
                 // Coin and gem rewards use one fixed image whatever the amount.
                 return GameConfig.GetImagePath("coins_5000.jpg");
             }
-            else if (type == RewardType.Gems)
+            else if (type == RewardType.Gem)
             {
                 return GameConfig.GetImagePath("gems_50.jpg");
             }
@@ -571,8 +571,8 @@ namespace Dratador.AncientDomination.ViewModels
         {
             return rewardType switch
             {
-                RewardType.Coins => "سکه",
-                RewardType.Gems => "الماس",
+                RewardType.Coin => "سکه",
+                RewardType.Gem => "الماس",
                 RewardType.Chest => "صندوق",
                 RewardType.Hero => "قهرمان",
                 _ => rewardType.ToString()
