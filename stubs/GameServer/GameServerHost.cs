@@ -1,0 +1,44 @@
+// Stands in for the game's server (not in this repository): builds the app, used by Program.cs and by tests.
+namespace GameServer;
+
+public static class GameServerHost
+{
+    public const string DefaultUrl = "http://127.0.0.1:5080";
+
+    /// <summary>
+    /// Listens where --urls says (127.0.0.1:5080 when it says nothing). JSON stays at ASP.NET Core's
+    /// defaults: camelCase, enums as numbers, as the client expects.
+    /// </summary>
+    public static WebApplication Build(params string[] args)
+    {
+        var builder = WebApplication.CreateBuilder(new WebApplicationOptions
+        {
+            Args = args,
+            ApplicationName = typeof(GameServerHost).Assembly.GetName().Name,
+            ContentRootPath = AppContext.BaseDirectory
+        });
+        if (string.IsNullOrEmpty(builder.Configuration["urls"]))
+            builder.WebHost.UseUrls(DefaultUrl);
+
+        builder.Services.AddSingleton<ServerState>();
+        builder.Services.AddSignalR();
+        builder.Services.AddMatch();
+        builder.Services.AddClans();
+
+        var app = builder.Build();
+        app.MapAccount();   // part 1: start-up, account, heroes, troops, progression, leaderboard, history
+        app.MapAssets();    // part 1: resource manifest and placeholder files
+        app.MapMatch();     // part 2: matchmaking, /gamehub, game actions
+        app.MapRewards();   // part 3: chests, shop, missions, tutorial, referral, league
+        app.MapClans();     // part 4: clans, /clanhub
+        return app;
+    }
+
+    /// <summary>Starts the server on the given URL (e.g. a free loopback port in a test).</summary>
+    public static async Task<WebApplication> StartAsync(string url)
+    {
+        var app = Build("--urls", url);
+        await app.StartAsync();
+        return app;
+    }
+}

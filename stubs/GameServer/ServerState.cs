@@ -1,0 +1,76 @@
+// Stands in for the game's server (not in this repository): the in-memory store every part reads and
+// writes. Mutations of one player lock that player's profile object.
+using System.Collections.Concurrent;
+using System.Text.Json;
+using Dratador.AncientDomination.Common;
+
+namespace GameServer;
+
+public class ServerState
+{
+    /// <summary>The game data served by gamedata/sync (003's defaults plus troops and quests).</summary>
+    public GameDataDoc Data { get; } = GameData.Create();
+
+    /// <summary>Players by id; the stored profile is the one sent to its owner.</summary>
+    public ConcurrentDictionary<string, PlayerProfile> Players { get; } = new();
+
+    /// <summary>Session token to player id.</summary>
+    public ConcurrentDictionary<string, string> Tokens { get; } = new();
+
+    public ConcurrentQueue<PlayerHistoryRecord> History { get; } = new();
+
+    public PlayerProfile? Find(string? playerId)
+        => playerId != null && Players.TryGetValue(playerId, out var p) ? p : null;
+
+    public PlayerProfile? ByToken(string? token)
+        => token != null && Tokens.TryGetValue(token, out var id) ? Find(id) : null;
+
+    /// <summary>The player of an <c>Authorization: Bearer token</c> header.</summary>
+    public PlayerProfile? FromBearer(HttpContext ctx)
+    {
+        var auth = ctx.Request.Headers.Authorization.ToString();
+        return auth.StartsWith("Bearer ", StringComparison.OrdinalIgnoreCase) ? ByToken(auth[7..].Trim()) : null;
+    }
+
+    /// <summary>The player of a <c>PlayerToken: token</c> header (league, missions, clans).</summary>
+    public PlayerProfile? FromPlayerToken(HttpContext ctx) => ByToken(ctx.Request.Headers["PlayerToken"].ToString());
+
+    /// <summary>Registers a new player with a fresh id, tag and session token.</summary>
+    public PlayerProfile AddPlayer(PlayerProfile p)
+    {
+        p.Id = Guid.NewGuid().ToString("N");
+        p.Token = Guid.NewGuid().ToString("N");
+        p.UniqueTag = "#" + Random.Shared.Next(100000, 1000000);
+        Players[p.Id] = p;
+        Tokens[p.Token] = p.Id;
+        return p;
+    }
+
+    /// <summary>A copy for other players to see: the same profile without its session token.</summary>
+    public static PlayerProfile PublicView(PlayerProfile p)
+    {
+        PlayerProfile copy;
+        lock (p) copy = JsonSerializer.Deserialize<PlayerProfile>(JsonSerializer.Serialize(p, JsonSerializerOptions.Web), JsonSerializerOptions.Web)!;
+        copy.Token = string.Empty;
+        return copy;
+    }
+
+    /// <summary>Puts a locked chest of the template into the first free slot (0..2); null when all are full.</summary>
+    public Chest? AddChest(PlayerProfile p, string templateId)
+    {
+        lock (p)
+        {
+            var slot = Enumerable.Range(0, 3).FirstOrDefault(i => p.Chests.All(c => c.SlotIndex != i), -1);
+            if (slot < 0 || !Data.Chests.ContainsKey(templateId)) return null;
+            var chest = new Chest { ChestTemplateId = templateId, Status = ChestStatus.Locked, SlotIndex = slot };
+            p.Chests.Add(chest);
+            return chest;
+        }
+    }
+
+    public void AddHistory(PlayerHistoryRecord record)
+    {
+        record.Id ??= Guid.NewGuid().ToString("N");
+        History.Enqueue(record);
+    }
+}
