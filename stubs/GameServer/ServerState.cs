@@ -19,6 +19,27 @@ public class ServerState
 
     public ConcurrentQueue<PlayerHistoryRecord> History { get; } = new();
 
+    public List<ProgressionLevel> Levels { get; } = GameData.CreateProgressionLevels();
+
+    public List<BaseMission> Missions { get; } = GameData.CreateMissions();
+
+    public List<ShopItemDto> Catalog { get; }
+
+    public List<GiftCode> GiftCodes { get; } = GameData.CreateGiftCodes();
+
+    /// <summary>Gift codes each player has redeemed, by player id.</summary>
+    public ConcurrentDictionary<string, HashSet<string>> UsedGiftCodes { get; } = new();
+
+    public ConcurrentDictionary<string, AdLog> AdLogs { get; } = new();
+
+    /// <summary>Clans by id (kept by the clan part; the league reads names and members from here).</summary>
+    public ConcurrentDictionary<string, Clan> Clans { get; } = new();
+
+    /// <summary>Weekly leagues by week id.</summary>
+    public ConcurrentDictionary<string, WeeklyLeague> Leagues { get; } = new();
+
+    public ServerState() => Catalog = GameData.CreateCatalog(Data);
+
     public PlayerProfile? Find(string? playerId)
         => playerId != null && Players.TryGetValue(playerId, out var p) ? p : null;
 
@@ -40,7 +61,8 @@ public class ServerState
     {
         p.Id = Guid.NewGuid().ToString("N");
         p.Token = Guid.NewGuid().ToString("N");
-        p.UniqueTag = "#" + Random.Shared.Next(100000, 1000000);
+        do p.UniqueTag = Random.Shared.Next(100000, 1000000).ToString();
+        while (Players.Values.Any(o => o.UniqueTag == p.UniqueTag));
         Players[p.Id] = p;
         Tokens[p.Token] = p.Id;
         return p;
@@ -72,5 +94,40 @@ public class ServerState
     {
         record.Id ??= Guid.NewGuid().ToString("N");
         History.Enqueue(record);
+    }
+
+    /// <summary>Sets the profile's tutorial step from its step id (null once the quests are done).</summary>
+    public void SyncTutorialStep(PlayerProfile p)
+        => p.CurrentTutorialStep = Data.Quests.GetValueOrDefault(p.CurrentTutorialStepId.ToString())!;
+
+    /// <summary>
+    /// Counts an action toward the player's current mission (e.g. a won battle, a donation); the
+    /// mission's reward becomes claimable once every task is done.
+    /// </summary>
+    public void Progress(PlayerProfile p, MissionActionType action, int amount = 1)
+    {
+        lock (p)
+        {
+            if (CurrentMission(p) is null) return;
+            foreach (var task in p.CurrentMissionProgress.Where(t => t.ActionType == action))
+                task.CurrentValue = Math.Min(task.TargetValue, task.CurrentValue + amount);
+            p.IsCurrentMissionRewardReady = p.CurrentMissionProgress.All(t => t.IsCompleted);
+        }
+    }
+
+    /// <summary>The player's current mission template, its task progress started on first use; null after the last.</summary>
+    public BaseMission? CurrentMission(PlayerProfile p)
+    {
+        lock (p)
+        {
+            var mission = Missions.FirstOrDefault(m => m.SequenceNumber == p.CurrentMissionSequence);
+            if (mission != null && p.CurrentMissionProgress.Count == 0)
+                p.CurrentMissionProgress = mission.Tasks.Select(t => new MissionTaskProgress
+                {
+                    ActionType = t.ActionType, TargetParameter = t.TargetParameter, TargetValue = t.TargetValue,
+                    PersianName = t.PersianName, Description = t.Description
+                }).ToList();
+            return mission;
+        }
     }
 }
