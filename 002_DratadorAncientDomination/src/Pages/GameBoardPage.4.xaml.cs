@@ -694,7 +694,7 @@ namespace Dratador.AncientDomination.Pages
             if (_isLeavingGameBoard || _hasNavigatedToResults) return;
             _ = Task.Run(async () =>
             {
-                try { await HandleGameStateUpdatedAsync(updatedState); }
+                try { await ApplyUpdatedStateAsync(updatedState); }
                 catch (Exception ex) { System.Diagnostics.Debug.WriteLine($"Error processing game state: {ex}"); }
             });
         }

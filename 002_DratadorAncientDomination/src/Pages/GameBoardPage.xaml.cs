@@ -17,6 +17,10 @@ using RoundRectangle = Microsoft.Maui.Controls.Shapes.RoundRectangle;   // بر�
 
 using System.Linq; // برای عملیات لیست
 using Microsoft.Maui.Graphics;
+using System.Collections.ObjectModel;
+using SkiaSharp;
+using Dratador.AncientDomination.Client.Models;
+using Dratador.AncientDomination.State;
 
 
 
@@ -24,6 +28,169 @@ namespace Dratador.AncientDomination.Pages
 {
     public partial class GameBoardPage : ContentPage
     {
+        // The map is drawn at MapCustomOffset + 2 × path coordinates (see OnCanvasPaintSurface).
+        private const float MapCustomOffsetX = 0f;
+        private const float MapCustomOffsetY = 0f;
+        private const float MinScale = 0.2f;
+        private const float MaxScale = 4f;
+        // The whole map in those doubled units, used to fit the camera before provinces load.
+        private const float WorldWidth = 3344f;
+        private const float WorldHeight = 1672f;
+
+        private readonly GameApiClient _apiClient;
+        private readonly GameState gameState;
+        private readonly SignalRClientService signalRService;
+        private readonly string playerId;
+
+        private GameMatch? _currentGame;
+        private Faction _myFaction;
+        private List<Province> _provinces = new();
+        private Dictionary<int, Province> _provincesDict = new();
+        private Province? _sourceProvince;
+        private Province? _targetProvince;
+        private Province? _capitalProvince;
+        private int? _selectedProvinceId;
+        private int? _simulatedAiSourceId;
+        private int? _simulatedAiTargetId;
+        private bool _simulatedAiIsAttack;
+
+        private IDispatcherTimer? _turnTimer;
+        private IDispatcherTimer? _animationTimer;
+        private DateTime _turnStartedAtUtc;
+        private readonly SemaphoreSlim _stateUpdateLock = new(1, 1);
+        private CancellationTokenSource? _disconnectCts;
+        private TaskCompletionSource<bool>? _chestModalTcs;
+        private readonly TaskCompletionSource<GameMatch> _gameStartTcs = new();
+
+        public ObservableCollection<LogItemViewModel> Logs { get; } = new();
+        private string? _lastProcessedLogSignature;
+
+        private readonly Dictionary<string, Slider> _activeActionSliders = new();
+        private readonly Dictionary<string, int> _activeTroopPowers = new();
+        private readonly Dictionary<int, float> _captureAnimations = new();
+        private readonly Dictionary<int, (float Timer, float YOffset, string Text)> _troopGains = new();
+        private ConcurrentDictionary<(int id1, int id2), SKPath> _sharedBordersCache = new();
+
+        // Skia resources of the map
+        private readonly SKPaint _continentBorderPaint = new SKPaint { Style = SKPaintStyle.Stroke, StrokeWidth = 2f, Color = SKColor.Parse("#C9973B"), IsAntialias = true };
+        private readonly SKPaint _continentOuterBorderPaint = new SKPaint { Style = SKPaintStyle.Stroke, StrokeWidth = 4f, Color = SKColor.Parse("#5D4037"), IsAntialias = true };
+        private readonly SKPaint _continentShadowPaint = new SKPaint { Style = SKPaintStyle.Stroke, StrokeWidth = 6f, Color = SKColors.Black.WithAlpha(90), IsAntialias = true };
+        private readonly SKPaint _provinceBorderPaint = new SKPaint { Style = SKPaintStyle.Stroke, StrokeWidth = 1.5f, Color = SKColor.Parse("#3E2723").WithAlpha(180), IsAntialias = true };
+        private readonly SKPaint _goldStrokePaint = new SKPaint { Style = SKPaintStyle.Stroke, StrokeWidth = 2.5f, Color = SKColor.Parse("#FFD700"), IsAntialias = true };
+        private readonly SKPaint _pulsePaint = new SKPaint { Style = SKPaintStyle.Stroke, Color = SKColor.Parse("#ff5722"), IsAntialias = true };
+        private readonly SKPaint _fillHiPaint = new SKPaint { Style = SKPaintStyle.Fill, IsAntialias = true };
+        private readonly SKPaint _tintFillPaint = new SKPaint { Style = SKPaintStyle.Fill, IsAntialias = true };
+        private readonly SKPaint _gainPaint = new SKPaint { Style = SKPaintStyle.Fill, IsAntialias = true };
+        private readonly SKFont _labelFont = new SKFont { Size = 12f };
+        private readonly SKFont _gainFont = new SKFont { Size = 14f };
+        private SKTypeface? _persianTypeface;
+        private SKBitmap? _earthBackgroundBitmap;
+        private SKBitmap? _heroBitmap;
+        private SKImage? _cachedMapImage;
+        private SKPath? _worldContinentPath;
+        private SKPath? _country1Shape;
+        private SKPath? _country2Shape;
+        private readonly Dictionary<string, SKBitmap> _biomeBitmaps = new();
+        private readonly Dictionary<string, SKShader> _biomeShaders = new();
+        private bool _texturesLoaded;
+        private bool _isMapCacheDirty = true;
+        private bool _isFirstRender = true;
+
+        // Camera and touch
+        private float _panX, _panY, _currentScale = 1f, _screenWidth, _screenHeight;
+        private float _pinchStartDistance, _pinchStartScale, _animationPhase;
+        private SKPoint _lastPanPoint, _touchStartLocation;
+        private readonly Dictionary<long, SKPoint> _touchPoints = new();
+        private bool _isPanning, _isPinching, _isTap, _isCameraAnimating;
+
+        // Turn, timer and end of game
+        private bool _isPlayersTurn, _isAiTurnInProgress, _isProcessingAction, _isSupportMode;
+        private int _blinkTickCounter;
+        private bool _isBlinkVisible = true;
+        private string _currentTimerColorHex = "";
+        private bool _hasNavigatedToResults, _isLeavingGameBoard, _isEndGameChestModalClicked;
+
+        /// <summary>
+        /// The page DI resolves. It has no match yet; OnAppearing loads the one named by the
+        /// gameId query.
+        /// </summary>
+        public GameBoardPage(GameApiClient apiClient, GameState gameState, SignalRClientService signalRService)
+        {
+            InitializeComponent();
+            _apiClient = apiClient;
+            this.gameState = gameState;
+            this.signalRService = signalRService;
+            playerId = gameState.CurrentPlayer?.Id ?? string.Empty;
+            // The log panel binds to Logs on this page.
+            BindingContext = this;
+
+            SetupAnimationTimer();
+            _ = LoadTexturesAsync();
+        }
+
+        /// <summary>
+        /// From matchmaking, once a match is found.
+        /// </summary>
+        public GameBoardPage(MatchmakingViewModel viewModel, GameApiClient apiClient, GameMatch game, GameState gameState, SignalRClientService signalRService)
+            : this(apiClient, gameState, signalRService)
+        {
+            LoadGame(game);
+        }
+
+        /// <summary>
+        /// From a clan challenge or battle: the services come from the app's service provider.
+        /// </summary>
+        public GameBoardPage(GameMatch game)
+            : this(IPlatformApplication.Current!.Services.GetRequiredService<GameApiClient>(),
+                   IPlatformApplication.Current!.Services.GetRequiredService<GameState>(),
+                   IPlatformApplication.Current!.Services.GetRequiredService<SignalRClientService>())
+        {
+            LoadGame(game);
+        }
+
+        protected override async void OnAppearing()
+        {
+            base.OnAppearing();
+            // OnDisappearing gives the main menu music back.
+            await MusicService.PlayTrackAsync(MusicService.MusicType.GameplayMusics, true);
+
+            if (_currentGame == null && !string.IsNullOrEmpty(GameId))
+            {
+                var game = await _apiClient.GetGameMatchAsync(GameId);
+                if (game != null) LoadGame(game);
+            }
+        }
+
+        /// <summary>
+        /// Puts the match on the board, listens to the game (OnDisappearing and the game-over flow
+        /// stop listening), joins the game group and tells the server this player is ready. The
+        /// server answers with the official match, which replaces the one given here.
+        /// </summary>
+        private async void LoadGame(GameMatch game)
+        {
+            try
+            {
+                ApplyGameState(game);
+                // Without an ocean outline (province -1) the world is the union of the provinces.
+                if (_worldContinentPath == null) BuildWorldOutlineAsync();
+
+                signalRService.OnGameStateUpdated += HandleGameStateUpdated;
+                signalRService.OnOpponentConnectionStatusChanged += HandleOpponentConnectionChanged;
+                signalRService.OnGameOfficiallyStarted += HandleGameOfficiallyStarted;
+                Microsoft.Maui.Networking.Connectivity.Current.ConnectivityChanged += Connectivity_ConnectivityChanged;
+
+                await signalRService.JoinGameAsync(game.Id!, playerId);
+                await signalRService.SendPlayerReadyAsync(game.Id!, playerId);
+
+                var officialGame = await _gameStartTcs.Task;
+                MainThread.BeginInvokeOnMainThread(() => ApplyGameState(officialGame));
+            }
+            catch (Exception ex)
+            {
+                ShowConstructorError(ex);
+            }
+        }
+
         /// <summary>
         /// بازیابی مسیر تصویر قهرمان بر اساس نوع و پروفایل (رتبه) بازیکن (DRY)
         /// </summary>
