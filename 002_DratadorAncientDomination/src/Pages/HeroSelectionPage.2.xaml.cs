@@ -235,14 +235,18 @@ public partial class HeroSelectionPage
             };
 
             var badgeTap = new TapGestureRecognizer();
-            // Selection runs first so the tapped hero is current before the upgrade handler runs;
-            // an unlock badge only selects.
+            // Selection runs first so the tapped hero is current before the upgrade or unlock
+            // handler runs.
             badgeTap.Tapped += (s, e) => 
             {
                 SelectHero(hero, cardBorder);
                 if (canBeUpgraded)
                 {
                     OnUpgradeClicked(s, e);
+                }
+                else
+                {
+                    OnUnlockClicked(s, e);
                 }
             };
             circleBadge.GestureRecognizers.Add(badgeTap);

@@ -280,6 +280,24 @@ public partial class HeroSelectionPage : ContentPage
         await UpgradeModal.FadeTo(1, 200, Easing.CubicOut);
     }
 
+    /// <summary>
+    /// Unlocks the selected hero on the server, then mirrors it in the local player state as the
+    /// upgrade does: the hero joins UnlockedHeroes and its unlock cost leaves the coins.
+    /// </summary>
+    private async void OnUnlockClicked(object sender, EventArgs e)
+    {
+        var hero = _selectedHero;
+        var apiClient = Application.Current.MainPage.Handler?.MauiContext?.Services.GetService<GameApiClient>();
+        if (hero == null || apiClient == null || !await apiClient.UnlockHeroAsync(_state.Token, hero.Id)) return;
+
+        _state.CurrentPlayer.UnlockedHeroes.Add(hero.Id);
+        _state.CurrentPlayer.Coins -= hero.UnlockCost;
+        TopHud.UpdateUI();
+        PopulateHeroesList();
+        _selectedHero = null;
+        if (_heroCards.TryGetValue(hero, out var card)) SelectHero(hero, card);
+    }
+
     private async void CloseUpgradeModal_Tapped(object sender, EventArgs e)
     {
         await UpgradeModal.FadeTo(0, 200, Easing.CubicIn);
