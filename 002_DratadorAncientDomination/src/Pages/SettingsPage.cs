@@ -391,11 +391,6 @@ public partial class SettingsPage : ContentPage
         }
     }
 
-    private void OnEditNameIconTapped(object? sender, EventArgs e)
-    {
-        playerNameEntry.Focus();
-    }
-
     private void OnNameEditingCompleted(object? sender, EventArgs e)
     {
         // Blank input puts the current name back in the entry.

@@ -33,6 +33,8 @@ public partial class SettingsPage
             if (!SpeechRecognizer.IsRecognitionAvailable(Android.App.Application.Context))
             {
                 await DisplayAlertAsync("خطا", "سرویس تبدیل صدا به متن روی این دستگاه در دسترس نیست.", "باشه");
+                // Without speech the name is typed instead.
+                playerNameEntry.Focus();
                 return;
             }
 
@@ -50,6 +52,41 @@ public partial class SettingsPage
             Log.Error("HG_MAUI", $"Error starting name recognizer: {ex.Message}");
             await DisplayAlertAsync("خطا", "خطا در فعال\u200Cسازی میکروفون: " + ex.Message, "باشه");
         }
+    }
+
+    /// <summary>
+    /// Raises the microphone prompt on the UI thread when the permission is not yet granted. Its
+    /// answer is not awaited: a refused microphone makes the recognizer itself report the error.
+    /// </summary>
+    private Task RequestRecordAudioPermissionOnUiThreadAsync()
+    {
+        return MainThread.InvokeOnMainThreadAsync(() =>
+        {
+            var activity = Microsoft.Maui.ApplicationModel.Platform.CurrentActivity;
+            if (activity != null && ContextCompat.CheckSelfPermission(activity, Manifest.Permission.RecordAudio) != Permission.Granted)
+                activity.RequestPermissions(new[] { Manifest.Permission.RecordAudio }, SpeechToTextRequestCode);
+        });
+    }
+
+    /// <summary>
+    /// The dictated name goes the way of a typed one: into the entry, then kept by
+    /// OnNameEditingCompleted until Save checks and sends it.
+    /// </summary>
+    internal Task HandleSpeechResultAsync(string spokenText)
+    {
+        return MainThread.InvokeOnMainThreadAsync(() =>
+        {
+            playerNameEntry.Text = spokenText;
+            OnNameEditingCompleted(this, EventArgs.Empty);
+        });
+    }
+
+    /// <summary>
+    /// A picked image is only shown; the saved avatar stays a portrait file name.
+    /// </summary>
+    internal Task HandleImagePickResultAsync(Android.Net.Uri uri)
+    {
+        return MainThread.InvokeOnMainThreadAsync(() => avatarImage.Source = ImageSource.FromUri(new Uri(uri.ToString()!)));
     }
 }
 

@@ -1,9 +1,11 @@
 using Android.App;
+using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Microsoft.Maui;
 using AndroidX.Core.View;
+using Dratador.AncientDomination.Pages;
 
 namespace Dratador.SecretLetter_Rush;
 
@@ -95,6 +97,17 @@ public class MainActivity : MauiAppCompatActivity
         // The decor view gets the same listener, so insets are consumed before they reach the
         // content view as well.
         ViewCompat.SetOnApplyWindowInsetsListener(Window.DecorView, new ZeroInsetsListener());
+    }
+
+    /// <summary>
+    /// Results of activities started for a result (SettingsPage's name dictation) go on to
+    /// ActivityResultHelper while that page is shown.
+    /// </summary>
+    protected override void OnActivityResult(int requestCode, Result resultCode, Intent? data)
+    {
+        base.OnActivityResult(requestCode, resultCode, data);
+        if (Microsoft.Maui.Controls.Shell.Current?.CurrentPage is SettingsPage page)
+            ActivityResultHelper.ProcessActivityResult(page, requestCode, (int)resultCode, data);
     }
 }
 
