@@ -102,7 +102,8 @@ public static class MauiProgram
         
         // 🔥 Clan Pages
         builder.Services.AddTransient<Dratador.AncientDomination.Pages.ClanPage>();
-        builder.Services.AddTransient<Dratador.AncientDomination.ViewModels.ClanViewModel>();
+        // One instance: its constructor subscribes to the singleton ClanSignalRService's events.
+        builder.Services.AddSingleton<Dratador.AncientDomination.ViewModels.ClanViewModel>();
         
         // 🔥 CreateClan Page & ViewModel
         builder.Services.AddTransient<Dratador.AncientDomination.Pages.CreateClanPage>();

@@ -39,6 +39,8 @@ public partial class ClanMemberWrapper : ObservableObject
     
     public int Level => Member?.Level ?? 1;
     public int Trophies => Member?.Trophies ?? 0;
+    public int DonationsGiven => Member?.DonationsGiven ?? 0;
+    public int DonationsReceived => Member?.DonationsReceived ?? 0;
     public string Avatar => !string.IsNullOrEmpty(Member?.Avatar) ? Member.Avatar : "icon.png";
     public string UserId => Member?.UserId;
 }
