@@ -1,3 +1,4 @@
+using Dratador.AncientDomination.State;
 using Dratador.AncientDomination.ViewModels;
 
 namespace Dratador.AncientDomination.Pages;
@@ -5,14 +6,10 @@ namespace Dratador.AncientDomination.Pages;
 public partial class EmpireLeaguePage : ContentPage
 {
 	private readonly EmpireLeagueViewModel _vm;
-	/// <summary>
-	/// Defaults to the shared localization instance.
-	/// </summary>
-	public EmpireLeaguePage(GameApiClient service) : this(service, LocalizationManager.Instance) { }
 
-	public EmpireLeaguePage(GameApiClient service, LocalizationManager localization)
+	public EmpireLeaguePage(GameApiClient service, GameState gameState)
 	{
-		_vm = new EmpireLeagueViewModel(service, localization);
+		_vm = new EmpireLeagueViewModel(service, gameState);
 		BindingContext = _vm;
 		InitializeComponent();
 	}

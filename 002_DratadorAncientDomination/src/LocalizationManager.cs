@@ -1,6 +1,0 @@
-namespace Dratador.AncientDomination;
-
-public class LocalizationManager
-{
-    public static LocalizationManager Instance { get; } = new();
-}
