@@ -1,0 +1,50 @@
+// Stands in for the Android host: MAUI's Android-only types (they exist only in net10.0-android) and
+// Platform.CurrentActivity/AppContext, added to net10.0's Microsoft.Maui.ApplicationModel.Platform.
+using Android.App;
+using Android.Content;
+using Android.Runtime;
+using Microsoft.Maui.Hosting;
+
+namespace Microsoft.Maui
+{
+	[Register ("microsoft/maui/MauiApplication", DoNotGenerateAcw = true)]
+	public abstract class MauiApplication : Application
+	{
+		protected MauiApplication (IntPtr handle, JniHandleOwnership ownership) : base (handle, ownership)
+		{
+			if (Handle == IntPtr.Zero)
+				Java.Lang.Object.Create (this, JniPeerMembers, ref handle);
+		}
+
+		protected abstract MauiApp CreateMauiApp ();
+	}
+
+	[Register ("microsoft/maui/MauiAppCompatActivity", DoNotGenerateAcw = true)]
+	public class MauiAppCompatActivity : AndroidX.Activity.ComponentActivity
+	{
+		protected override void OnCreate (Android.OS.Bundle? savedInstanceState) => base.OnCreate (savedInstanceState);
+	}
+}
+
+namespace Microsoft.Maui.Authentication
+{
+	[Register ("microsoft/maui/authentication/WebAuthenticatorCallbackActivity", DoNotGenerateAcw = true)]
+	public class WebAuthenticatorCallbackActivity : Activity
+	{
+	}
+}
+
+namespace Microsoft.Maui.ApplicationModel
+{
+	public static class AndroidPlatformExtensions
+	{
+		extension (Platform)
+		{
+			/// <summary>The activity most recently created.</summary>
+			public static Activity? CurrentActivity => Activity.Current;
+
+			/// <summary>The application's context.</summary>
+			public static Context AppContext => Application.Context;
+		}
+	}
+}
