@@ -13,7 +13,7 @@ namespace Microsoft.Maui
 		protected MauiApplication (IntPtr handle, JniHandleOwnership ownership) : base (handle, ownership)
 		{
 			if (Handle == IntPtr.Zero)
-				Java.Lang.Object.Create (this, JniPeerMembers, ref handle);
+				CreatePeer ();
 		}
 
 		protected abstract MauiApp CreateMauiApp ();

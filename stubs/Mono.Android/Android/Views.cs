@@ -12,7 +12,7 @@ namespace Android.Views
 		protected View (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		public int Id { get; set; }
-		public (int Left, int Top, int Right, int Bottom) Padding { get; private set; }
+		internal (int Left, int Top, int Right, int Bottom) Padding { get; private set; }
 		public IViewParent? Parent { get; internal set; }
 		public ViewTreeObserver? ViewTreeObserver { get; } = new ViewTreeObserver ();
 		internal AndroidX.Core.View.IOnApplyWindowInsetsListener? OnApplyWindowInsetsListener { get; set; }
@@ -67,7 +67,7 @@ namespace Android.Views
 			DecorView = decor;
 		}
 
-		public WindowManagerFlags Flags { get; private set; }
+		internal WindowManagerFlags Flags { get; private set; }
 		public View DecorView { get; }
 		public IWindowInsetsController? InsetsController { get; } = new WindowInsetsController ();
 		internal bool DecorFitsSystemWindows { get; set; } = true;

@@ -17,7 +17,6 @@ public readonly struct JniObjectReference
 
 	public IntPtr Handle { get; }
 	public JniObjectReferenceType Type { get; }
-	public bool IsValid => Handle != IntPtr.Zero;
 }
 
 /// <summary>One JNI argument or return value (jvalue): a union of the primitive kinds and an object handle.</summary>
@@ -103,6 +102,5 @@ public sealed class JniType
 
 	internal JniType (string name) => this.name = name;
 
-	public string Name => name;
 	public JniObjectReference PeerReference => new JniObjectReference (JavaVm.ClassObject (name), JniObjectReferenceType.Global);
 }

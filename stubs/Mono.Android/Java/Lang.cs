@@ -13,7 +13,7 @@ public class Object : IJavaObject, IJavaPeerable
 
 	IntPtr handle;
 
-	public Object () => Create (this, _members, ref handle);
+	public Object () => CreatePeer ();
 
 	public Object (IntPtr handle, JniHandleOwnership transfer)
 	{
@@ -48,13 +48,9 @@ public class Object : IJavaObject, IJavaPeerable
 		handle = IntPtr.Zero;
 	}
 
-	/// <summary>Makes the Java object of a peer built by a parameterless constructor (the Java half of a managed
-	/// subclass such as a listener) and binds it.</summary>
-	internal static unsafe void Create (IJavaPeerable self, JniPeerMembers members, ref IntPtr handle)
-	{
-		handle = members.InstanceMethods.StartCreateInstance ("()V", self.GetType (), null).Handle;
-		JavaVm.Bind (handle, self);
-	}
+	/// <summary>Makes and binds the Java object of a peer built without one (for a managed subclass such as a
+	/// listener, its Java half).</summary>
+	internal unsafe void CreatePeer () => SetHandle (_members.InstanceMethods.StartCreateInstance ("()V", GetType (), null).Handle, JniHandleOwnership.TransferLocalRef);
 
 	JniManagedPeerStates IJavaPeerable.JniManagedPeerState => JniManagedPeerStates.None;
 	void IJavaPeerable.DisposeUnlessReferenced () => Dispose ();
