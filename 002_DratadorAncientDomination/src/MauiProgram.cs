@@ -120,6 +120,8 @@ public static class MauiProgram
         builder.Services.AddTransient<Dratador.AncientDomination.Pages.BarracksPage>();
         builder.Services.AddTransient<Dratador.AncientDomination.ViewModels.BarracksViewModel>();
         builder.Services.AddTransient<Dratador.AncientDomination.Pages.MainHubPage>();
+        builder.Services.AddTransient<PlayerHistoryPage>();
+        builder.Services.AddTransient<UserGuidePage>();
 
         // 7. ثبت سرویس پرداخت بازار
 builder.Services.AddSingleton<Dratador.AncientDomination.Services.IBazaarPaymentService, Dratador.AncientDomination.Platforms.Android.Services.BazaarPaymentService>();
