@@ -34,6 +34,11 @@ protected override void OnResume()
     base.OnResume();
 }
 
+    /// <summary>
+    /// Writes a caught exception to the crash log MauiProgram keeps, so the next start reports it.
+    /// </summary>
+    public static void LogCrash(Exception ex, string context) => MauiProgram.SaveCrashLog(ex, context);
+
     private async void CheckPreviousCrash()
     {
         try

@@ -129,7 +129,10 @@ builder.Services.AddSingleton<Dratador.AncientDomination.Services.IBazaarPayment
         return builder.Build();
     }
 
-    private static void SaveCrashLog(Exception? ex)
+    /// <summary>
+    /// The context, when given, heads the log (App.LogCrash names where the exception was caught).
+    /// </summary>
+    internal static void SaveCrashLog(Exception? ex, string? context = null)
     {
         try
         {
@@ -138,7 +141,7 @@ builder.Services.AddSingleton<Dratador.AncientDomination.Services.IBazaarPayment
             if (ex == null) return;
             string path = Path.Combine(FileSystem.AppDataDirectory, "crashlog.txt");
             // WriteAllText overwrites the file, so only the most recent crash is kept.
-            File.WriteAllText(path, ex.ToString());
+            File.WriteAllText(path, context == null ? ex.ToString() : $"{context}: {ex}");
         }
         catch { }
     }

@@ -130,8 +130,20 @@ public partial class SharedHudView : ContentView
         IsMenuOpen = !IsMenuOpen;
     }
 
+    /// <summary>
+    /// A page that handles the back tap itself (GameShopPage) subscribes; the HUD then leaves the
+    /// navigation to it.
+    /// </summary>
+    public event EventHandler? BackButtonClicked;
+
     private async void OnBackClicked(object? sender, EventArgs e)
     {
+        if (BackButtonClicked != null)
+        {
+            BackButtonClicked(this, EventArgs.Empty);
+            return;
+        }
+
         // Walks up the visual tree to the nearest enclosing Page.
         var parent = this.Parent;
         while (parent != null && parent is not Page)

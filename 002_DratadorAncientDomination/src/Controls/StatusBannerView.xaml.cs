@@ -1,0 +1,9 @@
+namespace Dratador.AncientDomination.Controls;
+
+public partial class StatusBannerView : ContentView
+{
+    public StatusBannerView()
+    {
+        InitializeComponent();
+    }
+}
