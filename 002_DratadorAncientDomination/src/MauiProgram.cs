@@ -121,6 +121,8 @@ public static class MauiProgram
         builder.Services.AddTransient<Dratador.AncientDomination.Pages.BarracksPage>();
         builder.Services.AddTransient<Dratador.AncientDomination.ViewModels.BarracksViewModel>();
         builder.Services.AddTransient<Dratador.AncientDomination.Pages.MainHubPage>();
+        builder.Services.AddTransient<PlayerHistoryPage>();
+        builder.Services.AddTransient<UserGuidePage>();
 
         // 7. ثبت سرویس پرداخت بازار
 builder.Services.AddSingleton<Dratador.AncientDomination.Services.IBazaarPaymentService, Dratador.AncientDomination.Platforms.Android.Services.BazaarPaymentService>();
@@ -128,7 +130,10 @@ builder.Services.AddSingleton<Dratador.AncientDomination.Services.IBazaarPayment
         return builder.Build();
     }
 
-    private static void SaveCrashLog(Exception? ex)
+    /// <summary>
+    /// The context, when given, heads the log (App.LogCrash names where the exception was caught).
+    /// </summary>
+    internal static void SaveCrashLog(Exception? ex, string? context = null)
     {
         try
         {
@@ -137,7 +142,7 @@ builder.Services.AddSingleton<Dratador.AncientDomination.Services.IBazaarPayment
             if (ex == null) return;
             string path = Path.Combine(FileSystem.AppDataDirectory, "crashlog.txt");
             // WriteAllText overwrites the file, so only the most recent crash is kept.
-            File.WriteAllText(path, ex.ToString());
+            File.WriteAllText(path, context == null ? ex.ToString() : $"{context}: {ex}");
         }
         catch { }
     }
