@@ -66,6 +66,44 @@ public abstract class AdLoaderBase : global::JavaPeerBase
 		_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 	}
 
+	static Delegate? cb_b_B_Landroid_content_Context_Lorg_json_JSONObject_Lcom_miralia_sdk_MiraliaCallback_Ljava_lang_Long__V;
+#pragma warning disable 0169
+	static Delegate GetB_Landroid_content_Context_Lorg_json_JSONObject_Lcom_miralia_sdk_MiraliaCallback_Ljava_lang_Long_Handler ()
+	{
+		if (cb_b_B_Landroid_content_Context_Lorg_json_JSONObject_Lcom_miralia_sdk_MiraliaCallback_Ljava_lang_Long__V == null)
+			cb_b_B_Landroid_content_Context_Lorg_json_JSONObject_Lcom_miralia_sdk_MiraliaCallback_Ljava_lang_Long__V = new _JniMarshal_PPLLLL_V (n_B_Landroid_content_Context_Lorg_json_JSONObject_Lcom_miralia_sdk_MiraliaCallback_Ljava_lang_Long_);
+		return cb_b_B_Landroid_content_Context_Lorg_json_JSONObject_Lcom_miralia_sdk_MiraliaCallback_Ljava_lang_Long__V;
+	}
+
+	[global::System.Diagnostics.DebuggerDisableUserUnhandledExceptions]
+	static void n_B_Landroid_content_Context_Lorg_json_JSONObject_Lcom_miralia_sdk_MiraliaCallback_Ljava_lang_Long_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2, IntPtr native_p3)
+	{
+		global::Java.Interop.JniTransition __envp;
+		global::Java.Interop.JniRuntime? __r;
+		if (!global::Java.Interop.JniEnvironment.BeginMarshalMethod (jnienv, out __envp, out __r))
+			return;
+		try {
+			var __this = global::Java.Lang.Object.GetObject<global::Com.Miralia.Sdk.AdLoaderBase> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
+			var p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
+			var p1 = global::Java.Lang.Object.GetObject<global::Org.Json.JSONObject> (native_p1, JniHandleOwnership.DoNotTransfer);
+			var p2 = global::Java.Lang.Object.GetObject<global::Com.Miralia.Sdk.MiraliaCallback> (native_p2, JniHandleOwnership.DoNotTransfer);
+			var p3 = global::Java.Lang.Object.GetObject<global::Java.Lang.Long> (native_p3, JniHandleOwnership.DoNotTransfer);
+			__this.LoadAd (p0, p1, p2, p3);
+		} catch (global::System.Exception __e) {
+			__r.OnUserUnhandledException (ref __envp, __e);
+		} finally {
+			global::Java.Interop.JniEnvironment.EndMarshalMethod (ref __envp);
+		}
+	}
+#pragma warning restore 0169
+
+	/// <summary>
+	/// Abstract in Java: each loader subclass loads its own kind of ad; a Y0 made on the Java side
+	/// is reached through AdLoaderBaseInvoker.
+	/// </summary>
+	[global::Android.Runtime.Register ("b", "(Landroid/content/Context;Lorg/json/JSONObject;Lcom/miralia/sdk/MiraliaCallback;Ljava/lang/Long;)V", "GetB_Landroid_content_Context_Lorg_json_JSONObject_Lcom_miralia_sdk_MiraliaCallback_Ljava_lang_Long_Handler")]
+	public abstract void LoadAd (global::Android.Content.Context? p0, global::Org.Json.JSONObject? p1, global::Com.Miralia.Sdk.MiraliaCallback? p2, global::Java.Lang.Long? p3);
+
 	[global::Android.Runtime.Register ("a", "()Z", "")]
 	public unsafe bool IsAdReady ()
 	{

@@ -88,7 +88,7 @@ namespace Com.Miralia.Sdk
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
-		public static bool IsVastUrlReady {
+		public static unsafe bool IsVastUrlReady {
 			[global::Android.Runtime.Register ("isVastUrlReady", "()Z", "")]
 			get {
 				// Static call with no arguments, so null is passed in place of an argument array.

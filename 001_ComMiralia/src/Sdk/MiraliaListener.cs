@@ -102,6 +102,11 @@ namespace Com.Miralia.Sdk
             _members.InstanceMethods.FinishCreateInstance(signature, this, null);
         }
 
+        private static Delegate GetLog_Ljava_lang_String_Ljava_lang_String_Handler()
+        {
+            return cb_log_Log_Ljava_lang_String_Ljava_lang_String__V ??= new _JniMarshal_PPLL_V(n_Log_Ljava_lang_String_Ljava_lang_String_);
+        }
+
         /// <summary>
         /// Entry point that Java calls for log. It turns JNI handles into .NET values and forwards
         /// them to the virtual Log method, which may be overridden.
@@ -594,6 +599,11 @@ namespace Com.Miralia.Sdk
             }
         }
 
+        private static Delegate GetOnRewardedAdClosed_Ljava_lang_String_ZHandler()
+        {
+            return cb_onRewardedAdClosed_OnRewardedAdClosed_Ljava_lang_String_Z_V ??= new _JniMarshal_PPLB_V(n_OnRewardedAdClosed_Ljava_lang_String_Z);
+        }
+
         /// <summary>
         /// Entry point for the rewarded-close callback. Its extra Z parameter is a Java boolean,
         /// which arrives as a single byte.
@@ -644,6 +654,11 @@ namespace Com.Miralia.Sdk
             {
                 JNIEnv.DeleteLocalRef(native_placementId);
             }
+        }
+
+        private static Delegate GetOnRewardedAdLoaded_Ljava_lang_String_Handler()
+        {
+            return cb_onRewardedAdLoaded_OnRewardedAdLoaded_Ljava_lang_String__V ??= new _JniMarshal_PPL_V(n_OnRewardedAdLoaded_Ljava_lang_String_);
         }
 
         /// <summary>
