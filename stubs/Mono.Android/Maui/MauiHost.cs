@@ -1,0 +1,160 @@
+// Stands in for the Android host (MAUI's Android platform layer): what MauiApplication does before CreateMauiApp()
+// (the Essentials services, the main thread and its dispatcher) and what MauiAppCompatActivity does after it (the
+// window from the app's CreateWindow, its lifecycle, the page on screen). MauiApplication.OnCreate calls
+// InstallEssentials; MauiAppCompatActivity.OnCreate calls CreateWindow; the host runs both on the UI thread
+// (RunOnUiThread), as Android runs them on the main thread.
+using System.Collections.Concurrent;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using Android.Runtime;
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.ApplicationModel.DataTransfer;
+using Microsoft.Maui.Authentication;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Devices;
+using Microsoft.Maui.Dispatching;
+using Microsoft.Maui.Networking;
+using Microsoft.Maui.Storage;
+
+namespace Microsoft.Maui.Host;
+
+public static class MauiHost
+{
+	static UiThread? ui;
+	static readonly ConcurrentQueue<string> opened = new ();
+	static readonly List<PageTracker> windows = new ();
+
+	static UiThread Ui => LazyInitializer.EnsureInitialized (ref ui, () => new UiThread ());
+
+	/// <summary>What the app handed to other apps, in order: "open &lt;uri&gt;", "browse &lt;uri&gt;", "share &lt;text&gt;", "sign-in &lt;uri&gt;".</summary>
+	public static IReadOnlyCollection<string> Opened => opened;
+
+	/// <summary>The page on screen: the top modal page, else the Shell's presented page, else the window's page.</summary>
+	public static Page? CurrentPage {
+		get {
+			lock (windows)
+				return windows.LastOrDefault ()?.Current;
+		}
+	}
+
+	/// <summary>The app's private storage (Android's /data/data/&lt;package&gt;), kept across starts; set it before OnCreate.</summary>
+	public static string? DataFolder { get; set; }
+
+	/// <summary>The folder holding the app package's files (Android's assets), if any.</summary>
+	public static string? AppPackageFolder { get; set; }
+
+	/// <summary>
+	/// Installs the Essentials services: preferences, files and cache under DataFolder (by default a folder named after
+	/// the package in the user's local data), package files from AppPackageFolder, name and version from
+	/// <paramref name="app"/>, the UI thread as MainThread and as the dispatcher.
+	/// </summary>
+	public static void InstallEssentials (Assembly app)
+	{
+		var appInfo = new HostAppInfo (app);
+		var data = DataFolder ?? Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), appInfo.PackageName);
+		string Folder (string name) => Directory.CreateDirectory (Path.Combine (data, name)).FullName;
+		var dispatcher = new UiDispatcher (Ui);
+		var otherApps = new OtherApps ();
+		Set (typeof (Preferences), "SetDefault", new FilePreferences (Folder ("shared_prefs")));
+		Set (typeof (FileSystem), "SetCurrent", new HostFileSystem (Folder ("files"), Folder ("cache"), AppPackageFolder));
+		Set (typeof (AppInfo), "SetCurrent", appInfo);
+		Set (typeof (Connectivity), "SetCurrent", new HostConnectivity ());
+		Set (typeof (Launcher), "SetDefault", otherApps);
+		Set (typeof (Browser), "SetDefault", otherApps);
+		Set (typeof (Share), "SetDefault", otherApps);
+		Set (typeof (Clipboard), "SetDefault", new HostClipboard ());
+		Set (typeof (HapticFeedback), "SetDefault", new HostHaptics ());
+		Set (typeof (DeviceDisplay), "SetCurrent", new HostDisplay ());
+		Set (typeof (WebAuthenticator), "SetDefault", new SignInBrowser ());
+		typeof (MainThread).GetMethod ("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
+			.Invoke (null, [() => Ui.IsCurrent, (Action<Action>) (action => dispatcher.Dispatch (action))]);
+		DispatcherProvider.SetCurrent (dispatcher);
+	}
+
+	/// <summary>
+	/// Creates the window through the app's CreateWindow, shows its first page and raises Created and Activated, as the
+	/// activity's onCreate, onPostCreate and onResume do.
+	/// </summary>
+	public static Window CreateWindow (IPlatformApplication platformApplication) => RunOnUiThread (() => {
+		var window = (Window) platformApplication.Application.CreateWindow (new ActivationState (new MauiContext (platformApplication.Services)));
+		lock (windows)
+			windows.Add (new PageTracker (window));
+		IWindow w = window;
+		w.Created ();
+		w.Activated ();
+		return window;
+	});
+
+	/// <summary>The app leaves the screen (onPause, onStop): App.OnSleep runs.</summary>
+	public static void Sleep () => EachWindow (w => {
+		if (!w.IsActivated)
+			return;
+		((IWindow) w).Deactivated ();
+		((IWindow) w).Stopped ();
+	});
+
+	/// <summary>The app comes back (onRestart, onResume): App.OnResume runs.</summary>
+	public static void Resume () => EachWindow (w => {
+		if (w.IsActivated)
+			return;
+		((IWindow) w).Resumed ();
+		((IWindow) w).Activated ();
+	});
+
+	/// <summary>The activity ends (onPause, onStop, onDestroy): its windows are closed.</summary>
+	public static void Destroy ()
+	{
+		Sleep ();
+		EachWindow (w => ((IWindow) w).Destroying ());
+		lock (windows)
+			windows.Clear ();
+	}
+
+	/// <summary>The back button: the page on screen may handle it, a Shell pops its stack; false means Android would leave the app.</summary>
+	public static bool Back () => RunOnUiThread (() => {
+		PageTracker? last;
+		lock (windows)
+			last = windows.LastOrDefault ();
+		return ((IWindow?) last?.Window)?.BackButtonClicked () == true;
+	});
+
+	/// <summary>Runs the action on the UI thread and waits for it (and so for all work posted before it).</summary>
+	public static void RunOnUiThread (Action action) => Ui.Run (action);
+
+	public static T RunOnUiThread<T> (Func<T> func)
+	{
+		T result = default!;
+		Ui.Run (() => result = func ());
+		return result;
+	}
+
+	/// <summary>Queues the action on the UI thread.</summary>
+	public static void Post (Action action) => Ui.Post (_ => action (), null);
+
+	internal static void Record (string kind, string what)
+	{
+		opened.Enqueue (kind + " " + what);
+		Console.WriteLine ($"[{kind}] {what}");
+	}
+
+	/// <summary>An exception no one caught on the UI thread: the app's raiser may handle it, else the process ends.</summary>
+	internal static void RaiseUnhandledException (Exception e)
+	{
+		var args = new RaiseThrowableEventArgs (e);
+		var raiser = typeof (AndroidEnvironment).GetField (nameof (AndroidEnvironment.UnhandledExceptionRaiser), BindingFlags.Static | BindingFlags.NonPublic);
+		(raiser?.GetValue (null) as EventHandler<RaiseThrowableEventArgs>)?.Invoke (null, args);
+		if (!args.Handled)
+			ExceptionDispatchInfo.Throw (e);
+	}
+
+	static void Set (Type service, string method, object implementation)
+		=> service.GetMethod (method, BindingFlags.Static | BindingFlags.NonPublic)!.Invoke (null, [implementation]);
+
+	static void EachWindow (Action<Window> action) => RunOnUiThread (() => {
+		PageTracker [] all;
+		lock (windows)
+			all = windows.ToArray ();
+		foreach (var tracker in all)
+			action (tracker.Window);
+	});
+}
