@@ -140,10 +140,7 @@ public static class MauiHost
 	/// <summary>An exception no one caught on the UI thread: the app's raiser may handle it, else the process ends.</summary>
 	internal static void RaiseUnhandledException (Exception e)
 	{
-		var args = new RaiseThrowableEventArgs (e);
-		var raiser = typeof (AndroidEnvironment).GetField (nameof (AndroidEnvironment.UnhandledExceptionRaiser), BindingFlags.Static | BindingFlags.NonPublic);
-		(raiser?.GetValue (null) as EventHandler<RaiseThrowableEventArgs>)?.Invoke (null, args);
-		if (!args.Handled)
+		if (!AndroidEnvironment.Raise (e))
 			ExceptionDispatchInfo.Throw (e);
 	}
 
