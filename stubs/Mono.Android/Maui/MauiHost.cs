@@ -101,7 +101,7 @@ public static class MauiHost
 		((IWindow) w).Activated ();
 	});
 
-	/// <summary>The activity ends (onPause, onStop, onDestroy): its windows are closed.</summary>
+	/// <summary>The activity ends (onPause, onStop, onDestroy): its windows get Destroying and leave the screen.</summary>
 	public static void Destroy ()
 	{
 		Sleep ();

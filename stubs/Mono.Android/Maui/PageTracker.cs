@@ -30,15 +30,11 @@ sealed class PageTracker
 
 	void Watch ()
 	{
-		if (shell is not null) {
+		if (shell is not null)
 			shell.PropertyChanged -= OnShellChanged;
-			shell.Navigated -= OnNavigated;
-		}
 		shell = Window.Page as Shell;
-		if (shell is not null) {
+		if (shell is not null)
 			shell.PropertyChanged += OnShellChanged;
-			shell.Navigated += OnNavigated;
-		}
 		Update ();
 	}
 
@@ -47,8 +43,6 @@ sealed class PageTracker
 		if (e.PropertyName is nameof (Shell.CurrentItem) or nameof (Shell.CurrentState))
 			Update ();
 	}
-
-	void OnNavigated (object? sender, ShellNavigatedEventArgs e) => Update ();
 
 	void Update ()
 	{
