@@ -61,5 +61,10 @@ namespace AndroidX.Core.Content
 {
 	public static class ContextCompat
 	{
+		public static Android.Content.PM.Permission CheckSelfPermission (Android.Content.Context context, string permission)
+		{
+			lock (Android.App.Activity.Granted)
+				return Android.App.Activity.Granted.Contains (permission) ? Android.Content.PM.Permission.Granted : Android.Content.PM.Permission.Denied;
+		}
 	}
 }

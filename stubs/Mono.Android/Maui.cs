@@ -3,13 +3,20 @@
 using Android.App;
 using Android.Content;
 using Android.Runtime;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Hosting;
 
 namespace Microsoft.Maui
 {
 	[Register ("microsoft/maui/MauiApplication", DoNotGenerateAcw = true)]
-	public abstract class MauiApplication : Application
+	public abstract class MauiApplication : Application, IPlatformApplication
 	{
+		IServiceProvider? services;
+		IApplication? application;
+
+		public IServiceProvider Services => services!;
+		IApplication IPlatformApplication.Application => application!;
+
 		protected MauiApplication (IntPtr handle, JniHandleOwnership ownership) : base (handle, ownership)
 		{
 			if (Handle == IntPtr.Zero)
@@ -17,12 +24,28 @@ namespace Microsoft.Maui
 		}
 
 		protected abstract MauiApp CreateMauiApp ();
+
+		// What MAUI does on Android: Essentials, the main thread and the dispatcher first, then the app.
+		public override void OnCreate ()
+		{
+			Host.MauiHost.RunOnUiThread (() => {
+				Host.MauiHost.InstallEssentials (GetType ().Assembly);
+				services = CreateMauiApp ().Services;
+				application = services.GetRequiredService<IApplication> ();
+				IPlatformApplication.Current = this;
+			});
+			base.OnCreate ();
+		}
 	}
 
 	[Register ("microsoft/maui/MauiAppCompatActivity", DoNotGenerateAcw = true)]
 	public class MauiAppCompatActivity : AndroidX.Activity.ComponentActivity
 	{
-		protected override void OnCreate (Android.OS.Bundle? savedInstanceState) => base.OnCreate (savedInstanceState);
+		protected override void OnCreate (Android.OS.Bundle? savedInstanceState)
+		{
+			base.OnCreate (savedInstanceState);
+			Host.MauiHost.CreateWindow (IPlatformApplication.Current!);
+		}
 	}
 }
 

@@ -31,7 +31,7 @@ public class MiraliaTests
 		}
 	}
 
-	readonly Application application = new ();
+	readonly Android.App.Application application = new ();
 	readonly Listener listener = new ();
 
 	public MiraliaTests ()

@@ -27,7 +27,20 @@ namespace Android.App
 		public virtual void StartActivityForResult (Intent intent, int requestCode) { }
 
 		protected virtual void OnCreate (Bundle? savedInstanceState) => Current = this;
+
+		protected virtual void OnActivityResult (int requestCode, Result resultCode, Intent? data) { }
+
+		/// <summary>The permission prompt is answered yes: the host has no one to refuse it.</summary>
+		public void RequestPermissions (string[] permissions, int requestCode)
+		{
+			lock (Granted)
+				Granted.UnionWith (permissions);
+		}
+
+		internal static readonly HashSet<string> Granted = new ();
 	}
+
+	public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
 
 	[Register ("android/app/Application", DoNotGenerateAcw = true)]
 	public class Application : ContextWrapper
@@ -142,6 +155,19 @@ namespace Android.Content.PM
 	public enum ConfigChanges { Orientation = 0x80, ScreenLayout = 0x100, UiMode = 0x200, ScreenSize = 0x400, SmallestScreenSize = 0x800, Density = 0x1000 }
 
 	public enum ScreenOrientation { SensorLandscape = 6 }
+
+	public enum Permission { Granted = 0, Denied = -1 }
+}
+
+namespace Android
+{
+	public static class Manifest
+	{
+		public static class Permission
+		{
+			public const string RecordAudio = "android.permission.RECORD_AUDIO";
+		}
+	}
 }
 
 namespace Android.OS

@@ -1,6 +1,5 @@
 using Android.App;
 using Android.Content;
-using Android.Content.Pm;
 using Android.OS;
 using AndroidX.Activity;
 using Dratador.AncientDomination.Models;
