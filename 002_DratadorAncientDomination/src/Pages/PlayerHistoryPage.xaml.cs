@@ -23,11 +23,12 @@ public partial class PlayerHistoryPage : ContentPage
   public PlayerHistoryPage(GameApiClient apiClient, GameState gameState)
   {
     InitializeComponent();
-    BindingContext = this;
     this.apiClient = apiClient;
     this.gameState = gameState;
 
+    // Set before BindingContext: the property raises no change, so the list reads it only then.
     LoadMoreCommand = new Command(async () => await LoadMoreHistoryAsync());
+    BindingContext = this;
   }
 
   private async Task LoadMoreHistoryAsync()
