@@ -21,7 +21,6 @@ public partial class MissionPage : ContentPage
         InitializeComponent();
         _viewModel = viewModel;
         BindingContext = viewModel;
-        _viewModel.ShowRewardModalRequested += OnShowRewardModalRequested;
     }
 
     /// <summary>
@@ -39,6 +38,8 @@ public partial class MissionPage : ContentPage
         // The HUD is refreshed before the mission load is awaited, so it updates even while
         // loading is still in progress.
         TopHud.UpdateUI();
+        // Subscribed on each appearance, as OnDisappearing removes it.
+        _viewModel.ShowRewardModalRequested += OnShowRewardModalRequested;
         if (BindingContext is MissionViewModel vm)
         {
             await vm.LoadMissionAsync();
