@@ -213,6 +213,12 @@ public partial class SharedHudView : ContentView
         await NavigationHelper.GoToAsync<PlayerHistoryPage>();
     }
 
+    private async void OnReferralClicked(object sender, EventArgs e)
+    {
+        IsMenuOpen = false;
+        await NavigationHelper.GoToAsync<ReferralPage>();
+    }
+
     private async void OnFollowClicked(object sender, EventArgs e)
     {
         IsMenuOpen = false;
