@@ -43,6 +43,14 @@ public static class AccountEndpoints
         app.MapGet("api/auth/my-profile", (ServerState s, HttpContext ctx)
             => s.FromBearer(ctx) is { } p ? Results.Ok(p) : Results.Unauthorized());
 
+        // The sign-in services send the browser back here with a grant code; this stand-in cannot trade it for the
+        // account's details, so the code stands for the linked account. The player keeps its identity and token.
+        app.MapGet("api/auth/callback/{token}", (ServerState s, string token, string? code)
+            => LinkAccount(s, token, code, p => (p.VerifiedByEhrazkon, p.Mobile) = (true, code)));
+
+        app.MapGet("api/auth/bazaar-callback", (ServerState s, string? state, string? code)
+            => LinkAccount(s, state, code, p => p.BazaarAccountId = code!));
+
         app.MapGet("api/player/{playerId}/profile", (ServerState s, string playerId)
             => s.Find(playerId) is { } p ? Results.Ok(ServerState.PublicView(p)) : Results.NotFound());
 
@@ -186,6 +194,15 @@ public static class AccountEndpoints
             .Skip(Math.Max(0, skip ?? 0)).Take(Math.Clamp(take ?? 20, 1, 100)));
 
         return app;
+    }
+
+    /// <summary>Links the signed-in account to the token's player and sends the browser back to the app.</summary>
+    private static IResult LinkAccount(ServerState s, string? token, string? code, Action<PlayerProfile> link)
+    {
+        if (string.IsNullOrEmpty(code) || s.ByToken(token) is not { } p)
+            return Results.Redirect("ancientdomination://auth?token=error_sign_in_failed");
+        lock (p) link(p);
+        return Results.Redirect("ancientdomination://auth?token=" + Uri.EscapeDataString(p.Token));
     }
 
     private static IResult ClaimLevel(ServerState s, PlayerProfile p, int level, bool premium)
