@@ -32,6 +32,7 @@ namespace Microsoft.Maui
 				Host.MauiHost.InstallEssentials (GetType ().Assembly);
 				services = CreateMauiApp ().Services;
 				application = services.GetRequiredService<IApplication> ();
+				Host.MauiHost.AttachApplication (application, services);
 				IPlatformApplication.Current = this;
 			});
 			base.OnCreate ();
@@ -41,7 +42,7 @@ namespace Microsoft.Maui
 	[Register ("microsoft/maui/MauiAppCompatActivity", DoNotGenerateAcw = true)]
 	public class MauiAppCompatActivity : AndroidX.Activity.ComponentActivity
 	{
-		protected override void OnCreate (Android.OS.Bundle? savedInstanceState)
+		protected internal override void OnCreate (Android.OS.Bundle? savedInstanceState)
 		{
 			base.OnCreate (savedInstanceState);
 			Host.MauiHost.CreateWindow (IPlatformApplication.Current!);

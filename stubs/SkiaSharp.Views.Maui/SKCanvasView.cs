@@ -1,25 +1,36 @@
 // Stand-in for SkiaSharp.Views.Maui.Controls.SKCanvasView (package SkiaSharp.Views.Maui.Controls, not served
 // here). No platform renders it: InvalidateSurface draws at once into an offscreen SkiaSharp surface of the
-// view's size, so the drawing code runs for real; touches come in through OnTouch.
+// view's size, so the drawing code runs for real; touches come in through OnTouch. No platform lays its parent out
+// either, so a view with no size of its own fills the screen.
+using Microsoft.Maui.Devices;
 using SkiaSharp;
 
 namespace SkiaSharp.Views.Maui.Controls;
 
 public class SKCanvasView : View
 {
-    // Used when the view has not been laid out yet (no Width/Height and no size request).
-    const int FallbackWidth = 1080, FallbackHeight = 1920;
-
     public event EventHandler<SKPaintSurfaceEventArgs>? PaintSurface;
     public event EventHandler<SKTouchEventArgs>? Touch;
 
     public bool EnableTouchEvents { get; set; }
 
-    public void InvalidateSurface()
+    public void InvalidateSurface() => Draw().Dispose();
+
+    /// <summary>What a screenshot sees: the view drawn into a new image.</summary>
+    public SKImage Snapshot()
     {
-        var info = new SKImageInfo(Size(Width, WidthRequest, FallbackWidth), Size(Height, HeightRequest, FallbackHeight));
-        using var surface = SKSurface.Create(info);
+        using var surface = Draw();
+        return surface.Snapshot();
+    }
+
+    SKSurface Draw()
+    {
+        // Not laid out (no Width/Height and no size request): the screen's size in pixels.
+        var screen = DeviceDisplay.Current.MainDisplayInfo;
+        var info = new SKImageInfo(Size(Width, WidthRequest, (int)screen.Width), Size(Height, HeightRequest, (int)screen.Height));
+        var surface = SKSurface.Create(info);
         PaintSurface?.Invoke(this, new SKPaintSurfaceEventArgs(surface, info));
+        return surface;
     }
 
     // What the platform does when a finger touches the view.

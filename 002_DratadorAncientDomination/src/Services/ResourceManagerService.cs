@@ -41,7 +41,8 @@ public class ResourceManagerService
 
             Directory.CreateDirectory(Path.GetDirectoryName(path)!);
             await File.WriteAllBytesAsync(path, await _httpClient.GetByteArrayAsync(new Uri(baseUri, item.Url)));
-            await progress((i + 1) / (double)items.Count, $"در حال دریافت منابع بازی ({i + 1}/{items.Count})...");
+            // Not awaited: the next file need not wait for the progress bar's animation.
+            _ = progress((i + 1) / (double)items.Count, $"در حال دریافت منابع بازی ({i + 1}/{items.Count})...");
         }
 
         // The converters index the folders once; new files are found after the index is rebuilt.

@@ -26,7 +26,7 @@ namespace Android.App
 		/// <summary>No other activity is installed on this host, so no result comes back.</summary>
 		public virtual void StartActivityForResult (Intent intent, int requestCode) { }
 
-		protected virtual void OnCreate (Bundle? savedInstanceState) => Current = this;
+		protected internal virtual void OnCreate (Bundle? savedInstanceState) => Current = this;
 
 		protected virtual void OnActivityResult (int requestCode, Result resultCode, Intent? data) { }
 
@@ -41,6 +41,12 @@ namespace Android.App
 	}
 
 	public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+
+	/// <summary>What the system calls to drive an activity through its lifecycle.</summary>
+	public class Instrumentation
+	{
+		public virtual void CallActivityOnCreate (Activity activity, Bundle? icicle) => activity.OnCreate (icicle);
+	}
 
 	[Register ("android/app/Application", DoNotGenerateAcw = true)]
 	public class Application : ContextWrapper

@@ -21,8 +21,10 @@ namespace Microsoft.Maui.Host;
 public static class MauiHost
 {
 	static UiThread? ui;
+	static UiDispatcher? dispatcher;
 	static readonly ConcurrentQueue<string> opened = new ();
 	static readonly List<PageTracker> windows = new ();
+	static readonly List<Dialog> dialogs = new ();
 
 	static UiThread Ui => LazyInitializer.EnsureInitialized (ref ui, () => new UiThread ());
 
@@ -34,6 +36,14 @@ public static class MauiHost
 		get {
 			lock (windows)
 				return windows.LastOrDefault ()?.Current;
+		}
+	}
+
+	/// <summary>The alerts and action sheets on screen, the last one on top.</summary>
+	public static IReadOnlyList<Dialog> Dialogs {
+		get {
+			lock (dialogs)
+				return dialogs.ToArray ();
 		}
 	}
 
@@ -53,7 +63,7 @@ public static class MauiHost
 		var appInfo = new HostAppInfo (app);
 		var data = DataFolder ?? Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), appInfo.PackageName);
 		string Folder (string name) => Directory.CreateDirectory (Path.Combine (data, name)).FullName;
-		var dispatcher = new UiDispatcher (Ui);
+		dispatcher = new UiDispatcher (Ui);
 		var otherApps = new OtherApps ();
 		Set (typeof (Preferences), "SetDefault", new FilePreferences (Folder ("shared_prefs")));
 		Set (typeof (FileSystem), "SetCurrent", new HostFileSystem (Folder ("files"), Folder ("cache"), AppPackageFolder));
@@ -76,7 +86,10 @@ public static class MauiHost
 	/// activity's onCreate, onPostCreate and onResume do.
 	/// </summary>
 	public static Window CreateWindow (IPlatformApplication platformApplication) => RunOnUiThread (() => {
-		var window = (Window) platformApplication.Application.CreateWindow (new ActivationState (new MauiContext (platformApplication.Services)));
+		// Each window has its own scope of the app's services, as the platform's window scope.
+		var context = Context (platformApplication.Services.CreateScope ().ServiceProvider);
+		var window = (Window) platformApplication.Application.CreateWindow (new ActivationState (context));
+		Attach (window, context);
 		lock (windows)
 			windows.Add (new PageTracker (window));
 		IWindow w = window;
@@ -84,6 +97,10 @@ public static class MauiHost
 		w.Activated ();
 		return window;
 	});
+
+	/// <summary>Gives the application its handler, holding the app's services with the platform's in front.</summary>
+	public static void AttachApplication (IApplication application, IServiceProvider services)
+		=> Attach ((Element) application, Context (services));
 
 	/// <summary>The app leaves the screen (onPause, onStop): App.OnSleep runs.</summary>
 	public static void Sleep () => EachWindow (w => {
@@ -108,6 +125,8 @@ public static class MauiHost
 		EachWindow (w => ((IWindow) w).Destroying ());
 		lock (windows)
 			windows.Clear ();
+		lock (dialogs)
+			dialogs.Clear ();
 	}
 
 	/// <summary>The back button: the page on screen may handle it, a Shell pops its stack; false means Android would leave the app.</summary>
@@ -130,6 +149,31 @@ public static class MauiHost
 
 	/// <summary>Queues the action on the UI thread.</summary>
 	public static void Post (Action action) => Ui.Post (_ => action (), null);
+
+	/// <summary>Gives the element (application, window, page) a handler with the context, as the platform does when it shows it.</summary>
+	internal static void Attach (Element element, IMauiContext context)
+	{
+		if (element.Handler is not null)
+			return;
+		IElementHandler handler = element is IView ? new HostPageHandler () : new HostElementHandler ();
+		handler.SetMauiContext (context);
+		((IElement) element).Handler = handler;
+	}
+
+	internal static void Show (Dialog dialog)
+	{
+		lock (dialogs)
+			dialogs.Add (dialog);
+		Console.WriteLine ($"[alert] {dialog}");
+	}
+
+	internal static void Close (Dialog dialog)
+	{
+		lock (dialogs)
+			dialogs.Remove (dialog);
+	}
+
+	static MauiContext Context (IServiceProvider services) => new (new HostServices (services, dispatcher!));
 
 	internal static void Record (string kind, string what)
 	{

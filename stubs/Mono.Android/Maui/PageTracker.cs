@@ -1,6 +1,7 @@
 // Stands in for the Android host (MAUI's Android platform layer): what the platform's Shell and modal renderers do
-// for a window's pages. They create the Shell's current page from its ShellContent's ContentTemplate, lay the page on
-// screen out to the screen's size, and raise Appearing on it and Disappearing on the page that leaves. MAUI Controls
+// for a window's pages. They create the Shell's current page from its ShellContent's ContentTemplate, give the window's
+// page and the page on screen their handler, lay the page on screen out to the screen's size, and raise Appearing on it
+// and Disappearing on the page that leaves. MAUI Controls
 // raises some of these itself; a page raises each event once per showing, so the calls here only fill the gaps.
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices;
@@ -35,6 +36,8 @@ sealed class PageTracker
 		shell = Window.Page as Shell;
 		if (shell is not null)
 			shell.PropertyChanged += OnShellChanged;
+		if (Window.Page is not null)
+			MauiHost.Attach (Window.Page, Window.Handler!.MauiContext!);
 		Update ();
 	}
 
@@ -59,6 +62,7 @@ sealed class PageTracker
 		Current = page;
 		if (page is null)
 			return;
+		MauiHost.Attach (page, Window.Handler!.MauiContext!);
 		// The page fills the screen (in device-independent units).
 		var display = DeviceDisplay.MainDisplayInfo;
 		((IView) page).Arrange (new Rect (0, 0, display.Width / display.Density, display.Height / display.Density));

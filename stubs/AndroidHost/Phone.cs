@@ -1,0 +1,261 @@
+// Stands in for the Android device: starts the app as Android does (MainApplication, then MainActivity, on the UI
+// thread) and is its screen and finger. The screen is text: the page on screen with its title, visible labels,
+// buttons, entries and list items (by x:Name where they have one), alerts on top. The finger taps an element found
+// by name or visible text (its Clicked, Command or tap gesture, or the list item it is in), types into an entry,
+// presses back, and takes a screenshot of the page's canvas.
+using System.Collections;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using Android.App;
+using Android.Runtime;
+using Dratador.AncientDomination;
+using Dratador.SecretLetter_Rush;
+using Microsoft.Maui.Host;
+using SkiaSharp;
+using SkiaSharp.Views.Maui.Controls;
+
+namespace AndroidHost;
+
+public sealed class Phone
+{
+	static readonly MethodInfo SendTapped = typeof (TapGestureRecognizer).GetMethod ("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic)!;
+
+	// The views of list items, made from the list's item template as the platform makes them when they scroll in.
+	readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> itemViews = new ();
+
+	Phone () { }
+
+	/// <summary>The page on screen (the top modal page, else the Shell's page).</summary>
+	public Page? Page => MauiHost.CurrentPage;
+
+	/// <summary>
+	/// Starts the app against the server: the data folder is the app's private storage (kept across starts), the
+	/// app package (fonts) lies beside this program.
+	/// </summary>
+	public static Phone Start (string serverUrl, string dataFolder)
+	{
+		MauiProgram.ServerUrl = serverUrl;
+		MauiHost.DataFolder = dataFolder;
+		MauiHost.AppPackageFolder = Path.Combine (AppContext.BaseDirectory, "AppPackage");
+		MauiHost.RunOnUiThread (() => new MainApplication (IntPtr.Zero, JniHandleOwnership.DoNotTransfer).OnCreate ());
+		MauiHost.RunOnUiThread (() => new Instrumentation ().CallActivityOnCreate (new MainActivity (), null));
+		return new Phone ();
+	}
+
+	/// <summary>The activity and the app end (the user swipes the app away).</summary>
+	public void Stop () => MauiHost.Destroy ();
+
+	/// <summary>What the screen shows, as text.</summary>
+	public string Screen () => MauiHost.RunOnUiThread (() => {
+		var text = new StringBuilder ();
+		if (Page is { } page) {
+			text.AppendLine ($"== {page.GetType ().Name}" + (string.IsNullOrEmpty (page.Title) ? "" : $" \"{page.Title}\""));
+			var names = Names (page);
+			foreach (var element in Visible (page)) {
+				var line = Describe (element, names);
+				if (line is not null)
+					text.Append (' ', 2 * Depth (element, page)).AppendLine (line);
+			}
+		}
+		foreach (var dialog in MauiHost.Dialogs)
+			text.AppendLine ($"[alert] {dialog}");
+		return text.ToString ();
+	});
+
+	/// <summary>Taps the alert button, or the element with that x:Name or visible text.</summary>
+	public void Tap (string target)
+	{
+		if (MauiHost.Dialogs.LastOrDefault () is { } dialog) {
+			dialog.Answer (target);
+			return;
+		}
+		MauiHost.RunOnUiThread (() => {
+			for (Element? e = Find (target); e is not null and not Microsoft.Maui.Controls.Page; e = e.Parent) {
+				if (e is Button button) {
+					button.SendClicked ();
+					return;
+				}
+				if (e is ImageButton imageButton) {
+					imageButton.SendClicked ();
+					return;
+				}
+				if (e is View view && view.GestureRecognizers.OfType<TapGestureRecognizer> ().ToList () is { Count: > 0 } taps) {
+					foreach (var tap in taps)
+						SendTapped.Invoke (tap, [view, null]);
+					return;
+				}
+				if (e.Parent is ItemsView list && e.BindingContext is { } item) {
+					if (list is SelectableItemsView selectable)
+						selectable.SelectedItem = item;
+					return;
+				}
+			}
+			throw new InvalidOperationException ($"Nothing to tap at '{target}'.");
+		});
+	}
+
+	/// <summary>Types the text into the entry with that x:Name or placeholder, replacing what it held.</summary>
+	public void Type (string target, string text) => MauiHost.RunOnUiThread (() => {
+		if (Find (target) is not InputView input)
+			throw new InvalidOperationException ($"'{target}' is no entry.");
+		input.Text = text;
+	});
+
+	/// <summary>The back button; false when the app would be left.</summary>
+	public bool Back () => MauiHost.Back ();
+
+	/// <summary>Draws the page's canvas into a PNG file.</summary>
+	public void Shot (string file) => MauiHost.RunOnUiThread (() => {
+		var canvas = Page is { } page ? Visible (page).OfType<SKCanvasView> ().FirstOrDefault () : null;
+		if (canvas is null)
+			throw new InvalidOperationException ("The page has no canvas.");
+		using var image = canvas.Snapshot ();
+		using var png = image.Encode (SKEncodedImageFormat.Png, 100);
+		using var stream = File.Create (file);
+		png.SaveTo (stream);
+	});
+
+	/// <summary>Runs one command line (tap, type, back, screen, shot); returns what to print.</summary>
+	public string Run (string line)
+	{
+		var parts = line.Trim ().Split (' ', 2, StringSplitOptions.RemoveEmptyEntries);
+		var arg = parts.Length > 1 ? parts [1].Trim () : "";
+		switch (parts.FirstOrDefault ()) {
+		case "tap":
+			Tap (arg);
+			break;
+		case "type":
+			var words = arg.Split (' ', 2);
+			Type (words [0], words.Length > 1 ? words [1] : "");
+			break;
+		case "back":
+			if (!Back ())
+				return "(back leaves the app)";
+			break;
+		case "shot":
+			Shot (arg);
+			return "saved " + arg;
+		case "screen":
+		case null:
+			break;
+		default:
+			return "commands: tap <name or text>, type <name> <text>, back, screen, shot <file.png>, quit";
+		}
+		return Screen ();
+	}
+
+	/// <summary>Waits until the condition holds on the UI thread (checked every 50 ms); false when the time is up.</summary>
+	public bool WaitFor (Func<Phone, bool> condition, TimeSpan timeout)
+	{
+		var end = DateTime.UtcNow + timeout;
+		while (!MauiHost.RunOnUiThread (() => condition (this))) {
+			if (DateTime.UtcNow > end)
+				return false;
+			Thread.Sleep (50);
+		}
+		return true;
+	}
+
+	/// <summary>The visible element with that x:Name, else the one whose text is it, else one whose text holds it.</summary>
+	public Element? Find (string target)
+	{
+		if (Page is not { } page)
+			return null;
+		var names = Names (page);
+		var visible = Visible (page).ToList ();
+		return visible.FirstOrDefault (e => Name (e, names) == target)
+			?? visible.FirstOrDefault (e => TextOf (e) == target)
+			?? visible.FirstOrDefault (e => TextOf (e)?.Contains (target) == true);
+	}
+
+	/// <summary>The page's visible elements in tree order, with the views of list items.</summary>
+	IEnumerable<Element> Visible (Element element)
+	{
+		yield return element;
+		foreach (var child in Children (element))
+			if (child is not VisualElement { IsVisible: false })
+				foreach (var e in Visible (child))
+					yield return e;
+	}
+
+	IEnumerable<Element> Children (Element element)
+	{
+		if (element is ItemsView list)
+			return Items (list);
+		if (element is Microsoft.Maui.Controls.Page page && page.ToolbarItems.Count > 0)
+			return page.ToolbarItems.Concat (((IVisualTreeElement) element).GetVisualChildren ().OfType<Element> ());
+		return ((IVisualTreeElement) element).GetVisualChildren ().OfType<Element> ();
+	}
+
+	IEnumerable<Element> Items (ItemsView list)
+	{
+		var views = itemViews.GetOrCreateValue (list);
+		foreach (var item in list.ItemsSource as IEnumerable ?? Array.Empty<object> ()) {
+			if (!views.TryGetValue (item, out var view)) {
+				var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate (item, list) : list.ItemTemplate;
+				view = template?.CreateContent () as View ?? new Label { Text = item.ToString () };
+				view.BindingContext = item;
+				view.Parent = list;
+				views [item] = view;
+			}
+			yield return view;
+		}
+	}
+
+	static string? Describe (Element e, Dictionary<Element, string> names)
+	{
+		var name = Name (e, names) is { } n ? n + " " : "";
+		return e switch {
+			Button b => $"button {name}[{b.Text}]",
+			ImageButton => $"button {name}[image]",
+			InputView input => $"entry {name}\"{input.Text}\"" + (input is Entry { Placeholder: { Length: > 0 } p } ? $" ({p})" : ""),
+			ItemsView => $"list {name}",
+			ToolbarItem t => $"button {name}[{t.Text}]",
+			Label l when TextOf (l) is { Length: > 0 } text => $"{name}{text}",
+			View v when v.GestureRecognizers.OfType<TapGestureRecognizer> ().Any () => $"tappable {name}".TrimEnd (),
+			_ => null,
+		};
+	}
+
+	static string? TextOf (Element e) => e switch {
+		Button b => b.Text,
+		ToolbarItem t => t.Text,
+		Label l => l.FormattedText?.ToString () ?? l.Text,
+		_ => null,
+	};
+
+	static int Depth (Element e, Element root)
+	{
+		int depth = 0;
+		for (var p = e.Parent; p is not null && p != root; p = p.Parent)
+			if (Describe (p, []) is not null || p is ItemsView)
+				depth++;
+		return depth;
+	}
+
+	static string? Name (Element e, Dictionary<Element, string> names)
+		=> !string.IsNullOrEmpty (e.StyleId) ? e.StyleId : names.GetValueOrDefault (e);
+
+	// The x:Name of elements: the page's and its views' fields that hold them (XAML's named fields).
+	static Dictionary<Element, string> Names (Element root)
+	{
+		var names = new Dictionary<Element, string> ();
+		foreach (var holder in new [] { root }.Concat (Descendants (root)).Where (e => e is Microsoft.Maui.Controls.Page or ContentView)) {
+			for (var type = holder.GetType (); type is not null && type.Assembly != typeof (Element).Assembly; type = type.BaseType)
+				foreach (var field in type.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (typeof (Element).IsAssignableFrom (field.FieldType) && !field.Name.Contains ('<') && field.GetValue (holder) is Element e && e != holder)
+						names.TryAdd (e, field.Name);
+		}
+		return names;
+	}
+
+	static IEnumerable<Element> Descendants (Element element)
+	{
+		foreach (var child in ((IVisualTreeElement) element).GetVisualChildren ().OfType<Element> ()) {
+			yield return child;
+			foreach (var e in Descendants (child))
+				yield return e;
+		}
+	}
+}
