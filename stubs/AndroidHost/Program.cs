@@ -12,34 +12,35 @@ var data = Environment.GetEnvironmentVariable ("ANCIENT_DOMINATION_DATA")
 	?? Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), "AncientDominationHost");
 var phone = Phone.Start (server.EndsWith ('/') ? server : server + "/", data);
 
-// The screen is printed again whenever another page or alert comes up.
-var shown = "";
-void Print (string screen)
-{
-	lock (phone) {
-		shown = screen;
-		Console.WriteLine (screen);
-	}
-}
+// The screen is printed after each command, once what it set going (animations, requests) has settled, and whenever
+// another page or alert comes up by itself.
 string Top () => MauiHost.RunOnUiThread (() => phone.Page?.GetHashCode () + "/" + MauiHost.Dialogs.Count);
 var top = Top ();
-Print (phone.Screen ());
+Console.WriteLine (phone.Screen ());
 var watch = new Timer (_ => {
-	var now = Top ();
-	if (now != top) {
-		top = now;
+	lock (phone) {
+		if (Top () == top)
+			return;
 		Thread.Sleep (300);
-		Print (phone.Screen ());
+		top = Top ();
+		Console.WriteLine (phone.Screen ());
 	}
 }, null, 200, 200);
 
 while (Console.ReadLine () is { } line && line.Trim () != "quit") {
-	try {
-		var result = phone.Run (line);
-		Thread.Sleep (300);
-		Print (result);
-	} catch (Exception e) {
-		Console.WriteLine ("! " + e.Message);
+	lock (phone) {
+		try {
+			var result = phone.Run (line);
+			for (int i = 0; i < 12 && result.StartsWith ("=="); i++) {
+				Thread.Sleep (250);
+				if (result == (result = phone.Screen ()))
+					break;
+			}
+			top = Top ();
+			Console.WriteLine (result);
+		} catch (Exception e) {
+			Console.WriteLine ("! " + e.Message);
+		}
 	}
 }
 watch.Dispose ();

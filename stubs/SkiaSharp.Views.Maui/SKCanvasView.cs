@@ -1,7 +1,7 @@
 // Stand-in for SkiaSharp.Views.Maui.Controls.SKCanvasView (package SkiaSharp.Views.Maui.Controls, not served
-// here). No platform renders it: InvalidateSurface draws at once into an offscreen SkiaSharp surface of the
-// view's size, so the drawing code runs for real; touches come in through OnTouch. No platform lays its parent out
-// either, so a view with no size of its own fills the screen.
+// here). No platform renders it: InvalidateSurface draws on the UI thread's next turn into an offscreen SkiaSharp
+// surface of the view's size, so the drawing code runs for real; touches come in through OnTouch. No platform
+// lays its parent out either, so a view with no size of its own fills the screen.
 using Microsoft.Maui.Devices;
 using SkiaSharp;
 
@@ -14,7 +14,19 @@ public class SKCanvasView : View
 
     public bool EnableTouchEvents { get; set; }
 
-    public void InvalidateSurface() => Draw().Dispose();
+    bool drawPending;
+
+    // As on a device, the view is drawn on the UI thread's next turn, once however often it was invalidated.
+    public void InvalidateSurface()
+    {
+        if (drawPending) return;
+        drawPending = true;
+        Dispatcher.Dispatch(() =>
+        {
+            drawPending = false;
+            Draw().Dispose();
+        });
+    }
 
     /// <summary>What a screenshot sees: the view drawn into a new image.</summary>
     public SKImage Snapshot()

@@ -1,5 +1,5 @@
 // Stands in for the Android host (MAUI's Android platform layer): the handlers the platform gives the application, its
-// windows and the pages on screen, and the platform services reached through their MauiContext. The handlers draw
+// windows and the pages on screen with their views, and the platform services reached through their MauiContext. The handlers draw
 // nothing; they hold the MauiContext, so `Handler.MauiContext.Services`, animations (the animation manager, ticking on
 // the UI thread as Android's Choreographer does) and DisplayAlert/DisplayActionSheet (MAUI's alert subscription of
 // the window) work. Alerts are shown as MauiHost.Dialogs and answered by the host's finger.
@@ -18,8 +18,8 @@ sealed class HostElementHandler () : ElementHandler<IElement, object> (new Prope
 	protected override object CreatePlatformElement () => new object ();
 }
 
-/// <summary>A page's handler.</summary>
-sealed class HostPageHandler () : ViewHandler<IView, object> (new PropertyMapper<IView> ())
+/// <summary>A page's or view's handler.</summary>
+sealed class HostViewHandler () : ViewHandler<IView, object> (new PropertyMapper<IView> ())
 {
 	protected override object CreatePlatformView () => new object ();
 }

@@ -150,14 +150,29 @@ public static class MauiHost
 	/// <summary>Queues the action on the UI thread.</summary>
 	public static void Post (Action action) => Ui.Post (_ => action (), null);
 
-	/// <summary>Gives the element (application, window, page) a handler with the context, as the platform does when it shows it.</summary>
+	/// <summary>
+	/// Gives the element (application, window, page) a handler with the context, as the platform does when it shows it;
+	/// a page's views get theirs too, now and when they are added.
+	/// </summary>
 	internal static void Attach (Element element, IMauiContext context)
 	{
 		if (element.Handler is not null)
 			return;
-		IElementHandler handler = element is IView ? new HostPageHandler () : new HostElementHandler ();
+		IElementHandler handler = element is IView ? new HostViewHandler () : new HostElementHandler ();
 		handler.SetMauiContext (context);
 		((IElement) element).Handler = handler;
+		if (element is not Page page)
+			return;
+		AttachViews (page, context);
+		page.DescendantAdded += (_, e) => AttachViews (e.Element, context);
+	}
+
+	static void AttachViews (Element element, IMauiContext context)
+	{
+		if (element is IView)
+			Attach (element, context);
+		foreach (var child in ((IElementController) element).LogicalChildren)
+			AttachViews (child, context);
 	}
 
 	internal static void Show (Dialog dialog)
