@@ -1,6 +1,7 @@
 // Stands in for the Android host (MAUI's Android platform layer): what MauiApplication does before CreateMauiApp()
 // (the Essentials services, the main thread and its dispatcher) and what MauiAppCompatActivity does after it (the
-// window from the app's CreateWindow, its lifecycle, the page on screen). MauiApplication.OnCreate calls
+// window from the app's CreateWindow, its lifecycle, the page on screen), and the handlers it gives the application,
+// the window and the page's views, holding their MauiContext (HostHandlers.cs). MauiApplication.OnCreate calls
 // InstallEssentials; MauiAppCompatActivity.OnCreate calls CreateWindow; the host runs both on the UI thread
 // (RunOnUiThread), as Android runs them on the main thread.
 using System.Collections.Concurrent;
@@ -179,7 +180,6 @@ public static class MauiHost
 	{
 		lock (dialogs)
 			dialogs.Add (dialog);
-		Console.WriteLine ($"[alert] {dialog}");
 	}
 
 	internal static void Close (Dialog dialog)
