@@ -1,6 +1,7 @@
 // Stands in for the Android host (MAUI's Android platform layer): what MauiApplication does before CreateMauiApp()
 // (the Essentials services, the main thread and its dispatcher) and what MauiAppCompatActivity does after it (the
-// window from the app's CreateWindow, its lifecycle, the page on screen). MauiApplication.OnCreate calls
+// window from the app's CreateWindow, its lifecycle, the page on screen), and the handlers it gives the application,
+// the window and the page's views, holding their MauiContext (HostHandlers.cs). MauiApplication.OnCreate calls
 // InstallEssentials; MauiAppCompatActivity.OnCreate calls CreateWindow; the host runs both on the UI thread
 // (RunOnUiThread), as Android runs them on the main thread.
 using System.Collections.Concurrent;
@@ -21,8 +22,10 @@ namespace Microsoft.Maui.Host;
 public static class MauiHost
 {
 	static UiThread? ui;
+	static UiDispatcher? dispatcher;
 	static readonly ConcurrentQueue<string> opened = new ();
 	static readonly List<PageTracker> windows = new ();
+	static readonly List<Dialog> dialogs = new ();
 
 	static UiThread Ui => LazyInitializer.EnsureInitialized (ref ui, () => new UiThread ());
 
@@ -34,6 +37,14 @@ public static class MauiHost
 		get {
 			lock (windows)
 				return windows.LastOrDefault ()?.Current;
+		}
+	}
+
+	/// <summary>The alerts and action sheets on screen, the last one on top.</summary>
+	public static IReadOnlyList<Dialog> Dialogs {
+		get {
+			lock (dialogs)
+				return dialogs.ToArray ();
 		}
 	}
 
@@ -53,7 +64,7 @@ public static class MauiHost
 		var appInfo = new HostAppInfo (app);
 		var data = DataFolder ?? Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), appInfo.PackageName);
 		string Folder (string name) => Directory.CreateDirectory (Path.Combine (data, name)).FullName;
-		var dispatcher = new UiDispatcher (Ui);
+		dispatcher = new UiDispatcher (Ui);
 		var otherApps = new OtherApps ();
 		Set (typeof (Preferences), "SetDefault", new FilePreferences (Folder ("shared_prefs")));
 		Set (typeof (FileSystem), "SetCurrent", new HostFileSystem (Folder ("files"), Folder ("cache"), AppPackageFolder));
@@ -76,7 +87,10 @@ public static class MauiHost
 	/// activity's onCreate, onPostCreate and onResume do.
 	/// </summary>
 	public static Window CreateWindow (IPlatformApplication platformApplication) => RunOnUiThread (() => {
-		var window = (Window) platformApplication.Application.CreateWindow (new ActivationState (new MauiContext (platformApplication.Services)));
+		// Each window has its own scope of the app's services, as the platform's window scope.
+		var context = Context (platformApplication.Services.CreateScope ().ServiceProvider);
+		var window = (Window) platformApplication.Application.CreateWindow (new ActivationState (context));
+		Attach (window, context);
 		lock (windows)
 			windows.Add (new PageTracker (window));
 		IWindow w = window;
@@ -84,6 +98,10 @@ public static class MauiHost
 		w.Activated ();
 		return window;
 	});
+
+	/// <summary>Gives the application its handler, holding the app's services with the platform's in front.</summary>
+	public static void AttachApplication (IApplication application, IServiceProvider services)
+		=> Attach ((Element) application, Context (services));
 
 	/// <summary>The app leaves the screen (onPause, onStop): App.OnSleep runs.</summary>
 	public static void Sleep () => EachWindow (w => {
@@ -108,6 +126,8 @@ public static class MauiHost
 		EachWindow (w => ((IWindow) w).Destroying ());
 		lock (windows)
 			windows.Clear ();
+		lock (dialogs)
+			dialogs.Clear ();
 	}
 
 	/// <summary>The back button: the page on screen may handle it, a Shell pops its stack; false means Android would leave the app.</summary>
@@ -130,6 +150,45 @@ public static class MauiHost
 
 	/// <summary>Queues the action on the UI thread.</summary>
 	public static void Post (Action action) => Ui.Post (_ => action (), null);
+
+	/// <summary>
+	/// Gives the element (application, window, page) a handler with the context, as the platform does when it shows it;
+	/// a page's views get theirs too, now and when they are added.
+	/// </summary>
+	internal static void Attach (Element element, IMauiContext context)
+	{
+		if (element.Handler is not null)
+			return;
+		IElementHandler handler = element is IView ? new HostViewHandler () : new HostElementHandler ();
+		handler.SetMauiContext (context);
+		((IElement) element).Handler = handler;
+		if (element is not Page page)
+			return;
+		AttachViews (page, context);
+		page.DescendantAdded += (_, e) => AttachViews (e.Element, context);
+	}
+
+	static void AttachViews (Element element, IMauiContext context)
+	{
+		if (element is IView)
+			Attach (element, context);
+		foreach (var child in ((IElementController) element).LogicalChildren)
+			AttachViews (child, context);
+	}
+
+	internal static void Show (Dialog dialog)
+	{
+		lock (dialogs)
+			dialogs.Add (dialog);
+	}
+
+	internal static void Close (Dialog dialog)
+	{
+		lock (dialogs)
+			dialogs.Remove (dialog);
+	}
+
+	static MauiContext Context (IServiceProvider services) => new (new HostServices (services, dispatcher!));
 
 	internal static void Record (string kind, string what)
 	{
