@@ -38,8 +38,21 @@ public sealed class Phone
 		MauiProgram.ServerUrl = serverUrl;
 		MauiHost.DataFolder = dataFolder;
 		MauiHost.AppPackageFolder = Path.Combine (AppContext.BaseDirectory, "AppPackage");
-		MauiHost.RunOnUiThread (() => new MainApplication (IntPtr.Zero, JniHandleOwnership.DoNotTransfer).OnCreate ());
-		MauiHost.RunOnUiThread (() => new Instrumentation ().CallActivityOnCreate (new MainActivity (), null));
+		// Android queues the activity's launch before Application.onCreate runs, so what the app posts to the main thread
+		// during onCreate runs after the activity's onCreate.
+		var launched = new TaskCompletionSource ();
+		MauiHost.RunOnUiThread (() => {
+			MauiHost.Post (() => {
+				try {
+					new Instrumentation ().CallActivityOnCreate (new MainActivity (), null);
+					launched.SetResult ();
+				} catch (Exception e) {
+					launched.SetException (e);
+				}
+			});
+			new MainApplication (IntPtr.Zero, JniHandleOwnership.DoNotTransfer).OnCreate ();
+		});
+		launched.Task.GetAwaiter ().GetResult ();
 		return new Phone ();
 	}
 

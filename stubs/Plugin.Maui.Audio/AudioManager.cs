@@ -9,7 +9,17 @@ public interface IAudioManager
 
 public class AudioManager : IAudioManager
 {
+    static readonly List<AudioPlayer> players = new();
+
     public static IAudioManager Current { get; } = new AudioManager();
 
-    public IAudioPlayer CreatePlayer(Stream audioStream) => new AudioPlayer(audioStream);
+    /// <summary>Every player made so far, in order: what the device was asked to play.</summary>
+    public static IReadOnlyList<AudioPlayer> Players { get { lock (players) return players.ToArray(); } }
+
+    public IAudioPlayer CreatePlayer(Stream audioStream)
+    {
+        var player = new AudioPlayer(audioStream);
+        lock (players) players.Add(player);
+        return player;
+    }
 }

@@ -17,7 +17,14 @@ public class AudioPlayer : IAudioPlayer
     readonly Stream _stream;
     bool _disposed;
 
-    public AudioPlayer(Stream audioStream) => _stream = audioStream;
+    public AudioPlayer(Stream audioStream)
+    {
+        _stream = audioStream;
+        Sound = Path.GetFileName((audioStream as FileStream)?.Name);
+    }
+
+    /// <summary>The sound file's name, when it was opened from a file.</summary>
+    public string? Sound { get; }
 
     public bool IsPlaying { get; private set; }
     public double Volume { get; set; } = 1.0;

@@ -44,6 +44,13 @@ public sealed class AppSession : IAsyncDisposable
 	/// <summary>Starts the server on the session's port.</summary>
 	public async Task StartServerAsync () => server = await GameServerHost.StartAsync (url, "--Logging:LogLevel:Default", "Warning");
 
+	/// <summary>The app is swiped away and started again against the same server, keeping its data folder.</summary>
+	public void Restart ()
+	{
+		Phone.Stop ();
+		Phone = Phone.Start (url + "/", DataFolder);
+	}
+
 	/// <summary>Polls the condition on the UI thread until it holds; fails with the screen when it does not in time.</summary>
 	public void WaitFor (Func<Phone, bool> condition, string what, TimeSpan? timeout = null)
 		=> Assert.True (Phone.WaitFor (condition, timeout ?? Timeout), $"Waited in vain for {what}. Screen:\n{Phone.Screen ()}");
