@@ -86,4 +86,27 @@ public class PaymentTests
 		Assert.Equal (0, PurchasedCount (payment));
 		Assert.Equal (["connected", "purchased", "consumed", "consume failed: No unconsumed purchase has this token."], fired);
 	}
+
+	/// <summary>The calls 002 does not make: each answers through the blocks registered on its own callback.</summary>
+	[Fact]
+	public void UnpaidSubscriptionIsCanceledAndTheSubscriptionSkuAndTrialQueriesAnswerTheirBlocks ()
+	{
+		var payment = Connect (out _);
+		Block1<Java.Lang.Object> Listed (string what) => new (list => fired.Add ($"{what}: {JavaList.FromJniHandle (list.Handle, JniHandleOwnership.DoNotTransfer)!.Count}"));
+
+		payment.SubscribeProduct (activity.ActivityResultRegistry, new PurchaseRequest ("vip_pass", "", ""), new Block1<PurchaseCallback> (callback => {
+			callback.PurchaseFlowBegan (new Block0 (() => fired.Add ("flow began")));
+			callback.PurchaseSucceed (new Block1<PurchaseInfo> (_ => fired.Add ("subscribed")));
+			callback.PurchaseCanceled (new Block0 (() => fired.Add ("canceled")));
+		}));
+		payment.GetSubscribedProducts (new Block1<PurchaseQueryCallback> (callback => callback.QuerySucceed (Listed ("subscriptions"))));
+		payment.GetInAppSkuDetails (["gems_500"], new Block1<GetSkuDetailsCallback> (callback => callback.GetSkuDetailsSucceed (Listed ("in-app skus"))));
+		payment.GetSubscriptionSkuDetails (["vip_pass"], new Block1<GetSkuDetailsCallback> (callback => callback.GetSkuDetailsSucceed (Listed ("subscription skus"))));
+		payment.CheckTrialSubscription (new Block1<CheckTrialSubscriptionCallback> (callback => {
+			callback.CheckTrialSubscriptionSucceed (new Block1<Java.Lang.Object> (_ => fired.Add ("trial checked")));
+			callback.CheckTrialSubscriptionFailed (new Block1<Java.Lang.Throwable> (_ => fired.Add ("trial check failed")));
+		}));
+
+		Assert.Equal (["connected", "flow began", "canceled", "subscriptions: 0", "in-app skus: 0", "subscription skus: 0", "trial checked"], fired);
+	}
 }
