@@ -52,7 +52,9 @@ protected override void OnResume()
                 File.Delete(path); // پاک‌سازی بعد از خواندن
                 
                 // نمایش هشدار به جای بیهوش شدن
-                MainThread.BeginInvokeOnMainThread(async () => {
+                // Queued even on the main thread: when the read completes at once this still runs in
+                // the constructor, before the window exists.
+                Dispatcher.Dispatch(async () => {
                     // The alert is skipped when no page exists yet. The file is already deleted,
                     // so the crash is not reported again.
                     if (Application.Current?.Windows.FirstOrDefault()?.Page != null)
