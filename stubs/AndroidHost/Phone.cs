@@ -1,7 +1,7 @@
 // Stands in for the Android device: starts the app as Android does (MainApplication, then MainActivity, on the UI
 // thread) and is its screen and finger. The screen is text: the page on screen with its title, visible labels,
 // buttons, entries and list items (by x:Name where they have one), alerts on top. The finger taps an element found
-// by name or visible text (its Clicked, Command or tap gesture, or the list item it is in), types into an entry,
+// by name or visible text (its Clicked, Command or tap gesture, or the list item it is in), at a point of it if asked, types into an entry,
 // presses back, and takes a screenshot of the page's canvas.
 using System.Collections;
 using System.Reflection;
@@ -70,29 +70,69 @@ public sealed class Phone
 			dialog.Answer (target);
 			return;
 		}
-		MauiHost.RunOnUiThread (() => {
-			for (Element? e = Find (target); e is not null and not Microsoft.Maui.Controls.Page; e = e.Parent) {
-				if (e is Button button) {
-					button.SendClicked ();
-					return;
-				}
-				if (e is ImageButton imageButton) {
-					imageButton.SendClicked ();
-					return;
-				}
-				if (e is View view && view.GestureRecognizers.OfType<TapGestureRecognizer> ().ToList () is { Count: > 0 } taps) {
-					foreach (var tap in taps)
-						SendTapped.Invoke (tap, [view, null]);
-					return;
-				}
-				if (e.Parent is ItemsView list && e.BindingContext is { } item) {
-					if (list is SelectableItemsView selectable)
-						selectable.SelectedItem = item;
-					return;
-				}
-			}
+		MauiHost.RunOnUiThread (() => TapElement (Find (target), target, null));
+	}
+
+	/// <summary>
+	/// Taps the element with that x:Name or visible text at a point given as fractions of its laid-out width and height
+	/// (0.5, 0.5 is its centre); the tap gesture's GetPosition tells that point relative to the element asked for.
+	/// </summary>
+	public void Tap (string target, double x, double y) => MauiHost.RunOnUiThread (() => {
+		if (Find (target) is not VisualElement view)
 			throw new InvalidOperationException ($"Nothing to tap at '{target}'.");
-		});
+		var at = new Point (view.Width * x, view.Height * y);
+		var origin = Origin (view);
+		TapElement (view, target, relativeTo => new Point (origin.X + at.X - Origin (relativeTo).X, origin.Y + at.Y - Origin (relativeTo).Y));
+	});
+
+	// Where the element lies on the screen (its parents' positions added up).
+	static Point Origin (IElement? element)
+	{
+		double x = 0, y = 0;
+		for (var e = element as Element; e is not null; e = e.Parent)
+			if (e is VisualElement v) {
+				x += v.X;
+				y += v.Y;
+			}
+		return new Point (x, y);
+	}
+
+	/// <summary>
+	/// Taps the element with that x:Name or visible text that lies nearest the element named <paramref name="near"/>
+	/// (in the innermost view holding both), e.g. one list item's + button.
+	/// </summary>
+	public void Tap (string target, string near) => MauiHost.RunOnUiThread (() => {
+		for (var scope = Find (near); scope is not null; scope = scope.Parent)
+			if (Find (target, scope) is { } found) {
+				TapElement (found, target, null);
+				return;
+			}
+		throw new InvalidOperationException ($"Nothing to tap at '{target}' near '{near}'.");
+	});
+
+	void TapElement (Element? found, string target, Func<IElement?, Point?>? position)
+	{
+		for (Element? e = found; e is not null and not Microsoft.Maui.Controls.Page; e = e.Parent) {
+			if (e is Button button) {
+				button.SendClicked ();
+				return;
+			}
+			if (e is ImageButton imageButton) {
+				imageButton.SendClicked ();
+				return;
+			}
+			if (e is View view && view.GestureRecognizers.OfType<TapGestureRecognizer> ().ToList () is { Count: > 0 } taps) {
+				foreach (var tap in taps)
+					SendTapped.Invoke (tap, [view, position]);
+				return;
+			}
+			if (e.Parent is ItemsView list && e.BindingContext is { } item) {
+				if (list is SelectableItemsView selectable)
+					selectable.SelectedItem = item;
+				return;
+			}
+		}
+		throw new InvalidOperationException ($"Nothing to tap at '{target}'.");
 	}
 
 	/// <summary>Types the text into the entry with that x:Name or placeholder, replacing what it held.</summary>
@@ -123,7 +163,12 @@ public sealed class Phone
 		var arg = parts.Length > 1 ? parts [1].Trim () : "";
 		switch (parts.FirstOrDefault ()) {
 		case "tap":
-			Tap (arg);
+			// tap <name> <x> <y>: at that point, as fractions of the element's size.
+			var tokens = arg.Split (' ');
+			if (tokens.Length > 2 && double.TryParse (tokens [^2], out var x) && double.TryParse (tokens [^1], out var y))
+				Tap (string.Join (' ', tokens [..^2]), x, y);
+			else
+				Tap (arg);
 			break;
 		case "type":
 			var words = arg.Split (' ', 2);
@@ -140,7 +185,7 @@ public sealed class Phone
 		case null:
 			break;
 		default:
-			return "commands: tap <name or text>, type <name> <text>, back, screen, shot <file.png>, quit";
+			return "commands: tap <name or text> [<x> <y> as fractions], type <name> <text>, back, screen, shot <file.png>, quit";
 		}
 		return Screen ();
 	}
@@ -158,12 +203,12 @@ public sealed class Phone
 	}
 
 	/// <summary>The visible element with that x:Name, else the one whose text is it, else one whose text holds it.</summary>
-	public Element? Find (string target)
+	public Element? Find (string target) => Page is { } page ? Find (target, page) : null;
+
+	Element? Find (string target, Element scope)
 	{
-		if (Page is not { } page)
-			return null;
-		var names = Names (page);
-		var visible = Visible (page).ToList ();
+		var names = Names (Page!);
+		var visible = Visible (scope).ToList ();
 		return visible.FirstOrDefault (e => Name (e, names) == target)
 			?? visible.FirstOrDefault (e => TextOf (e) == target)
 			?? visible.FirstOrDefault (e => TextOf (e)?.Contains (target) == true);

@@ -1,13 +1,15 @@
 // Stands in for the Android host (MAUI's Android platform layer): the handlers the platform gives the application, its
 // windows and the pages on screen with their views, and the platform services reached through their MauiContext. The handlers draw
-// nothing; they hold the MauiContext, so `Handler.MauiContext.Services`, animations (the animation manager, ticking on
+// nothing; they lay the page's views out (sizes only) and hold the MauiContext, so `Handler.MauiContext.Services`, animations (the animation manager, ticking on
 // the UI thread as Android's Choreographer does) and DisplayAlert/DisplayActionSheet (MAUI's alert subscription of
 // the window) work. Alerts are shown as MauiHost.Dialogs and answered by the host's finger.
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Animations;
 using Microsoft.Maui.Controls.Internals;
 using Microsoft.Maui.Dispatching;
+using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Handlers;
+using Microsoft.Maui.Layouts;
 using Page = Microsoft.Maui.Controls.Page;
 
 namespace Microsoft.Maui.Host;
@@ -18,10 +20,29 @@ sealed class HostElementHandler () : ElementHandler<IElement, object> (new Prope
 	protected override object CreatePlatformElement () => new object ();
 }
 
-/// <summary>A page's or view's handler.</summary>
-sealed class HostViewHandler () : ViewHandler<IView, object> (new PropertyMapper<IView> ())
+/// <summary>
+/// A page's or view's handler. It measures and arranges as the platform's views do: a page or layout lays its children
+/// out through MAUI's cross-platform layout; a view that draws nothing here has its requested size, else none. A
+/// view whose measure is invalidated asks for a layout pass of the page on screen, as Android's requestLayout does.
+/// </summary>
+sealed class HostViewHandler () : ViewHandler<IView, object> (new PropertyMapper<IView> (),
+	new CommandMapper<IView, IViewHandler> { [nameof (IView.InvalidateMeasure)] = (_, _, _) => MauiHost.RequestLayout () })
 {
 	protected override object CreatePlatformView () => new object ();
+
+	public override Size GetDesiredSize (double widthConstraint, double heightConstraint)
+	{
+		var view = VirtualView;
+		var content = view is ICrossPlatformLayout layout ? layout.CrossPlatformMeasure (widthConstraint, heightConstraint) : Size.Zero;
+		return new Size (LayoutManager.ResolveConstraints (widthConstraint, view.Width, content.Width, view.MinimumWidth, view.MaximumWidth),
+			LayoutManager.ResolveConstraints (heightConstraint, view.Height, content.Height, view.MinimumHeight, view.MaximumHeight));
+	}
+
+	public override void PlatformArrange (Rect frame)
+	{
+		if (VirtualView is ICrossPlatformLayout layout)
+			layout.CrossPlatformArrange (new Rect (Point.Zero, frame.Size));
+	}
 }
 
 /// <summary>The app's services with the platform's in front: the animation manager and the alert dialogs.</summary>

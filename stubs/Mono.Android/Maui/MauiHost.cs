@@ -26,6 +26,7 @@ public static class MauiHost
 	static readonly ConcurrentQueue<string> opened = new ();
 	static readonly List<PageTracker> windows = new ();
 	static readonly List<Dialog> dialogs = new ();
+	static int layoutRequested;
 
 	static UiThread Ui => LazyInitializer.EnsureInitialized (ref ui, () => new UiThread ());
 
@@ -146,6 +147,23 @@ public static class MauiHost
 		T result = default!;
 		Ui.Run (() => result = func ());
 		return result;
+	}
+
+	/// <summary>
+	/// A view's layout is invalid: the pages on screen are measured and arranged again once the UI thread has done
+	/// what it is doing, as Android lays views out before it draws the next frame.
+	/// </summary>
+	internal static void RequestLayout ()
+	{
+		if (Interlocked.Exchange (ref layoutRequested, 1) == 0)
+			Post (() => {
+				layoutRequested = 0;
+				PageTracker [] all;
+				lock (windows)
+					all = windows.ToArray ();
+				foreach (var tracker in all)
+					tracker.LayOut ();
+			});
 	}
 
 	/// <summary>Queues the action on the UI thread.</summary>

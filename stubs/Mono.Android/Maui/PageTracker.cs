@@ -1,6 +1,7 @@
 // Stands in for the Android host (MAUI's Android platform layer): what the platform's Shell and modal renderers do
 // for a window's pages. They create the Shell's current page from its ShellContent's ContentTemplate, give the window's
-// page and the page on screen their handler, lay the page on screen out to the screen's size, and raise Appearing on it
+// page and the page on screen their handler, measure and arrange the page on screen at the screen's size (again
+// whenever a view's layout is invalidated), and raise Appearing on it
 // and Disappearing on the page that leaves. MAUI Controls
 // raises some of these itself; a page raises each event once per showing, so the calls here only fill the gaps.
 using Microsoft.Maui.Controls;
@@ -63,10 +64,19 @@ sealed class PageTracker
 		if (page is null)
 			return;
 		MauiHost.Attach (page, Window.Handler!.MauiContext!);
-		// The page fills the screen (in device-independent units).
-		var display = DeviceDisplay.MainDisplayInfo;
-		((IView) page).Arrange (new Rect (0, 0, display.Width / display.Density, display.Height / display.Density));
+		LayOut ();
 		if (Window.IsActivated)
 			page.SendAppearing ();
+	}
+
+	/// <summary>Measures and arranges the page on screen to fill the screen (in device-independent units).</summary>
+	public void LayOut ()
+	{
+		if (Current is not IView page)
+			return;
+		var display = DeviceDisplay.MainDisplayInfo;
+		var screen = new Size (display.Width / display.Density, display.Height / display.Density);
+		page.Measure (screen.Width, screen.Height);
+		page.Arrange (new Rect (Point.Zero, screen));
 	}
 }
