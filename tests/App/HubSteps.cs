@@ -24,9 +24,12 @@ static class HubSteps
 	/// <summary>The player goes into the city and back: the main menu loads the profile and the chests again.</summary>
 	public static void VisitCityAndReturn (AppSession app)
 	{
+		var state = app.Services.GetRequiredService<GameState> ();
+		var profile = state.CurrentPlayer;
 		OpenCity (app);
 		app.Phone.Back ();
 		app.WaitForPage<MainMenuPage> ();
+		app.WaitFor (_ => state.CurrentPlayer != profile, "the menu to load the profile");
 	}
 
 	/// <summary>From the main menu, a tap on the city's picture where the building stands (as fractions of the picture).</summary>

@@ -19,6 +19,8 @@ public class MainMenuTests
 		var menu = app.WaitForPage<MainMenuPage> ();
 		app.WaitForText ("قفل");
 		var player = HubSteps.ServerPlayer (app);
+		// Issue 10: the profile the menu loads through my-profile is the guest login's player, under its token.
+		Assert.Equal ((app.Services.GetRequiredService<GameState> ().Token, 1), (player.Token, app.ServerServices.GetRequiredService<GameServer.ServerState> ().Players.Count));
 		Assert.Equal (["غنائم جنگی", "", ""], MauiHost.RunOnUiThread (() => menu.Chests.Select (c => c.ChestName).ToList ()));
 		Assert.Equal (2, app.Phone.Screen ().Split ('\n').Count (line => line.Trim () == "خالی"));
 
