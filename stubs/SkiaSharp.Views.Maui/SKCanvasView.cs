@@ -1,7 +1,7 @@
 // Stand-in for SkiaSharp.Views.Maui.Controls.SKCanvasView (package SkiaSharp.Views.Maui.Controls, not served
 // here). No platform renders it: InvalidateSurface draws on the UI thread's next turn into an offscreen SkiaSharp
-// surface of the view's size, so the drawing code runs for real; touches come in through OnTouch. No platform
-// lays its parent out either, so a view with no size of its own fills the screen.
+// surface of the view's size in pixels (as Android's canvas), so the drawing code runs for real; touches come in
+// through OnTouch. A view with no size of its own (not laid out) fills the screen.
 using Microsoft.Maui.Devices;
 using SkiaSharp;
 
@@ -37,9 +37,11 @@ public class SKCanvasView : View
 
     SKSurface Draw()
     {
-        // Not laid out (no Width/Height and no size request): the screen's size in pixels.
+        // Its size in device-independent units times the density; not laid out (no Width/Height and no size
+        // request): the screen's size in pixels.
         var screen = DeviceDisplay.Current.MainDisplayInfo;
-        var info = new SKImageInfo(Size(Width, WidthRequest, (int)screen.Width), Size(Height, HeightRequest, (int)screen.Height));
+        var info = new SKImageInfo(Size(Width * screen.Density, WidthRequest * screen.Density, (int)screen.Width),
+            Size(Height * screen.Density, HeightRequest * screen.Density, (int)screen.Height));
         var surface = SKSurface.Create(info);
         PaintSurface?.Invoke(this, new SKPaintSurfaceEventArgs(surface, info));
         return surface;
