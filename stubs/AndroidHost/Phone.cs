@@ -1,7 +1,7 @@
 // Stands in for the Android device: starts the app as Android does (MainApplication, then MainActivity, on the UI
 // thread) and is its screen and finger. The screen is text: the page on screen with its title, visible labels,
 // buttons, entries and list items (by x:Name where they have one), alerts on top. The finger taps an element found
-// by name or visible text (its Clicked, Command or tap gesture, or the list item it is in), at a point of it if asked, types into an entry,
+// by name or visible text (its Clicked, Command or tap gesture, or the list item it is in), types into an entry,
 // presses back, and takes a screenshot of the page's canvas.
 using System.Collections;
 using System.Reflection;
@@ -13,6 +13,7 @@ using Dratador.AncientDomination;
 using Dratador.SecretLetter_Rush;
 using Microsoft.Maui.Host;
 using SkiaSharp;
+using SkiaSharp.Views.Maui;
 using SkiaSharp.Views.Maui.Controls;
 
 namespace AndroidHost;
@@ -64,14 +65,7 @@ public sealed class Phone
 	});
 
 	/// <summary>Taps the alert button, or the element with that x:Name or visible text.</summary>
-	public void Tap (string target)
-	{
-		if (MauiHost.Dialogs.LastOrDefault () is { } dialog) {
-			dialog.Answer (target);
-			return;
-		}
-		MauiHost.RunOnUiThread (() => TapElement (Find (target), target, null));
-	}
+	public void Tap (string target) => Tap (target, null, null);
 
 	/// <summary>
 	/// Taps the element with that x:Name or visible text at a point given as fractions of its laid-out width and height
@@ -82,7 +76,20 @@ public sealed class Phone
 			throw new InvalidOperationException ($"Nothing to tap at '{target}'.");
 		var at = new Point (view.Width * x, view.Height * y);
 		var origin = Origin (view);
-		TapElement (view, target, relativeTo => new Point (origin.X + at.X - Origin (relativeTo).X, origin.Y + at.Y - Origin (relativeTo).Y));
+		Tap (target, view, relativeTo => new Point (origin.X + at.X - Origin (relativeTo).X, origin.Y + at.Y - Origin (relativeTo).Y));
+	});
+
+	/// <summary>
+	/// Taps the element with that x:Name or visible text that lies nearest the element named <paramref name="near"/>
+	/// (in the innermost view holding both), e.g. one list item's + button.
+	/// </summary>
+	public void Tap (string target, string near) => MauiHost.RunOnUiThread (() => {
+		for (var scope = Find (near); scope is not null; scope = scope.Parent)
+			if (Find (target, scope) is { } found) {
+				Tap (target, found, null);
+				return;
+			}
+		throw new InvalidOperationException ($"Nothing to tap at '{target}' near '{near}'.");
 	});
 
 	// Where the element lies on the screen (its parents' positions added up).
@@ -97,42 +104,37 @@ public sealed class Phone
 		return new Point (x, y);
 	}
 
-	/// <summary>
-	/// Taps the element with that x:Name or visible text that lies nearest the element named <paramref name="near"/>
-	/// (in the innermost view holding both), e.g. one list item's + button.
-	/// </summary>
-	public void Tap (string target, string near) => MauiHost.RunOnUiThread (() => {
-		for (var scope = Find (near); scope is not null; scope = scope.Parent)
-			if (Find (target, scope) is { } found) {
-				TapElement (found, target, null);
-				return;
-			}
-		throw new InvalidOperationException ($"Nothing to tap at '{target}' near '{near}'.");
-	});
-
-	void TapElement (Element? found, string target, Func<IElement?, Point?>? position)
+	// Taps the alert button, else the element found (or found by name or text) or the first parent that takes taps,
+	// its tap gesture learning the position.
+	void Tap (string target, Element? found, Func<IElement?, Point?>? position)
 	{
-		for (Element? e = found; e is not null and not Microsoft.Maui.Controls.Page; e = e.Parent) {
-			if (e is Button button) {
-				button.SendClicked ();
-				return;
-			}
-			if (e is ImageButton imageButton) {
-				imageButton.SendClicked ();
-				return;
-			}
-			if (e is View view && view.GestureRecognizers.OfType<TapGestureRecognizer> ().ToList () is { Count: > 0 } taps) {
-				foreach (var tap in taps)
-					SendTapped.Invoke (tap, [view, position]);
-				return;
-			}
-			if (e.Parent is ItemsView list && e.BindingContext is { } item) {
-				if (list is SelectableItemsView selectable)
-					selectable.SelectedItem = item;
-				return;
-			}
+		if (found is null && MauiHost.Dialogs.LastOrDefault () is { } dialog) {
+			dialog.Answer (target);
+			return;
 		}
-		throw new InvalidOperationException ($"Nothing to tap at '{target}'.");
+		MauiHost.RunOnUiThread (() => {
+			for (Element? e = found ?? Find (target); e is not null and not Microsoft.Maui.Controls.Page; e = e.Parent) {
+				if (e is Button button) {
+					button.SendClicked ();
+					return;
+				}
+				if (e is ImageButton imageButton) {
+					imageButton.SendClicked ();
+					return;
+				}
+				if (e is View view && view.GestureRecognizers.OfType<TapGestureRecognizer> ().ToList () is { Count: > 0 } taps) {
+					foreach (var tap in taps)
+						SendTapped.Invoke (tap, [view, position]);
+					return;
+				}
+				if (e.Parent is ItemsView list && e.BindingContext is { } item) {
+					if (list is SelectableItemsView selectable)
+						selectable.SelectedItem = item;
+					return;
+				}
+			}
+			throw new InvalidOperationException ($"Nothing to tap at '{target}'.");
+		});
 	}
 
 	/// <summary>Types the text into the entry with that x:Name or placeholder, replacing what it held.</summary>
@@ -140,6 +142,13 @@ public sealed class Phone
 		if (Find (target) is not InputView input)
 			throw new InvalidOperationException ($"'{target}' is no entry.");
 		input.Text = text;
+	});
+
+	/// <summary>The keyboard's return key in the entry with that x:Name (its Completed and ReturnCommand).</summary>
+	public void Return (string target) => MauiHost.RunOnUiThread (() => {
+		if (Find (target) is not Entry entry)
+			throw new InvalidOperationException ($"'{target}' is no entry.");
+		entry.SendCompleted ();
 	});
 
 	/// <summary>The back button; false when the app would be left.</summary>
@@ -154,6 +163,14 @@ public sealed class Phone
 		using var png = image.Encode (SKEncodedImageFormat.Png, 100);
 		using var stream = File.Create (file);
 		png.SaveTo (stream);
+	});
+
+	/// <summary>A finger touches the page's canvas at that point (in its pixels) and lifts.</summary>
+	public void Touch (float x, float y) => MauiHost.RunOnUiThread (() => {
+		var canvas = (Page is { } page ? Visible (page).OfType<SKCanvasView> ().FirstOrDefault () : null)
+			?? throw new InvalidOperationException ("The page has no canvas.");
+		canvas.OnTouch (new SKTouchEventArgs (1, SKTouchAction.Pressed, new SKPoint (x, y), true));
+		canvas.OnTouch (new SKTouchEventArgs (1, SKTouchAction.Released, new SKPoint (x, y), false));
 	});
 
 	/// <summary>Runs one command line (tap, type, back, screen, shot); returns what to print.</summary>
@@ -226,6 +243,12 @@ public sealed class Phone
 
 	IEnumerable<Element> Children (Element element)
 	{
+		if (element is StructuredItemsView { Header: Element header } withHeader) {
+			// A view header shows above the items, the list's child as the platform makes it.
+			if (header.Parent is null)
+				withHeader.AddLogicalChild (header);
+			return Items (withHeader).Prepend (header);
+		}
 		if (element is ItemsView list)
 			return Items (list);
 		if (element is Microsoft.Maui.Controls.Page page && page.ToolbarItems.Count > 0)
