@@ -1,7 +1,7 @@
 // Stands in for the Android host (MAUI's Android platform layer): the handlers the platform gives the application, its
 // windows and the pages on screen with their views, and the platform services reached through their MauiContext. The handlers draw
-// nothing; they lay the page's views out (sizes only) and hold the MauiContext, so `Handler.MauiContext.Services`, animations (the animation manager, ticking on
-// the UI thread as Android's Choreographer does) and DisplayAlert/DisplayActionSheet (MAUI's alert subscription of
+// nothing; they lay the views out (sizes only) and hold the MauiContext, so `Handler.MauiContext.Services`, animations
+// (the animation manager, ticking on the UI thread as Android's Choreographer does) and DisplayAlert/DisplayActionSheet (MAUI's alert subscription of
 // the window) work. Alerts are shown as MauiHost.Dialogs and answered by the host's finger.
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Animations;
