@@ -102,6 +102,13 @@ public sealed class Phone
 		input.Text = text;
 	});
 
+	/// <summary>The keyboard's return key in the entry with that x:Name (its Completed and ReturnCommand).</summary>
+	public void Return (string target) => MauiHost.RunOnUiThread (() => {
+		if (Find (target) is not Entry entry)
+			throw new InvalidOperationException ($"'{target}' is no entry.");
+		entry.SendCompleted ();
+	});
+
 	/// <summary>The back button; false when the app would be left.</summary>
 	public bool Back () => MauiHost.Back ();
 
@@ -181,6 +188,12 @@ public sealed class Phone
 
 	IEnumerable<Element> Children (Element element)
 	{
+		if (element is StructuredItemsView { Header: Element header } withHeader) {
+			// A view header shows above the items, the list's child as the platform makes it.
+			if (header.Parent is null)
+				withHeader.AddLogicalChild (header);
+			return Items (withHeader).Prepend (header);
+		}
 		if (element is ItemsView list)
 			return Items (list);
 		if (element is Microsoft.Maui.Controls.Page page && page.ToolbarItems.Count > 0)

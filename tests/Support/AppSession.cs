@@ -27,6 +27,9 @@ public sealed class AppSession : IAsyncDisposable
 	/// <summary>The app's services (its MauiApp's).</summary>
 	public IServiceProvider Services => IPlatformApplication.Current!.Services;
 
+	/// <summary>The server's services (e.g. its ServerState).</summary>
+	public IServiceProvider ServerServices => server!.Services;
+
 	/// <summary>Starts the server (unless <paramref name="serverUp"/> is false) and the app.</summary>
 	public static async Task<AppSession> StartAsync (bool serverUp = true)
 	{
