@@ -1,7 +1,8 @@
 // Stands in for the Android host: the Java side of the ad SDK (com.miralia.sdk) and the ad service behind it. No ad
 // network is reached: a rewarded ad is ready as soon as it is prepared, and showing it plays nothing and ends with the
 // user closing it after earning the reward. Until configure is called it serves no ads. Every event goes to the
-// listeners added with addGlobalListener.
+// listeners added with addGlobalListener. Its state lasts one app process: configure, which the app calls once in each
+// process (Application.onCreate), starts it anew, so an app started again here hears no listener of the one before.
 namespace Java.Interop.Host.Miralia;
 
 [JavaClass ("com/miralia/sdk/Miralia")]
@@ -11,7 +12,14 @@ sealed class Miralia : JavaObject
 	static readonly HashSet<string> loaded = [];
 	static string? appId;
 
-	public static void Configure (JavaObject? application, string? appId) => Miralia.appId = appId;
+	public static void Configure (JavaObject? application, string? appId)
+	{
+		lock (listeners)
+			listeners.Clear ();
+		lock (loaded)
+			loaded.Clear ();
+		Miralia.appId = appId;
+	}
 
 	public static void AddGlobalListener (JavaObject? listener)
 	{
