@@ -15,7 +15,9 @@ public static class RewardEndpoints
 
     private const string DailyChest = "chest_war_spoils";
     private const int DailyGems = 5;
-    private const int ReferralGems = 20;
+    // As ReferralPage tells the player: 10 gems for entering a code; the inviter gets 5 gems for each
+    // of the first five invitees, 6 up to ten, 7 up to twenty and 10 beyond.
+    private const int ReferralGems = 10;
 
     public static WebApplication MapRewards(this WebApplication app)
     {
@@ -149,7 +151,8 @@ public static class RewardEndpoints
             lock (inviter)
             {
                 inviter.InvitedPlayerNames.Add(p.Name);
-                inviter.Gems += ReferralGems;
+                int n = inviter.InvitedPlayerNames.Count;
+                inviter.Gems += n <= 5 ? 5 : n <= 10 ? 6 : n <= 20 ? 7 : 10;
             }
             return Reply.Status(true, $"کد دعوت ثبت شد و {ReferralGems} الماس گرفتید.", Totals(new ShopResponse { Success = true, RewardedGems = ReferralGems }, p));
         }));

@@ -58,6 +58,8 @@ public partial class GameShopPage : ContentPage, IQueryAttributable
             MainThread.BeginInvokeOnMainThread(() => ActivateSection("Gem"));
         };
         BindingContext = vm;
+        // The HUD is the page's currency bar: it shows the balances RefreshCurrencyBar sets.
+        vm.PropertyChanged += (s, e) => { if (e.PropertyName is nameof(vm.CurrentCoins) or nameof(vm.CurrentGems)) TopHud.UpdateUI(); };
     }
     protected override async void OnAppearing()
     {
