@@ -13,6 +13,7 @@ using Dratador.AncientDomination;
 using Dratador.SecretLetter_Rush;
 using Microsoft.Maui.Host;
 using SkiaSharp;
+using SkiaSharp.Views.Maui;
 using SkiaSharp.Views.Maui.Controls;
 
 namespace AndroidHost;
@@ -114,6 +115,14 @@ public sealed class Phone
 		using var png = image.Encode (SKEncodedImageFormat.Png, 100);
 		using var stream = File.Create (file);
 		png.SaveTo (stream);
+	});
+
+	/// <summary>A finger touches the page's canvas at that point (in its pixels) and lifts.</summary>
+	public void Touch (float x, float y) => MauiHost.RunOnUiThread (() => {
+		var canvas = (Page is { } page ? Visible (page).OfType<SKCanvasView> ().FirstOrDefault () : null)
+			?? throw new InvalidOperationException ("The page has no canvas.");
+		canvas.OnTouch (new SKTouchEventArgs (1, SKTouchAction.Pressed, new SKPoint (x, y), true));
+		canvas.OnTouch (new SKTouchEventArgs (1, SKTouchAction.Released, new SKPoint (x, y), false));
 	});
 
 	/// <summary>Runs one command line (tap, type, back, screen, shot); returns what to print.</summary>

@@ -27,8 +27,11 @@ public sealed class AppSession : IAsyncDisposable
 	/// <summary>The app's services (its MauiApp's).</summary>
 	public IServiceProvider Services => IPlatformApplication.Current!.Services;
 
-	/// <summary>Starts the server (unless <paramref name="serverUp"/> is false) and the app.</summary>
-	public static async Task<AppSession> StartAsync (bool serverUp = true)
+	/// <summary>The server's services (e.g. its ServerState).</summary>
+	public IServiceProvider ServerServices => server!.Services;
+
+	/// <summary>Starts the server (unless <paramref name="serverUp"/> is false; with extra config args) and the app.</summary>
+	public static async Task<AppSession> StartAsync (bool serverUp = true, params string[] serverArgs)
 	{
 		var listener = new TcpListener (IPAddress.Loopback, 0);
 		listener.Start ();
@@ -36,13 +39,13 @@ public sealed class AppSession : IAsyncDisposable
 		listener.Stop ();
 		var session = new AppSession ($"http://127.0.0.1:{port}");
 		if (serverUp)
-			await session.StartServerAsync ();
+			await session.StartServerAsync (serverArgs);
 		session.Phone = Phone.Start (session.url + "/", session.DataFolder);
 		return session;
 	}
 
 	/// <summary>Starts the server on the session's port.</summary>
-	public async Task StartServerAsync () => server = await GameServerHost.StartAsync (url, "--Logging:LogLevel:Default", "Warning");
+	public async Task StartServerAsync (params string[] args) => server = await GameServerHost.StartAsync (url, ["--Logging:LogLevel:Default", "Warning", .. args]);
 
 	/// <summary>Polls the condition on the UI thread until it holds; fails with the screen when it does not in time.</summary>
 	public void WaitFor (Func<Phone, bool> condition, string what, TimeSpan? timeout = null)
