@@ -459,12 +459,12 @@ namespace Dratador.AncientDomination.Pages
             var p1 = _myFaction == Faction.Player1 ? _currentGame.Player1 : _currentGame.Player2;
             var p2 = _myFaction == Faction.Player1 ? _currentGame.Player2 : _currentGame.Player1;
 
-            OpponentNameLabel.Text = UIHelper.TruncateName(p1?.Name ?? "---", 10);
-            PlayerNameLabel.Text = UIHelper.TruncateName(p2?.Name ?? "---", 10);
+            OpponentNameLabel.Text = UIHelper.TruncateName(p2?.Name ?? "---", 10);
+            PlayerNameLabel.Text = UIHelper.TruncateName(p1?.Name ?? "---", 10);
             RedGoldLabel.Text = UIHelper.FormatNumber(p2.Gold);
             BlueGoldLabel.Text = UIHelper.FormatNumber(p1.Gold);
-            UIHelper.SetAvatarIfValid(OpponentAvatarImage, p1?.DisplayAvatar ?? string.Empty);
-            UIHelper.SetAvatarIfValid(PlayerAvatarImage, p2?.DisplayAvatar ?? string.Empty);
+            UIHelper.SetAvatarIfValid(OpponentAvatarImage, p2?.DisplayAvatar ?? string.Empty);
+            UIHelper.SetAvatarIfValid(PlayerAvatarImage, p1?.DisplayAvatar ?? string.Empty);
         }
 
         private void UpdateTurnStatusUI()
