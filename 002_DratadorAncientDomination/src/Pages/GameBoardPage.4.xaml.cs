@@ -689,14 +689,11 @@ namespace Dratador.AncientDomination.Pages
 
         private void HandleGameStateUpdated(GameMatchStateDto updatedState)
         {
-            // Updates that arrive after game over are dropped. Processing runs on the thread pool
-            // and errors are only logged.
+            // Updates that arrive after game over are dropped. Called here on the hub's thread, so
+            // each update queues in arrival order; processing runs on the thread pool and errors
+            // are toasted there.
             if (_isLeavingGameBoard || _hasNavigatedToResults) return;
-            _ = Task.Run(async () =>
-            {
-                try { await ApplyUpdatedStateAsync(updatedState); }
-                catch (Exception ex) { System.Diagnostics.Debug.WriteLine($"Error processing game state: {ex}"); }
-            });
+            _ = ApplyUpdatedStateAsync(updatedState);
         }
     }
 }

@@ -111,11 +111,14 @@ public partial class GameBoardPage : ContentPage
 
     private Task ApplyUpdatedStateAsync(GameMatchStateDto updatedState)
     {
+        // Queued on the lock before leaving the caller's thread, so updates are merged in the
+        // order they arrived (the bot's move comes right after the player's own).
+        var turnOnLock = _stateUpdateLock.WaitAsync();
         return Task.Run(async () =>
         {
             // Serializes updates so each is fully animated and merged before the next starts.
             // Task.Run keeps the caller from waiting on the lock.
-            await _stateUpdateLock.WaitAsync();
+            await turnOnLock;
             try
             {
                 // We must invoke on Main Thread to prevent blinking and modifications inside UI context
