@@ -1,0 +1,80 @@
+using System.Reflection;
+using Dratador.AncientDomination.Common;
+using Dratador.AncientDomination.Pages;
+using Dratador.AncientDomination.Tests.Support;
+using Microsoft.Maui.Host;
+using SkiaSharp;
+using SkiaSharp.Views.Maui.Controls;
+
+namespace Dratador.AncientDomination.Tests.App;
+
+/// <summary>Job 9: the board of a match against the server's bot.</summary>
+public class GameBoardTests
+{
+	/// <summary>
+	/// Issue 6 item 5 and issue 11 item 5: the board opened by matchmaking (its own constructor) draws the map;
+	/// the player selects a capital and its weaker neutral neighbour by touch and attacks with the sheet's
+	/// sliders; the hub's GameStateUpdated shows the province taken, then the bot's move gives the turn back.
+	/// </summary>
+	[Fact]
+	public async Task AnAttackOnAWeakerNeighbourTakesItAndTheTurnComesBackAfterTheBotsMove ()
+	{
+		await using var app = await MatchTests.StartAsync ();
+		MatchTests.EnterBattle (app);
+		var game = MatchTests.FindBotMatch (app, out var board);
+		var capital = game.Provinces.Single (p => p.IsCapital && p.Faction == Faction.Player1);
+		var target = game.Provinces.Single (p => capital.NeighborIds.Contains (p.Id) && p.Faction == Faction.Neutral);
+		app.WaitForText ("TurnStatusLabel نوبت شما");
+		app.WaitForText ("BlueProvincesLabel 4");
+		app.WaitFor (_ => !Field<bool> (board, "_isCameraAnimating"), "the camera's intro");
+		Assert.True (IsDrawnRed (board, target));
+
+		TouchProvince (app, board, capital);
+		app.WaitForText ($"InfoProvName {capital.NameFa}");
+		TouchProvince (app, board, target);
+		app.WaitForText ("ActionPanelHeader ⚔️ فرمان حمله");
+		app.Phone.Tap ("BtnConfirmAction");
+
+		app.WaitFor (_ => game.LastAiMove != null && game.CurrentTurn == Faction.Player1, "the bot's move");
+		Assert.Equal (Faction.Player1, target.Faction);
+		Assert.Equal (1, game.Stats.Player1Stats.ProvincesCaptured);
+		app.WaitForText ("BlueProvincesLabel 5");
+		app.WaitForText ("TurnStatusLabel نوبت شما");
+		app.Phone.Tap ("📜 گزارش نبرد");
+		app.WaitForText ("🏆 حمله موفق");
+		Assert.False (IsDrawnRed (board, target));
+		// The board holds the province as the player's own: it can be selected now.
+		TouchProvince (app, board, target);
+		app.WaitForText ($"InfoProvName {target.NameFa}");
+	}
+
+	static T Field<T> (GameBoardPage board, string name)
+		=> (T) typeof (GameBoardPage).GetField (name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue (board)!;
+
+	/// <summary>Where the page's camera puts a map point: pan + scale × 2 × map coordinates (the map's offset is 0).</summary>
+	static SKPoint OnScreen (GameBoardPage board, float x, float y) => MauiHost.RunOnUiThread (() => {
+		float scale = Field<float> (board, "_currentScale");
+		return new SKPoint (Field<float> (board, "_panX") + scale * 2 * x, Field<float> (board, "_panY") + scale * 2 * y);
+	});
+
+	static void TouchProvince (AppSession app, GameBoardPage board, Province province)
+	{
+		var point = OnScreen (board, province.CentroidX, province.CentroidY);
+		app.Phone.Touch (point.X, point.Y);
+	}
+
+	/// <summary>
+	/// The canvas drawn now, read halfway from the province's centre to its first corner (clear of its labels):
+	/// neutral land is drawn brown-grey (more red than blue), the player's blue.
+	/// </summary>
+	static bool IsDrawnRed (GameBoardPage board, Province province)
+	{
+		using var path = SKPath.ParseSvgPathData (province.PathData);
+		var corner = path.Points [0];
+		var point = OnScreen (board, (province.CentroidX + corner.X) / 2, (province.CentroidY + corner.Y) / 2);
+		using var image = MauiHost.RunOnUiThread (() => ((SKCanvasView) board.FindByName ("_canvasView")).Snapshot ());
+		using var bitmap = SKBitmap.FromImage (image);
+		var color = bitmap.GetPixel ((int) point.X, (int) point.Y);
+		return color.Red > color.Blue;
+	}
+}
