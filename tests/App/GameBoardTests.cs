@@ -1,6 +1,7 @@
 using System.Reflection;
 using Dratador.AncientDomination.Common;
 using Dratador.AncientDomination.Pages;
+using Dratador.AncientDomination.Services;
 using Dratador.AncientDomination.Tests.Support;
 using Microsoft.Maui.Host;
 using SkiaSharp;
@@ -8,7 +9,7 @@ using SkiaSharp.Views.Maui.Controls;
 
 namespace Dratador.AncientDomination.Tests.App;
 
-/// <summary>Job 9: the board of a match against the server's bot.</summary>
+/// <summary>Job 9: the board of a match, against the server's bot or another player.</summary>
 public class GameBoardTests
 {
 	/// <summary>
@@ -46,6 +47,62 @@ public class GameBoardTests
 		// The board holds the province as the player's own: it can be selected now.
 		TouchProvince (app, board, target);
 		app.WaitForText ($"InfoProvName {target.NameFa}");
+	}
+
+	/// <summary>The capital menu sells troops at 5 gold each up to the gold held; a wall the gold cannot pay is not offered.</summary>
+	[Fact]
+	public async Task TheCapitalMenuBuysTroopsWithAllTheGoldAndOffersNoWallTheGoldCannotPay ()
+	{
+		await using var app = await MatchTests.StartAsync ();
+		MatchTests.EnterBattle (app);
+		var game = MatchTests.FindBotMatch (app, out _);
+		var capital = game.Provinces.Single (p => p.IsCapital && p.Faction == Faction.Player1);
+		int troops = capital.TotalTroops, gold = game.Player1.Gold;
+		app.WaitForText ("TurnStatusLabel نوبت شما");
+
+		app.Phone.Tap ("🏰 پایتخت");
+		app.WaitForText ("CapitalCurrentGoldLabel 2k");
+		Assert.False (MauiHost.RunOnUiThread (() => ((Button) app.Phone.Find ("UpgradeWallButton")!).IsEnabled));
+		var slider = (Slider) app.Phone.Find ("BuyTroopSlider")!;
+		MauiHost.RunOnUiThread (() => slider.Value = slider.Maximum);
+		app.WaitForText ("BuyTroopAmountLabel 400");
+		app.Phone.Tap ("ConfirmBuyTroopButton");
+
+		app.WaitFor (_ => game.LastAiMove != null && game.CurrentTurn == Faction.Player1, "the bot's move");
+		Assert.Equal (troops + gold / GoldConsumation.GoldCostPerTroop, capital.TotalTroops);
+		app.Phone.Tap ("📜 گزارش نبرد");
+		app.WaitForText ("💰 استخدام نیرو توسط شما");
+		app.WaitForText ("TurnStatusLabel نوبت شما");
+	}
+
+	/// <summary>
+	/// Two players paired by matchmaking (no bot), the other one on the app's own GameApiClient and
+	/// SignalRClientService: the board shows the opponent's connection dropping and coming back.
+	/// </summary>
+	[Fact]
+	public async Task AgainstAnotherPlayerTheBoardShowsTheOpponentLeavingAndComingBack ()
+	{
+		await using var app = await MatchTests.StartAsync ("30");
+		MatchTests.EnterBattle (app);
+		var api = new GameApiClient (new HttpClient ());
+		var rival = (await api.GuestLoginAsync ())!.Profile!;
+		var hub = new SignalRClientService ();
+		await hub.JoinMatchmakingAsync (rival.Id);
+		var game = (await api.FindMatchAsync (rival))!;
+		Assert.False (game.IsBot);
+		await hub.JoinGameAsync (game.Id!, rival.Id);
+		await hub.SendPlayerReadyAsync (game.Id!, rival.Id);
+		app.WaitForPage<GameBoardPage> ();
+		app.WaitForText ($"OpponentNameLabel {Helpers.UIHelper.TruncateName (rival.Name, 10)}");
+		var dot = (Border) app.Phone.Find ("OpponentStatusIndicator")!;
+
+		await hub.DisposeAsync ();
+		app.WaitForText ("TurnStatusLabel حریف در حال اتصال مجدد...");
+		Assert.Equal (Colors.Gray, MauiHost.RunOnUiThread (() => dot.BackgroundColor));
+
+		await using var back = new SignalRClientService ();
+		await back.JoinGameAsync (game.Id!, rival.Id);
+		app.WaitFor (p => p.Screen ().Contains ("TurnStatusLabel نوبت") && dot.BackgroundColor != Colors.Gray, "the opponent back");
 	}
 
 	static T Field<T> (GameBoardPage board, string name)
