@@ -33,6 +33,12 @@ public class GameOverTests
 		app.Phone.Tap ("EndGameChestModalBtn");
 
 		app.WaitForPage<GameResultsPage> ();
+		app.WaitForText ($"{score} امتیاز");
+		app.WaitForText ("10 سکه");
+		// The overlay takes taps once its hint fades in.
+		app.WaitFor (p => p.Find ("PostGameTapHint") is VisualElement { Opacity: > 0 }, "the overlay's tap hint");
+		app.Phone.Tap ("PostGameRewardOverlay");
+		app.WaitFor (p => !p.Screen ().Contains ("امتیاز"), "the reward overlay to close");
 		app.WaitForText ("شکست");
 		app.WaitForText (game.Player2!.Name);
 		app.Phone.Tap ("اشتراک‌گذاری");

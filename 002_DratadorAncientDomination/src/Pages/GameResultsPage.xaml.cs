@@ -34,6 +34,7 @@ namespace Dratador.AncientDomination.Pages
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            _ = ShowPostGameRewardOverlayAsync();
         }
 
         private void OnPostGameOverlayTapped(object sender, EventArgs e)
