@@ -1,8 +1,8 @@
 // Stands in for the Android device: starts the app as Android does (MainApplication, then MainActivity, on the UI
 // thread) and is its screen and finger. The screen is text: the page on screen with its title, visible labels,
 // buttons, entries and list items (by x:Name where they have one), alerts on top. The finger taps an element found
-// by name or visible text (its Clicked, Command or tap gesture, or the list item it is in), types into an entry,
-// presses back, and takes a screenshot of the page's canvas.
+// by name or visible text (its Clicked, Command or tap gesture, a switch, or the list item it is in), types into an
+// entry, scrolls a list, presses back, and takes a screenshot of the page's canvas; its microphone hears what is said.
 using System.Collections;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -80,6 +80,10 @@ public sealed class Phone
 					imageButton.SendClicked ();
 					return;
 				}
+				if (e is Switch toggle) {
+					toggle.IsToggled = !toggle.IsToggled;
+					return;
+				}
 				if (e is View view && view.GestureRecognizers.OfType<TapGestureRecognizer> ().ToList () is { Count: > 0 } taps) {
 					foreach (var tap in taps)
 						SendTapped.Invoke (tap, [view, null]);
@@ -94,6 +98,24 @@ public sealed class Phone
 			throw new InvalidOperationException ($"Nothing to tap at '{target}'.");
 		});
 	}
+
+	/// <summary>Taps the item at that position in the list with that x:Name (items that show no text, e.g. pictures).</summary>
+	public void TapItem (string list, int index) => MauiHost.RunOnUiThread (() => {
+		if (Find (list) is not SelectableItemsView view)
+			throw new InvalidOperationException ($"'{list}' is no list.");
+		view.SelectedItem = ((IEnumerable) view.ItemsSource).Cast<object> ().ElementAt (index);
+	});
+
+	/// <summary>Scrolls the list with that x:Name to its end, where a list asks for more items.</summary>
+	public void Scroll (string list) => MauiHost.RunOnUiThread (() => {
+		if (Find (list) is not ItemsView view)
+			throw new InvalidOperationException ($"'{list}' is no list.");
+		if (view.RemainingItemsThreshold >= 0)
+			view.SendRemainingItemsThresholdReached ();
+	});
+
+	/// <summary>Says the text to the microphone: the speech recognizer hears it.</summary>
+	public void Say (string text) => Android.Speech.HostRecognizer.Heard = text;
 
 	/// <summary>Types the text into the entry with that x:Name or placeholder, replacing what it held.</summary>
 	public void Type (string target, string text) => MauiHost.RunOnUiThread (() => {

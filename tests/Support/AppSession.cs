@@ -3,6 +3,7 @@ using System.Net.Sockets;
 using AndroidHost;
 using GameServer;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Host;
 
 namespace Dratador.AncientDomination.Tests.Support;
@@ -39,6 +40,16 @@ public sealed class AppSession : IAsyncDisposable
 			await session.StartServerAsync ();
 		session.Phone = Phone.Start (session.url + "/", session.DataFolder);
 		return session;
+	}
+
+	/// <summary>The server's store (players, clans, leagues): other players are made and results read here.</summary>
+	public ServerState Server => server!.Services.GetRequiredService<ServerState> ();
+
+	/// <summary>The app ends and starts again on the same data folder.</summary>
+	public void Restart ()
+	{
+		Phone.Stop ();
+		Phone = Phone.Start (url + "/", DataFolder);
 	}
 
 	/// <summary>Starts the server on the session's port.</summary>

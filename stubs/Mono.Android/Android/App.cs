@@ -23,8 +23,17 @@ namespace Android.App
 
 		public T? FindViewById<T> (int id) where T : View => Window.DecorView.FindViewById<T> (id);
 
-		/// <summary>No other activity is installed on this host, so no result comes back.</summary>
-		public virtual void StartActivityForResult (Intent intent, int requestCode) { }
+		/// <summary>
+		/// The one other activity on this host is the speech recognizer (Android.Speech.HostRecognizer); its result
+		/// comes back to OnActivityResult on the UI thread once it finishes. Other intents find no activity.
+		/// </summary>
+		public virtual void StartActivityForResult (Intent intent, int requestCode)
+		{
+			if (intent.Action != Android.Speech.RecognizerIntent.ActionRecognizeSpeech)
+				return;
+			var (result, data) = Android.Speech.HostRecognizer.Answer ();
+			Microsoft.Maui.Host.MauiHost.Post (() => OnActivityResult (requestCode, result, data));
+		}
 
 		protected internal virtual void OnCreate (Bundle? savedInstanceState) => Current = this;
 
@@ -150,6 +159,12 @@ namespace Android.Content
 		}
 
 		public IList<string>? GetStringArrayListExtra (string? name) => extras.GetValueOrDefault (name!) as IList<string>;
+
+		public Intent PutStringArrayListExtra (string? name, IList<string>? value)
+		{
+			extras [name!] = value;
+			return this;
+		}
 	}
 }
 

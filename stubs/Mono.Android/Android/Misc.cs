@@ -101,8 +101,32 @@ namespace Android.Speech
 	{
 		protected SpeechRecognizer (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
-		/// <summary>No speech recognition service is installed on this host.</summary>
-		public static bool IsRecognitionAvailable (Context context) => false;
+		/// <summary>The host's recognizer (HostRecognizer) is installed.</summary>
+		public static bool IsRecognitionAvailable (Context context) => true;
+	}
+
+	/// <summary>
+	/// Stands in for the device's speech recognition app: its activity answers ACTION_RECOGNIZE_SPEECH with what the
+	/// microphone heard last (Heard, said by the host's user, heard once) as the one result, or is canceled when it
+	/// heard nothing.
+	/// </summary>
+	public static class HostRecognizer
+	{
+		static string? heard;
+
+		public static string? Heard {
+			get => heard;
+			set => heard = value;
+		}
+
+		internal static (Android.App.Result, Intent?) Answer ()
+		{
+			if (Interlocked.Exchange (ref heard, null) is not { } text)
+				return (Android.App.Result.Canceled, null);
+			var data = new Intent (null);
+			data.PutStringArrayListExtra (RecognizerIntent.ExtraResults, [text]);
+			return (Android.App.Result.Ok, data);
+		}
 	}
 
 	[Register ("android/speech/RecognizerIntent", DoNotGenerateAcw = true)]
