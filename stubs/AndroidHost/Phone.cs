@@ -179,7 +179,7 @@ public sealed class Phone
 		return true;
 	}
 
-	/// <summary>The visible element with that x:Name, else the one whose text is it, else one whose text holds it.</summary>
+	/// <summary>The visible element with that x:Name, else the one whose text (an entry's placeholder) is it, else one whose text holds it.</summary>
 	public Element? Find (string target)
 	{
 		if (Page is not { } page)
@@ -187,11 +187,11 @@ public sealed class Phone
 		var names = Names (page);
 		var visible = Visible (page).ToList ();
 		return visible.FirstOrDefault (e => Name (e, names) == target)
-			?? visible.FirstOrDefault (e => TextOf (e) == target)
+			?? visible.FirstOrDefault (e => TextOf (e) == target || e is InputView { Placeholder: { } p } && p == target)
 			?? visible.FirstOrDefault (e => TextOf (e)?.Contains (target) == true);
 	}
 
-	/// <summary>The page's visible elements in tree order, with the views of list items.</summary>
+	/// <summary>The page's visible elements in tree order, with the views of list items and a list's header and footer.</summary>
 	IEnumerable<Element> Visible (Element element)
 	{
 		yield return element;
@@ -203,6 +203,8 @@ public sealed class Phone
 
 	IEnumerable<Element> Children (Element element)
 	{
+		if (element is StructuredItemsView { Header: var header, Footer: var footer } structured)
+			return new [] { header }.OfType<Element> ().Concat (Items (structured)).Concat (new [] { footer }.OfType<Element> ());
 		if (element is ItemsView list)
 			return Items (list);
 		if (element is Microsoft.Maui.Controls.Page page && page.ToolbarItems.Count > 0)

@@ -128,7 +128,7 @@ public partial class ClanPage : ContentPage
             donateInnerStack.Triggers.Add(VisibilityTrigger(typeof(VerticalStackLayout), "Type", "CoinRequest", true));
 
             var statusLabel = new Label();
-            statusLabel.SetBinding(Label.TextProperty, new Binding("FulfilledAmount", stringFormat: "{0} / {1} سکه اهدا شده") { FallbackValue = "0 / 0 سکه اهدا شده" });
+            statusLabel.SetBinding(Label.TextProperty, new MultiBinding { Bindings = { new Binding("FulfilledAmount"), new Binding("RequestedAmount") }, StringFormat = "{0} / {1} سکه اهدا شده", FallbackValue = "0 / 0 سکه اهدا شده" });
             statusLabel.FontSize = 12;
             statusLabel.TextColor = Colors.LightGreen;
             statusLabel.FontFamily = "Vazirmatn";

@@ -212,10 +212,11 @@ public partial class ClanViewModel : ObservableObject
                     }
                     
                     int index = ChatMessages.IndexOf(msg);
-                    // Putting the same object back into its slot raises a Replace collection
-                    // change, and that makes bound list views redraw the item with its new
-                    // amounts.
-                    ChatMessages[index] = msg; // Trigger UI update
+                    // Taking the item out and putting it back makes bound layouts build its view
+                    // again with the new amounts; a Replace with the same object keeps the old
+                    // view and its old values.
+                    ChatMessages.RemoveAt(index);
+                    ChatMessages.Insert(index, msg); // Trigger UI update
                 }
             });
         };
@@ -230,7 +231,8 @@ public partial class ClanViewModel : ObservableObject
                 {
                     msg.IsBattleAccepted = true;
                     int index = ChatMessages.IndexOf(msg);
-                    ChatMessages[index] = msg;
+                    ChatMessages.RemoveAt(index);
+                    ChatMessages.Insert(index, msg);
                 });
             }
 
@@ -723,7 +725,11 @@ public partial class ClanViewModel : ObservableObject
         // meantime.
         message.IsAcceptingBattle = true;
         int index = ChatMessages.IndexOf(message);
-        if (index >= 0) ChatMessages[index] = message;
+        if (index >= 0)
+        {
+            ChatMessages.RemoveAt(index);
+            ChatMessages.Insert(index, message);
+        }
 
         await _clanSignalRService.AcceptBattleAsync(CurrentClan!.Id, message.Id, message.SenderId, _gameState.CurrentPlayer.Id);
     }

@@ -29,6 +29,10 @@ public partial class EmpireLeagueViewModel : ObservableObject
     [ObservableProperty]
     private string? tierRange;
 
+    /// <summary>The time left in the league week (its WeekId is the week's first day), on the status banner.</summary>
+    [ObservableProperty]
+    private string? countdownText;
+
     /// <summary>The medals the player has earned this week.</summary>
     [ObservableProperty]
     private string? tierReward;
@@ -75,6 +79,11 @@ public partial class EmpireLeagueViewModel : ObservableObject
             _ => "پایان لیگ"
         };
         TierRange = league.WeekId;
+        if (DateTime.TryParse(league.WeekId, System.Globalization.CultureInfo.InvariantCulture, out var weekStart))
+        {
+            var left = weekStart.AddDays(7) - DateTime.UtcNow;
+            CountdownText = $"{left.Days.ToPersianNumbers()} روز و {left.Hours.ToPersianNumbers()} ساعت تا پایان لیگ";
+        }
         TierReward = league.MedalsEarned.ToPersianNumbers();
         HasRarenem = league.IsEnrolled;
         RarenemDisplay = $"{league.TicketsUsed.ToPersianNumbers()} بلیت";
