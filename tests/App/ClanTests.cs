@@ -125,6 +125,7 @@ public class ClanTests
 		me.Gems = 70;
 		app.Phone.Back ();
 		app.Phone.Back ();
+		app.WaitForText ("GemsLabel ۷۰");
 		OpenClanHall (app);
 		app.Phone.Tap ("ساخت طایفه");
 		app.Phone.Type ("ClanNameEntry", "Lions");

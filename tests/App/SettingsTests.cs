@@ -9,14 +9,22 @@ namespace Dratador.AncientDomination.Tests.App;
 /// <summary>SettingsPage, opened from the HUD's menu: the profile, its save, the settings tab, the linked accounts.</summary>
 public class SettingsTests
 {
-	/// <summary>From the main menu to SettingsPage; the player's profile as the server keeps it.</summary>
+	/// <summary>
+	/// From the main menu to SettingsPage, once the page has shown the profile it fetches as it appears (which refills
+	/// the name entry); the player's profile as the server keeps it.
+	/// </summary>
 	static PlayerProfile OpenSettings (AppSession app)
 	{
-		app.WaitForPage<MainMenuPage> ();
+		var menu = app.WaitForPage<MainMenuPage> ();
+		// The menu fills its chest slots after its own profile refresh.
+		app.WaitFor (_ => menu.Chests.Count == 3, "the menu's chest slots");
+		var player = app.Server.Find (app.Services.GetRequiredService<GameState> ().CurrentPlayer!.Id)!;
+		player.Losses = 1;
 		app.Phone.Tap ("HamburgerButton");
 		app.Phone.Tap ("تنظیمات");
 		app.WaitForPage<SettingsPage> ();
-		return app.Server.Find (app.Services.GetRequiredService<GameState> ().CurrentPlayer!.Id)!;
+		app.WaitForText ("lossesLabel 1");
+		return player;
 	}
 
 	/// <summary>Issue 9 item 4: a new name and portrait are saved through api/player/profile; the menu shows the name.</summary>
@@ -122,11 +130,12 @@ public class SettingsTests
 	public async Task ALinkedBazaarAccountShowsAndDisconnectingStartsAsANewGuest ()
 	{
 		await using var app = await AppSession.StartAsync ();
-		app.WaitForPage<MainMenuPage> ();
-		var player = app.Server.Find (app.Services.GetRequiredService<GameState> ().CurrentPlayer!.Id)!;
+		var player = OpenSettings (app);
+		app.Phone.Back ();
 		player.BazaarAccountId = "bazaar-user";
 
-		OpenSettings (app);
+		app.Phone.Tap ("HamburgerButton");
+		app.Phone.Tap ("تنظیمات");
 		app.WaitForText ("lblBazaarStatus متصل به بازار");
 		app.Phone.Tap ("btnDisconnectBazaar");
 		app.Phone.Tap ("بله، خروج");
