@@ -13,6 +13,7 @@ using Dratador.AncientDomination;
 using Dratador.SecretLetter_Rush;
 using Microsoft.Maui.Host;
 using SkiaSharp;
+using SkiaSharp.Views.Maui;
 using SkiaSharp.Views.Maui.Controls;
 
 namespace AndroidHost;
@@ -124,6 +125,13 @@ public sealed class Phone
 		input.Text = text;
 	});
 
+	/// <summary>The keyboard's return key in the entry with that x:Name (its Completed and ReturnCommand).</summary>
+	public void Return (string target) => MauiHost.RunOnUiThread (() => {
+		if (Find (target) is not Entry entry)
+			throw new InvalidOperationException ($"'{target}' is no entry.");
+		entry.SendCompleted ();
+	});
+
 	/// <summary>The back button; false when the app would be left.</summary>
 	public bool Back () => MauiHost.Back ();
 
@@ -136,6 +144,14 @@ public sealed class Phone
 		using var png = image.Encode (SKEncodedImageFormat.Png, 100);
 		using var stream = File.Create (file);
 		png.SaveTo (stream);
+	});
+
+	/// <summary>A finger touches the page's canvas at that point (in its pixels) and lifts.</summary>
+	public void Touch (float x, float y) => MauiHost.RunOnUiThread (() => {
+		var canvas = (Page is { } page ? Visible (page).OfType<SKCanvasView> ().FirstOrDefault () : null)
+			?? throw new InvalidOperationException ("The page has no canvas.");
+		canvas.OnTouch (new SKTouchEventArgs (1, SKTouchAction.Pressed, new SKPoint (x, y), true));
+		canvas.OnTouch (new SKTouchEventArgs (1, SKTouchAction.Released, new SKPoint (x, y), false));
 	});
 
 	/// <summary>Runs one command line (tap, type, back, screen, shot); returns what to print.</summary>
@@ -191,7 +207,7 @@ public sealed class Phone
 			?? visible.FirstOrDefault (e => TextOf (e)?.Contains (target) == true);
 	}
 
-	/// <summary>The page's visible elements in tree order, with the views of list items and a list's header and footer.</summary>
+	/// <summary>The page's visible elements in tree order, with the views of list items.</summary>
 	IEnumerable<Element> Visible (Element element)
 	{
 		yield return element;
@@ -203,8 +219,12 @@ public sealed class Phone
 
 	IEnumerable<Element> Children (Element element)
 	{
-		if (element is StructuredItemsView { Header: var header, Footer: var footer } structured)
-			return new [] { header }.OfType<Element> ().Concat (Items (structured)).Concat (new [] { footer }.OfType<Element> ());
+		if (element is StructuredItemsView { Header: Element header } withHeader) {
+			// A view header shows above the items, the list's child as the platform makes it.
+			if (header.Parent is null)
+				withHeader.AddLogicalChild (header);
+			return Items (withHeader).Prepend (header);
+		}
 		if (element is ItemsView list)
 			return Items (list);
 		if (element is Microsoft.Maui.Controls.Page page && page.ToolbarItems.Count > 0)
