@@ -26,9 +26,13 @@ public class MissionAndRoadmapTests
 		Assert.Null (MauiHost.RunOnUiThread (() => app.Phone.Find ("دریافت جایزه")));
 
 		app.Phone.Back ();
+		app.WaitForPage<MainMenuPage> ();
 		app.Phone.Tap ("فروشگاه");
 		app.WaitForPage<GameShopPage> ();
+		// The menu reports the visit without waiting for it.
+		app.WaitFor (_ => me.CurrentMissionProgress.Any (t => t.ActionType == MissionActionType.OpenShop && t.IsCompleted), "the shop visit on the server");
 		app.Phone.Back ();
+		app.WaitForPage<MainMenuPage> ();
 		server.Progress (me, MissionActionType.OpenChest);
 		app.Phone.Tap ("ماموریت‌ها");
 		app.WaitFor (p => p.Find ("دریافت جایزه") is not null, "the claim button");
