@@ -1,8 +1,8 @@
 // Stands in for the Android device: starts the app as Android does (MainApplication, then MainActivity, on the UI
 // thread) and is its screen and finger. The screen is text: the page on screen with its title, visible labels,
 // buttons, entries and list items (by x:Name where they have one), alerts on top. The finger taps an element found
-// by name or visible text (its Clicked, Command or tap gesture, or the list item it is in), types into an entry,
-// presses back, and takes a screenshot of the page's canvas.
+// by name or visible text (its Clicked, Command or tap gesture, a switch, or the list item it is in), types into an
+// entry, scrolls a list, presses back, and takes a screenshot of the page's canvas; its microphone hears what is said.
 using System.Collections;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -13,6 +13,7 @@ using Dratador.AncientDomination;
 using Dratador.SecretLetter_Rush;
 using Microsoft.Maui.Host;
 using SkiaSharp;
+using SkiaSharp.Views.Maui;
 using SkiaSharp.Views.Maui.Controls;
 
 namespace AndroidHost;
@@ -77,14 +78,55 @@ public sealed class Phone
 	});
 
 	/// <summary>Taps the alert button, or the element with that x:Name or visible text.</summary>
-	public void Tap (string target)
+	public void Tap (string target) => Tap (target, null, null);
+
+	/// <summary>
+	/// Taps the element with that x:Name or visible text at a point given as fractions of its laid-out width and height
+	/// (0.5, 0.5 is its centre); the tap gesture's GetPosition tells that point relative to the element asked for.
+	/// </summary>
+	public void Tap (string target, double x, double y) => MauiHost.RunOnUiThread (() => {
+		if (Find (target) is not VisualElement view)
+			throw new InvalidOperationException ($"Nothing to tap at '{target}'.");
+		var at = new Point (view.Width * x, view.Height * y);
+		var origin = Origin (view);
+		Tap (target, view, relativeTo => new Point (origin.X + at.X - Origin (relativeTo).X, origin.Y + at.Y - Origin (relativeTo).Y));
+	});
+
+	/// <summary>
+	/// Taps the element with that x:Name or visible text that lies nearest the element named <paramref name="near"/>
+	/// (in the innermost view holding both), e.g. one list item's + button.
+	/// </summary>
+	public void Tap (string target, string near) => MauiHost.RunOnUiThread (() => {
+		for (var scope = Find (near); scope is not null; scope = scope.Parent)
+			if (Find (target, scope) is { } found) {
+				Tap (target, found, null);
+				return;
+			}
+		throw new InvalidOperationException ($"Nothing to tap at '{target}' near '{near}'.");
+	});
+
+	// Where the element lies on the screen (its parents' positions added up).
+	static Point Origin (IElement? element)
 	{
-		if (MauiHost.Dialogs.LastOrDefault () is { } dialog) {
+		double x = 0, y = 0;
+		for (var e = element as Element; e is not null; e = e.Parent)
+			if (e is VisualElement v) {
+				x += v.X;
+				y += v.Y;
+			}
+		return new Point (x, y);
+	}
+
+	// Taps the alert button, else the element found (or found by name or text) or the first parent that takes taps,
+	// its tap gesture learning the position.
+	void Tap (string target, Element? found, Func<IElement?, Point?>? position)
+	{
+		if (found is null && MauiHost.Dialogs.LastOrDefault () is { } dialog) {
 			dialog.Answer (target);
 			return;
 		}
 		MauiHost.RunOnUiThread (() => {
-			for (Element? e = Find (target); e is not null and not Microsoft.Maui.Controls.Page; e = e.Parent) {
+			for (Element? e = found ?? Find (target); e is not null and not Microsoft.Maui.Controls.Page; e = e.Parent) {
 				if (e is Button button) {
 					button.SendClicked ();
 					return;
@@ -93,9 +135,13 @@ public sealed class Phone
 					imageButton.SendClicked ();
 					return;
 				}
+				if (e is Switch toggle) {
+					toggle.IsToggled = !toggle.IsToggled;
+					return;
+				}
 				if (e is View view && view.GestureRecognizers.OfType<TapGestureRecognizer> ().ToList () is { Count: > 0 } taps) {
 					foreach (var tap in taps)
-						SendTapped.Invoke (tap, [view, null]);
+						SendTapped.Invoke (tap, [view, position]);
 					return;
 				}
 				if (e.Parent is ItemsView list && e.BindingContext is { } item) {
@@ -108,11 +154,36 @@ public sealed class Phone
 		});
 	}
 
+	/// <summary>Taps the item at that position in the list with that x:Name (items that show no text, e.g. pictures).</summary>
+	public void TapItem (string list, int index) => MauiHost.RunOnUiThread (() => {
+		if (Find (list) is not SelectableItemsView view)
+			throw new InvalidOperationException ($"'{list}' is no list.");
+		view.SelectedItem = ((IEnumerable) view.ItemsSource).Cast<object> ().ElementAt (index);
+	});
+
+	/// <summary>Scrolls the list with that x:Name to its end, where a list asks for more items.</summary>
+	public void Scroll (string list) => MauiHost.RunOnUiThread (() => {
+		if (Find (list) is not ItemsView view)
+			throw new InvalidOperationException ($"'{list}' is no list.");
+		if (view.RemainingItemsThreshold >= 0)
+			view.SendRemainingItemsThresholdReached ();
+	});
+
+	/// <summary>Says the text to the microphone: the speech recognizer hears it.</summary>
+	public void Say (string text) => Android.Speech.HostRecognizer.Heard = text;
+
 	/// <summary>Types the text into the entry with that x:Name or placeholder, replacing what it held.</summary>
 	public void Type (string target, string text) => MauiHost.RunOnUiThread (() => {
 		if (Find (target) is not InputView input)
 			throw new InvalidOperationException ($"'{target}' is no entry.");
 		input.Text = text;
+	});
+
+	/// <summary>The keyboard's return key in the entry with that x:Name (its Completed and ReturnCommand).</summary>
+	public void Return (string target) => MauiHost.RunOnUiThread (() => {
+		if (Find (target) is not Entry entry)
+			throw new InvalidOperationException ($"'{target}' is no entry.");
+		entry.SendCompleted ();
 	});
 
 	/// <summary>The back button; false when the app would be left.</summary>
@@ -129,6 +200,14 @@ public sealed class Phone
 		png.SaveTo (stream);
 	});
 
+	/// <summary>A finger touches the page's canvas at that point (in its pixels) and lifts.</summary>
+	public void Touch (float x, float y) => MauiHost.RunOnUiThread (() => {
+		var canvas = (Page is { } page ? Visible (page).OfType<SKCanvasView> ().FirstOrDefault () : null)
+			?? throw new InvalidOperationException ("The page has no canvas.");
+		canvas.OnTouch (new SKTouchEventArgs (1, SKTouchAction.Pressed, new SKPoint (x, y), true));
+		canvas.OnTouch (new SKTouchEventArgs (1, SKTouchAction.Released, new SKPoint (x, y), false));
+	});
+
 	/// <summary>Runs one command line (tap, type, back, screen, shot); returns what to print.</summary>
 	public string Run (string line)
 	{
@@ -136,7 +215,12 @@ public sealed class Phone
 		var arg = parts.Length > 1 ? parts [1].Trim () : "";
 		switch (parts.FirstOrDefault ()) {
 		case "tap":
-			Tap (arg);
+			// tap <name> <x> <y>: at that point, as fractions of the element's size.
+			var tokens = arg.Split (' ');
+			if (tokens.Length > 2 && double.TryParse (tokens [^2], out var x) && double.TryParse (tokens [^1], out var y))
+				Tap (string.Join (' ', tokens [..^2]), x, y);
+			else
+				Tap (arg);
 			break;
 		case "type":
 			var words = arg.Split (' ', 2);
@@ -153,7 +237,7 @@ public sealed class Phone
 		case null:
 			break;
 		default:
-			return "commands: tap <name or text>, type <name> <text>, back, screen, shot <file.png>, quit";
+			return "commands: tap <name or text> [<x> <y> as fractions], type <name> <text>, back, screen, shot <file.png>, quit";
 		}
 		return Screen ();
 	}
@@ -170,15 +254,15 @@ public sealed class Phone
 		return true;
 	}
 
-	/// <summary>The visible element with that x:Name, else the one whose text is it, else one whose text holds it.</summary>
-	public Element? Find (string target)
+	/// <summary>The visible element with that x:Name, else the one whose text (an entry's placeholder) is it, else one whose text holds it.</summary>
+	public Element? Find (string target) => Page is { } page ? Find (target, page) : null;
+
+	Element? Find (string target, Element scope)
 	{
-		if (Page is not { } page)
-			return null;
-		var names = Names (page);
-		var visible = Visible (page).ToList ();
+		var names = Names (Page!);
+		var visible = Visible (scope).ToList ();
 		return visible.FirstOrDefault (e => Name (e, names) == target)
-			?? visible.FirstOrDefault (e => TextOf (e) == target)
+			?? visible.FirstOrDefault (e => TextOf (e) == target || e is InputView { Placeholder: { } p } && p == target)
 			?? visible.FirstOrDefault (e => TextOf (e)?.Contains (target) == true);
 	}
 
@@ -194,6 +278,12 @@ public sealed class Phone
 
 	IEnumerable<Element> Children (Element element)
 	{
+		if (element is StructuredItemsView { Header: Element header } withHeader) {
+			// A view header shows above the items, the list's child as the platform makes it.
+			if (header.Parent is null)
+				withHeader.AddLogicalChild (header);
+			return Items (withHeader).Prepend (header);
+		}
 		if (element is ItemsView list)
 			return Items (list);
 		if (element is Microsoft.Maui.Controls.Page page && page.ToolbarItems.Count > 0)
