@@ -423,13 +423,13 @@ public partial class GameBoardPage : ContentPage
         // Resolve my faction using local playerId (PlayerProfile.Id)
         if (!string.IsNullOrWhiteSpace(playerId))
         {
-            // A player id that matches neither profile resolves to Country1.
+            // A player id that matches neither profile resolves to Player1.
             if (_currentGame.Player1?.Id == playerId)
                 _myFaction = Faction.Player1;
             else if (_currentGame.Player2?.Id == playerId)
                 _myFaction = Faction.Player2;
             else
-                _myFaction = Faction.Player1; // Fallback to Country1 if playerId lookup fails
+                _myFaction = Faction.Player1; // Fallback to Player1 if playerId lookup fails
         }
         else
         {

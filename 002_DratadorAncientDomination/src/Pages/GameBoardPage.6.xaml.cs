@@ -120,7 +120,7 @@ public partial class GameBoardPage : ContentPage
             // Level badges appear only on provinces of this client's own faction.
             if (province.Faction == _myFaction)
             {
-                // Faction الف reads Player1's troop levels and any other faction reads Player2's.
+                // Faction Player1 reads Player1's troop levels and any other faction reads Player2's.
                 // The level defaults to 1 when the profile or its entry is missing.
                 var myProfile = _myFaction == Faction.Player1 ? _currentGame?.Player1 : _currentGame?.Player2;
                 var level = myProfile?.TroopLevels != null && myProfile.TroopLevels.TryGetValue(kvp.Key, out var l) ? l : 1;

@@ -448,7 +448,7 @@ namespace Dratador.AncientDomination.Pages
 
         private Faction GetOpponentFaction()
         {
-            // Any faction other than Blue is treated as having Blue as its opponent.
+            // Any faction other than Player1 is treated as having Player1 as its opponent.
             return _myFaction == Faction.Player1 ? Faction.Player2 : Faction.Player1;
         }
 

@@ -40,9 +40,6 @@ public static class NavigationHelper
     {
         var page = Routing.GetOrCreateContent(route, Services) as Page
             ?? throw new ArgumentException($"No page is registered for route '{route}'.", nameof(route));
-        // Pushed under the route it was built from, Shell would build the page again itself, and
-        // with no handler it has no services to build it with; pushed as itself, it is kept.
-        page.ClearValue(Routing.RouteProperty);
         return Navigation.PushAsync(page);
     }
 

@@ -53,6 +53,12 @@ public class LeagueClanDisplayItem
         _ => IsMyClan ? Color.FromArgb("#4FC3F7") : Color.FromArgb("#444466")
     };
 
+    /// <summary>A thicker border marks the podium and the player's clan.</summary>
+    public double BorderThickness => IsTopThree || IsMyClan ? 2 : 1;
+
+    /// <summary>The row card's fill.</summary>
+    public Brush GlowBrush => new SolidColorBrush(CardColor);
+
     /// <summary>Text color for the rank number/badge.</summary>
     public Color RankTextColor => Rank switch
     {
