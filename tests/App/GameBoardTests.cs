@@ -79,6 +79,30 @@ public class GameBoardTests
 	}
 
 	/// <summary>
+	/// Issue 20 item 1: the player's turn runs out on the board (its own 60 s) before the server skips it
+	/// (TurnSeconds 63); once the bot has moved and the turn is back, the capital menu buys troops again.
+	/// </summary>
+	[Fact]
+	public async Task AfterATurnRunsOutThePlayerActsOnTheNextTurn ()
+	{
+		await using var app = await AppSession.StartAsync (serverArgs: ["--BotWaitSeconds", "0.2", "--TurnSeconds", "63"]);
+		MatchTests.EnterBattle (app);
+		var game = MatchTests.FindBotMatch (app, out _);
+		int turn = game.TurnCount;
+		app.WaitFor (p => p.Screen ().Contains ("TurnStatusLabel زمان شما به پایان رسید!"), "the turn to run out", TimeSpan.FromSeconds (70));
+		app.WaitFor (_ => game.TurnCount > turn && game.CurrentTurn == Faction.Player1, "the skip and the bot's move", TimeSpan.FromSeconds (10));
+		app.WaitForText ("TurnStatusLabel نوبت شما");
+
+		app.Phone.Tap ("🏰 پایتخت");
+		app.WaitForText ("ConfirmBuyTroopButton");
+		var slider = (Slider) app.Phone.Find ("BuyTroopSlider")!;
+		MauiHost.RunOnUiThread (() => slider.Value = slider.Maximum);
+		app.Phone.Tap ("ConfirmBuyTroopButton");
+		app.Phone.Tap ("📜 گزارش نبرد");
+		app.WaitForText ("💰 استخدام نیرو توسط شما");
+	}
+
+	/// <summary>
 	/// Two players paired by matchmaking (no bot), the other one on the app's own GameApiClient and
 	/// SignalRClientService: the board shows the opponent's connection dropping and coming back.
 	/// </summary>

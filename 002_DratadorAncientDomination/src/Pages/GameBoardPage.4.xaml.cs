@@ -469,8 +469,8 @@ namespace Dratador.AncientDomination.Pages
 
         /// <summary>
         /// On success _isProcessingAction stays true, which blocks surrender and repeat timeouts
-        /// until something else clears it. Only the failure path gives a fresh 60 s turn and clears
-        /// the flag.
+        /// until the server hands the turn over (MergeStateIntoCurrentGame clears it). Only the
+        /// failure path gives a fresh 60 s turn and clears the flag.
         /// </summary>
         private async Task HandleTurnTimeoutAsync()
         {

@@ -437,6 +437,8 @@ public partial class GameBoardPage : ContentPage
         // progress.
         _isPlayersTurn = _currentGame.CurrentTurn == _myFaction;
         _isAiTurnInProgress = !_isPlayersTurn;
+        // A turn handed to the other side ends what this side had pending (a timed-out turn's lock).
+        if (!_isPlayersTurn) _isProcessingAction = false;
 
         // Sync Province stats dictionary
         foreach (var p in state.Provinces)

@@ -11,6 +11,12 @@ public partial class MainHubPage : ContentPage
         InitializeComponent();
     }
 
+    protected override void OnAppearing()
+    {
+        base.OnAppearing();
+        TopHud.UpdateUI();
+    }
+
     // متد مدیریت کلیک روی ساختمان‌های پس‌زمینه
     private async void OnBackgroundTapped(object sender, TappedEventArgs e)
     {
