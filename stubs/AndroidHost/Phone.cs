@@ -2,7 +2,8 @@
 // thread) and is its screen and finger. The screen is text: the page on screen with its title, visible labels,
 // buttons, entries and list items (by x:Name where they have one), alerts on top. The finger taps an element found
 // by name or visible text (its Clicked, Command or tap gesture, a switch, or the list item it is in), types into an
-// entry, scrolls a list, presses back, and takes a screenshot of the page's canvas; its microphone hears what is said.
+// entry, moves a slider, picks a picker's item, scrolls a list, presses back, and takes a screenshot of the page's
+// canvas; its microphone hears what is said.
 using System.Collections;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -172,7 +173,7 @@ public sealed class Phone
 	/// <summary>Says the text to the microphone: the speech recognizer hears it.</summary>
 	public void Say (string text) => Android.Speech.HostRecognizer.Heard = text;
 
-	/// <summary>Types the text into the entry with that x:Name or placeholder, replacing what it held.</summary>
+	/// <summary>Types the text into the entry with that x:Name, placeholder or text it holds, replacing what it held.</summary>
 	public void Type (string target, string text) => MauiHost.RunOnUiThread (() => {
 		if (Find (target) is not InputView input)
 			throw new InvalidOperationException ($"'{target}' is no entry.");
@@ -184,6 +185,23 @@ public sealed class Phone
 		if (Find (target) is not Entry entry)
 			throw new InvalidOperationException ($"'{target}' is no entry.");
 		entry.SendCompleted ();
+	});
+
+	/// <summary>Moves the slider with that x:Name, else the one nearest the element with that name or text, to the value.</summary>
+	public void Slide (string target, double value) => MauiHost.RunOnUiThread (() => {
+		for (var scope = Find (target); scope is not null; scope = scope.Parent)
+			if (Visible (scope).OfType<Slider> ().FirstOrDefault () is { } slider) {
+				slider.Value = value;
+				return;
+			}
+		throw new InvalidOperationException ($"No slider at '{target}'.");
+	});
+
+	/// <summary>Chooses the item shown with that text in the picker with that x:Name.</summary>
+	public void Pick (string target, string item) => MauiHost.RunOnUiThread (() => {
+		if (Find (target) is not Picker picker || !picker.Items.Contains (item))
+			throw new InvalidOperationException ($"'{target}' offers no '{item}'.");
+		picker.SelectedIndex = picker.Items.IndexOf (item);
 	});
 
 	/// <summary>The back button; false when the app would be left.</summary>
@@ -208,23 +226,49 @@ public sealed class Phone
 		canvas.OnTouch (new SKTouchEventArgs (1, SKTouchAction.Released, new SKPoint (x, y), false));
 	});
 
-	/// <summary>Runs one command line (tap, type, back, screen, shot); returns what to print.</summary>
+	/// <summary>Runs one command line (the commands <see cref="Help"/> lists); returns what to print.</summary>
 	public string Run (string line)
 	{
 		var parts = line.Trim ().Split (' ', 2, StringSplitOptions.RemoveEmptyEntries);
 		var arg = parts.Length > 1 ? parts [1].Trim () : "";
+		// <name> <rest>, or <name or text> <last word>
+		var words = arg.Split (' ', 2);
+		var rest = words.Length > 1 ? words [1] : "";
+		var last = arg.LastIndexOf (' ');
 		switch (parts.FirstOrDefault ()) {
 		case "tap":
-			// tap <name> <x> <y>: at that point, as fractions of the element's size.
+			// tap <name> <x> <y>: at that point, as fractions of the element's size; tap <name> near <name or text>.
 			var tokens = arg.Split (' ');
-			if (tokens.Length > 2 && double.TryParse (tokens [^2], out var x) && double.TryParse (tokens [^1], out var y))
+			if (arg.Split (" near ", 2) is [var target, var near])
+				Tap (target, near);
+			else if (tokens.Length > 2 && double.TryParse (tokens [^2], out var x) && double.TryParse (tokens [^1], out var y))
 				Tap (string.Join (' ', tokens [..^2]), x, y);
 			else
 				Tap (arg);
 			break;
 		case "type":
-			var words = arg.Split (' ', 2);
-			Type (words [0], words.Length > 1 ? words [1] : "");
+			Type (words [0], rest);
+			break;
+		case "return":
+			Return (arg);
+			break;
+		case "touch":
+			Touch (float.Parse (words [0]), float.Parse (rest));
+			break;
+		case "slide":
+			Slide (arg [..last], double.Parse (arg [(last + 1)..]));
+			break;
+		case "pick":
+			Pick (words [0], rest);
+			break;
+		case "item":
+			TapItem (words [0], int.Parse (rest));
+			break;
+		case "scroll":
+			Scroll (arg);
+			break;
+		case "say":
+			Say (arg);
 			break;
 		case "back":
 			if (!Back ())
@@ -237,10 +281,14 @@ public sealed class Phone
 		case null:
 			break;
 		default:
-			return "commands: tap <name or text> [<x> <y> as fractions], type <name> <text>, back, screen, shot <file.png>, quit";
+			return Help;
 		}
 		return Screen ();
 	}
+
+	public const string Help = "commands: tap <name or text> [<x> <y> as fractions | near <name or text>], type <name or text> <text>, "
+		+ "return <name>, touch <x> <y> (canvas pixels), slide <name or text beside it> <value>, pick <name> <item>, "
+		+ "item <list> <n> (from 0), scroll <list>, say <text>, back, screen, shot <file.png>, quit";
 
 	/// <summary>Waits until the condition holds on the UI thread (checked every 50 ms); false when the time is up.</summary>
 	public bool WaitFor (Func<Phone, bool> condition, TimeSpan timeout)
@@ -254,7 +302,7 @@ public sealed class Phone
 		return true;
 	}
 
-	/// <summary>The visible element with that x:Name, else the one whose text (an entry's placeholder) is it, else one whose text holds it.</summary>
+	/// <summary>The visible element with that x:Name, else the one whose text (an entry's placeholder or text) is it, else one whose text holds it.</summary>
 	public Element? Find (string target) => Page is { } page ? Find (target, page) : null;
 
 	Element? Find (string target, Element scope)
@@ -262,7 +310,7 @@ public sealed class Phone
 		var names = Names (Page!);
 		var visible = Visible (scope).ToList ();
 		return visible.FirstOrDefault (e => Name (e, names) == target)
-			?? visible.FirstOrDefault (e => TextOf (e) == target || e is InputView { Placeholder: { } p } && p == target)
+			?? visible.FirstOrDefault (e => TextOf (e) == target || e is InputView input && (input.Placeholder == target || input.Text == target))
 			?? visible.FirstOrDefault (e => TextOf (e)?.Contains (target) == true);
 	}
 
@@ -294,6 +342,16 @@ public sealed class Phone
 	IEnumerable<Element> Items (ItemsView list)
 	{
 		var views = itemViews.GetOrCreateValue (list);
+		if (list.EmptyView is { } empty && !(list.ItemsSource as IEnumerable ?? Array.Empty<object> ()).Cast<object> ().Any ()) {
+			// An empty list shows its empty view (a text as a label), the list's child as the platform makes it.
+			if (!views.TryGetValue (list, out var emptyView)) {
+				views [list] = emptyView = empty as View ?? new Label { Text = empty.ToString () };
+				if (emptyView.Parent is null)
+					list.AddLogicalChild (emptyView);
+			}
+			yield return emptyView;
+			yield break;
+		}
 		foreach (var item in list.ItemsSource as IEnumerable ?? Array.Empty<object> ()) {
 			if (!views.TryGetValue (item, out var view)) {
 				var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate (item, list) : list.ItemTemplate;
@@ -314,6 +372,9 @@ public sealed class Phone
 			ImageButton => $"button {name}[image]",
 			InputView input => $"entry {name}\"{input.Text}\"" + (input is Entry { Placeholder: { Length: > 0 } p } ? $" ({p})" : ""),
 			ItemsView => $"list {name}",
+			Switch toggle => $"switch {name}[{(toggle.IsToggled ? "on" : "off")}]",
+			Slider slider => $"slider {name}{slider.Value:0.##} ({slider.Minimum:0.##}..{slider.Maximum:0.##})",
+			Picker picker => $"picker {name}[{picker.SelectedItem}] ({string.Join (", ", picker.Items)})",
 			ToolbarItem t => $"button {name}[{t.Text}]",
 			Label l when TextOf (l) is { Length: > 0 } text => $"{name}{text}",
 			View v when v.GestureRecognizers.OfType<TapGestureRecognizer> ().Any () => $"tappable {name}".TrimEnd (),

@@ -3,7 +3,7 @@
 // the environment variable ANCIENT_DOMINATION_SERVER, else http://127.0.0.1:5080/ (the GameServer stand-in); the app's
 // private storage is the folder in ANCIENT_DOMINATION_DATA, else one in the user's local data.
 //   dotnet run --project stubs/AndroidHost -- http://127.0.0.1:5080/
-// Commands: tap <x:Name or text>, type <x:Name> <text>, back, screen, shot <file.png>, quit.
+// Commands: as Phone.Help lists them (tap, type, return, touch, slide, pick, item, scroll, say, back, screen, shot, quit).
 using AndroidHost;
 using Microsoft.Maui.Host;
 
