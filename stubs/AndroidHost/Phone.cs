@@ -294,6 +294,7 @@ public sealed class Phone
 	IEnumerable<Element> Items (ItemsView list)
 	{
 		var views = itemViews.GetOrCreateValue (list);
+		bool any = false;
 		foreach (var item in list.ItemsSource as IEnumerable ?? Array.Empty<object> ()) {
 			if (!views.TryGetValue (item, out var view)) {
 				var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate (item, list) : list.ItemTemplate;
@@ -302,7 +303,14 @@ public sealed class Phone
 				view.Parent = list;
 				views [item] = view;
 			}
+			any = true;
 			yield return view;
+		}
+		// A list without items shows its empty view, the list's child as the platform makes it.
+		if (!any && list.EmptyView is Element empty) {
+			if (empty.Parent is null)
+				list.AddLogicalChild (empty);
+			yield return empty;
 		}
 	}
 
