@@ -40,8 +40,12 @@ public static class AccountEndpoints
             return new AuthResponse { Token = p.Token, Profile = p };
         });
 
-        app.MapGet("api/auth/my-profile", (ServerState s, HttpContext ctx)
-            => s.FromBearer(ctx) is { } p ? Results.Ok(p) : Results.Unauthorized());
+        app.MapGet("api/auth/my-profile", (ServerState s, HttpContext ctx) =>
+        {
+            // A league week just ended pays its ranks first: the reward to claim is on the profile.
+            s.CurrentLeague();
+            return s.FromBearer(ctx) is { } p ? Results.Ok(p) : Results.Unauthorized();
+        });
 
         // The sign-in services send the browser back here with a grant code; this stand-in cannot trade it for the
         // account's details, so the code stands for the linked account. The player keeps its identity and token.

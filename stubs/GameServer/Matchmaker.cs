@@ -1,5 +1,6 @@
 // Stands in for the game's server (not in this repository): matchmaking. A player who finds another
-// waiting is paired with them; one who waits BotWaitSeconds (3 unless configured) plays a bot.
+// waiting is paired with them, in a league match when both clans are in the week's league while its
+// battles are on; one who waits BotWaitSeconds (3 unless configured) plays a bot.
 using Dratador.AncientDomination.Common;
 using Microsoft.AspNetCore.SignalR;
 
@@ -33,7 +34,7 @@ public class Matchmaker(ServerState state, GameService games, IHubContext<GameHu
         }
         if (other is { } found)
         {
-            var game = await games.CreateMatchAsync(found.Player, player);
+            var game = await games.CreateMatchAsync(found.Player, player, state.InLeague(found.Player, player));
             found.Match.TrySetResult(game);
             await hub.Clients.Groups(found.Player.Id, player.Id).SendAsync("MatchFound", game, CancellationToken.None);
             return game;

@@ -361,20 +361,30 @@ public static class RewardEndpoints
     }
 
     /// <summary>
-    /// This week's league (weeks start on Saturday: enrollment that day, battles to Tuesday, results
-    /// from Wednesday). A league that has just finished pays its ranks first.
+    /// This week's league (weeks of the state's LeagueWeek from its LeagueStart: the first seventh is
+    /// enrollment, the next three sevenths battles, the rest results; in the calendar week enrollment
+    /// Saturday, battles to Tuesday, results from Wednesday). A league that has just finished pays its
+    /// ranks first.
     /// </summary>
     public static WeeklyLeague CurrentLeague(this ServerState s)
     {
-        var today = DateTime.UtcNow.Date;
-        int day = ((int)today.DayOfWeek + 1) % 7;
-        var weekId = today.AddDays(-day).ToString("yyyy-MM-dd");
+        var now = DateTime.UtcNow;
+        var start = s.LeagueStart.AddTicks((now - s.LeagueStart).Ticks / s.LeagueWeek.Ticks * s.LeagueWeek.Ticks);
+        double day = (now - start) / s.LeagueWeek * 7;
+        var weekId = start.ToString(s.LeagueWeek.Ticks % TimeSpan.TicksPerDay == 0 ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss");
         foreach (var old in s.Leagues.Values.Where(l => l.WeekId != weekId)) Settle(s, old);
         var league = s.Leagues.GetOrAdd(weekId, id => new WeeklyLeague { Id = Guid.NewGuid().ToString("N"), WeekId = id });
-        var status = day == 0 ? LeagueStatus.Enrollment : day <= 3 ? LeagueStatus.Active : LeagueStatus.Finished;
+        var status = day < 1 ? LeagueStatus.Enrollment : day < 4 ? LeagueStatus.Active : LeagueStatus.Finished;
         if (status == LeagueStatus.Finished) Settle(s, league);
         else lock (league) league.Status = status;
         return league;
+    }
+
+    /// <summary>True while the league's battles are on and every player's clan is entered in it: their match is a league match.</summary>
+    public static bool InLeague(this ServerState s, params PlayerProfile[] players)
+    {
+        var league = s.CurrentLeague();
+        lock (league) return league.Status == LeagueStatus.Active && players.All(p => league.Clans.Any(c => c.ClanId == p.ClanId));
     }
 
     /// <summary>A league match played for the player's clan: a ticket used and the medals won.</summary>

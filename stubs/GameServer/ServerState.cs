@@ -1,5 +1,7 @@
 // Stands in for the game's server (not in this repository): the in-memory store every part reads and
-// writes. Mutations of one player lock that player's profile object.
+// writes. Mutations of one player lock that player's profile object. The league week is the calendar
+// week from Saturday unless LeagueWeekSeconds is configured (e.g. --LeagueWeekSeconds 700): then weeks
+// of that length follow one another from the server's start.
 using System.Collections.Concurrent;
 using System.Text.Json;
 using Dratador.AncientDomination.Common;
@@ -38,7 +40,18 @@ public class ServerState
     /// <summary>Weekly leagues by week id.</summary>
     public ConcurrentDictionary<string, WeeklyLeague> Leagues { get; } = new();
 
-    public ServerState() => Catalog = GameData.CreateCatalog(Data);
+    /// <summary>The length of a league week and the start of the first one (CurrentLeague counts the weeks from it).</summary>
+    public TimeSpan LeagueWeek { get; }
+
+    public DateTime LeagueStart { get; }
+
+    public ServerState(IConfiguration config)
+    {
+        Catalog = GameData.CreateCatalog(Data);
+        // 2000-01-01 was a Saturday.
+        (LeagueWeek, LeagueStart) = config.GetValue<double?>("LeagueWeekSeconds") is { } seconds
+            ? (TimeSpan.FromSeconds(seconds), DateTime.UtcNow) : (TimeSpan.FromDays(7), new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc));
+    }
 
     public PlayerProfile? Find(string? playerId)
         => playerId != null && Players.TryGetValue(playerId, out var p) ? p : null;

@@ -1,7 +1,9 @@
 using Dratador.AncientDomination.Common;
 using Dratador.AncientDomination.Pages;
+using Dratador.AncientDomination.State;
 using Dratador.AncientDomination.Tests.Support;
 using GameServer;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace Dratador.AncientDomination.Tests.App;
 
@@ -120,5 +122,61 @@ public class BoardsAndLeagueTests
 		app.WaitForText ("پاداش لیگ دریافت شد.");
 		Assert.Equal ((coins + 300, 0), (me.Coins, me.PendingLeagueRewardCoins));
 		app.WaitFor (p => p.Find ("استلم الجائزة") is null, "the reward closed");
+	}
+
+	/// <summary>
+	/// Issue 19: in a 42-second league week the app's clan enters the league from the league page, its player wins a match
+	/// against an enrolled clan's player, which is a league match: a ticket and its medals. Once the week's results are out
+	/// the league page shows the reward, claimed once.
+	/// </summary>
+	[Fact]
+	public async Task ALeagueMatchBetweenEnrolledClansEarnsMedalsAndTheWeeksRewardIsClaimedOnce ()
+	{
+		await using var app = await AppSession.StartAsync (serverArgs: ["--LeagueWeekSeconds", "42", "--BotWaitSeconds", "30"]);
+		await using var leader = await OtherPlayer.SignInAsync (app);
+		var myClan = await leader.CreateClanAsync ("Immortals");
+		ClanTests.JoinTheListedClan (app);
+		app.Phone.Back ();
+		app.WaitForPage<MainMenuPage> ();
+		app.Phone.Tap ("لیگ امپراتوری");
+		app.WaitForPage<EmpireLeaguePage> ();
+		app.WaitForText ("ثبت‌نام لیگ");
+		app.Phone.Tap ("العب الآن");
+		app.WaitForPage<MainHubPage> ();
+
+		await using var rival = await OtherPlayer.SignInAsync (app);
+		var api = new GameApiClient (new HttpClient ());
+		Assert.Equal ("Success", await api.JoinLeagueAsync (rival.Token, await rival.CreateClanAsync ("Hermits")));
+		app.WaitFor (_ => app.Server.CurrentLeague ().Status == LeagueStatus.Active, "the league's battles");
+		app.Phone.Tap ("ورود به نبرد");
+		var game = (await api.FindMatchAsync (rival.Profile))!;
+		Assert.True (game.IsLeagueMatch);
+		app.WaitForPage<GameBoardPage> ();
+		app.WaitForText ("TurnStatusLabel نوبت");
+		await api.SurrenderGameAsync (game.Id!, rival.Profile.Id);
+		app.WaitFor (p => p.Find ("EndGameChestModalBtn") is not null, "the end-of-game chest");
+		app.Phone.Tap ("EndGameChestModalBtn");
+		app.WaitForPage<GameResultsPage> ();
+		var record = app.Server.CurrentLeague ().Clans.Single (c => c.ClanId == myClan).PlayerRecords.Single ();
+		Assert.True (record.MedalsEarned > 0);
+		Assert.Equal (1, record.TicketsUsed);
+		app.WaitForText ($"{record.MedalsEarned} مدال لیگ");
+
+		// The week's results: the app's clan first of two.
+		var me = ClanTests.Me (app);
+		int coins = me.Coins;
+		await Task.Delay (TimeSpan.FromMilliseconds (Math.Max (0, (app.Server.LeagueStart + app.Server.LeagueWeek * 4 / 7 - DateTime.UtcNow).TotalMilliseconds)));
+		app.WaitFor (p => p.Find ("PostGameTapHint") is VisualElement { Opacity: > 0 }, "the overlay's tap hint");
+		app.Phone.Tap ("PostGameRewardOverlay");
+		app.Phone.Tap ("بازگشت به منو");
+		app.WaitForPage<MainMenuPage> ();
+		app.Phone.Tap ("لیگ امپراتوری");
+		app.WaitForText ("پایان لیگ");
+		app.WaitForText ("#۱");
+		app.Phone.Tap ("استلم الجائزة");
+		app.WaitForText ("پاداش لیگ دریافت شد.");
+		Assert.Equal ((coins + 500, 0), (me.Coins, me.PendingLeagueRewardCoins));
+		Assert.NotEqual ("Success", await app.Services.GetRequiredService<GameApiClient> ().ClaimLeagueRewardAsync (app.Services.GetRequiredService<GameState> ().Token));
+		Assert.Equal (coins + 500, me.Coins);
 	}
 }
