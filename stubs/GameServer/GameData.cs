@@ -1,6 +1,7 @@
 // Stands in for the game's server (not in this repository): the game data it serves. 003's
 // GameDataRegistry.GetDefaultData() holds factions, heroes, walls and chests; the troop catalogue,
-// tutorial quests, progression levels, missions, shop items and gift codes are the stand-in's own.
+// the chests' troop cards, tutorial quests, progression levels, missions, shop items and gift codes
+// are the stand-in's own.
 using Dratador.AncientDomination.Common;
 
 namespace GameServer;
@@ -21,6 +22,9 @@ public static class GameData
             hero.HeroFullLevel4 = $"{id}_full_level_4.png";
             hero.HeroFullLevel5 = $"{id}_full_level_5.png";
         }
+        // Cards of one owned troop per chest: the first is enough for a troop's first upgrade.
+        foreach (var (chest, min, max) in new[] { ("chest_war_spoils", 2, 4), ("chest_caravan_tribute", 4, 10), ("chest_imperial_treasury", 10, 25), ("chest_heroic_destiny", 10, 25) })
+            (doc.Chests[chest].Reward.MinTroopCards, doc.Chests[chest].Reward.MaxTroopCards) = (min, max);
         doc.Troops = new()
         {
             ["spearman"] = Troop("spearman", TroopType.Infantry, "نیزه‌دار", true, "پیاده‌نظام ارزان و پایدار که خط اول سپاه را می‌سازد.", 10, 14, 12),

@@ -113,6 +113,37 @@ public class HeroAndBarracksTests
 		Assert.False (player.TroopLevels.ContainsKey ("archer"));
 	}
 
+	/// <summary>Issue 19: the guest's chest, opened on the menu, gives cards of a troop, with which the barracks upgrades it.</summary>
+	[Fact]
+	public async Task TheBarracksUpgradesATroopWithTheCardsFromAChest ()
+	{
+		// The guest's chest has been unlocking for an hour.
+		await using var app = await StartWithAsync (p => (p.Chests [0].Status, p.Chests [0].UnlockStartTime) = (ChestStatus.Unlocking, DateTime.UtcNow.AddHours (-1)));
+		var player = HubSteps.ServerPlayer (app);
+		app.WaitForText ("باز کردن");
+		app.Phone.Tap ("غنائم جنگی");
+		app.WaitFor (_ => player.TroopCards.Count > 0, "troop cards from the chest");
+		var (troop, cards) = player.TroopCards.Single ();
+		var name = app.Server.Data.Troops [troop].FarsiName;
+		bool shown = false;
+		app.WaitFor (p => {
+			shown |= p.Screen ().Contains ($"نشان {name}");
+			if (p.Find ("RewardModalOverlay") is null)
+				return true;
+			p.Tap ("RewardModalOverlay");
+			return false;
+		}, "the reward modal to close");
+		Assert.True (shown);
+
+		// The one troop the cards let upgrade is marked.
+		HubSteps.OpenBuilding<BarracksPage> (app, 0.25, 0.6);
+		app.Phone.Tap ("⬆");
+		app.Phone.Tap ("ارتقا");
+		app.Phone.Tap ("ارتقا با 50 🪙");
+		app.WaitFor (_ => player.TroopLevels.GetValueOrDefault (troop) == 2, "the upgrade on the server");
+		Assert.Equal (cards - 2, player.TroopCards [troop]);
+	}
+
 	// The app starts; the player's server profile gets what it earned elsewhere, which the menu loads after a visit to the city.
 	static async Task<AppSession> StartWithAsync (Action<PlayerProfile> earned)
 	{
