@@ -30,7 +30,8 @@ public static class AccountEndpoints
         app.MapPost("api/auth/guest-login", (ServerState s) =>
         {
             var p = s.AddPlayer(new PlayerProfile());
-            p.Name = "فرمانده " + p.UniqueTag;
+            // One word, as SettingsPage's name rule asks (letters and digits, 3 to 15).
+            p.Name = "فرمانده" + p.UniqueTag;
             p.HeroLevels[p.HeroType] = 1;
             p.UnlockedTroops = s.Data.Troops.Values.Where(t => t.IsDefaultUnlocked).Select(t => t.Id).ToList();
             // The first three troops share the army as the barracks would split it (34/33/33).
