@@ -62,7 +62,7 @@ public class GameService : IGameService, IDisposable
     /// <summary>The match's copy of a player: the public profile (no token) with the match's own gold, wall and hero.</summary>
     private static PlayerProfile ForMatch(PlayerProfile p)
     {
-        var copy = p.IsBot ? p : ServerState.PublicView(p);
+        var copy = ServerState.PublicView(p);
         copy.Gold = StartGold;
         copy.WallType = WallType.Wooden;
         copy.IsHeroAlive = true;

@@ -60,16 +60,19 @@ public class Matchmaker(ServerState state, GameService games, IHubContext<GameHu
             if (_waiting.Remove(playerId, out var entry)) entry.Match.TrySetResult(null);
     }
 
-    /// <summary>A bot opponent (IsBot) with a random hero and that hero's faction, at the player's score.</summary>
+    /// <summary>
+    /// A bot opponent (IsBot) with a random hero and that hero's faction, at the player's score; kept
+    /// with the players, so its profile can be seen like theirs.
+    /// </summary>
     private PlayerProfile NewBot(PlayerProfile opponent)
     {
         var heroes = state.Data.Heroes.Values.Where(h => h.IsEnabled).ToList();
         var hero = heroes[Random.Shared.Next(heroes.Count)];
-        var bot = new PlayerProfile
+        var bot = state.AddPlayer(new PlayerProfile
         {
-            Id = "bot_" + Guid.NewGuid().ToString("N"), Name = BotNames[Random.Shared.Next(BotNames.Length)], IsBot = true,
+            Name = BotNames[Random.Shared.Next(BotNames.Length)], IsBot = true,
             Faction = hero.Faction, HeroType = hero.Id, UnlockedHeroes = [hero.Id], TotalScore = opponent.TotalScore
-        };
+        });
         bot.HeroLevels[hero.Id] = 1;
         return bot;
     }
