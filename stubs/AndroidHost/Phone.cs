@@ -342,16 +342,7 @@ public sealed class Phone
 	IEnumerable<Element> Items (ItemsView list)
 	{
 		var views = itemViews.GetOrCreateValue (list);
-		if (list.EmptyView is { } empty && !(list.ItemsSource as IEnumerable ?? Array.Empty<object> ()).Cast<object> ().Any ()) {
-			// An empty list shows its empty view (a text as a label), the list's child as the platform makes it.
-			if (!views.TryGetValue (list, out var emptyView)) {
-				views [list] = emptyView = empty as View ?? new Label { Text = empty.ToString () };
-				if (emptyView.Parent is null)
-					list.AddLogicalChild (emptyView);
-			}
-			yield return emptyView;
-			yield break;
-		}
+		bool any = false;
 		foreach (var item in list.ItemsSource as IEnumerable ?? Array.Empty<object> ()) {
 			if (!views.TryGetValue (item, out var view)) {
 				var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate (item, list) : list.ItemTemplate;
@@ -360,7 +351,14 @@ public sealed class Phone
 				view.Parent = list;
 				views [item] = view;
 			}
+			any = true;
 			yield return view;
+		}
+		// A list without items shows its empty view, the list's child as the platform makes it.
+		if (!any && list.EmptyView is Element empty) {
+			if (empty.Parent is null)
+				list.AddLogicalChild (empty);
+			yield return empty;
 		}
 	}
 

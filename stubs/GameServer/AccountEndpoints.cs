@@ -30,7 +30,8 @@ public static class AccountEndpoints
         app.MapPost("api/auth/guest-login", (ServerState s) =>
         {
             var p = s.AddPlayer(new PlayerProfile());
-            p.Name = "فرمانده " + p.UniqueTag;
+            // One word, as SettingsPage's name rule asks (letters and digits, 3 to 15).
+            p.Name = "فرمانده" + p.UniqueTag;
             p.HeroLevels[p.HeroType] = 1;
             p.UnlockedTroops = s.Data.Troops.Values.Where(t => t.IsDefaultUnlocked).Select(t => t.Id).ToList();
             // The first three troops share the army as the barracks would split it (34/33/33).
@@ -40,8 +41,12 @@ public static class AccountEndpoints
             return new AuthResponse { Token = p.Token, Profile = p };
         });
 
-        app.MapGet("api/auth/my-profile", (ServerState s, HttpContext ctx)
-            => s.FromBearer(ctx) is { } p ? Results.Ok(p) : Results.Unauthorized());
+        app.MapGet("api/auth/my-profile", (ServerState s, HttpContext ctx) =>
+        {
+            // A league week just ended pays its ranks first: the reward to claim is on the profile.
+            s.CurrentLeague();
+            return s.FromBearer(ctx) is { } p ? Results.Ok(p) : Results.Unauthorized();
+        });
 
         // The sign-in services send the browser back here with a grant code; this stand-in cannot trade it for the
         // account's details, so the code stands for the linked account. The player keeps its identity and token.

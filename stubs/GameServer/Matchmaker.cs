@@ -1,5 +1,6 @@
 // Stands in for the game's server (not in this repository): matchmaking. A player who finds another
-// waiting is paired with them; one who waits BotWaitSeconds (3 unless configured) plays a bot.
+// waiting is paired with them, in a league match when both clans are in the week's league while its
+// battles are on; one who waits BotWaitSeconds (3 unless configured) plays a bot.
 using Dratador.AncientDomination.Common;
 using Microsoft.AspNetCore.SignalR;
 
@@ -33,7 +34,7 @@ public class Matchmaker(ServerState state, GameService games, IHubContext<GameHu
         }
         if (other is { } found)
         {
-            var game = await games.CreateMatchAsync(found.Player, player);
+            var game = await games.CreateMatchAsync(found.Player, player, state.InLeague(found.Player, player));
             found.Match.TrySetResult(game);
             await hub.Clients.Groups(found.Player.Id, player.Id).SendAsync("MatchFound", game, CancellationToken.None);
             return game;
@@ -59,16 +60,19 @@ public class Matchmaker(ServerState state, GameService games, IHubContext<GameHu
             if (_waiting.Remove(playerId, out var entry)) entry.Match.TrySetResult(null);
     }
 
-    /// <summary>A bot opponent (IsBot) with a random hero and that hero's faction, at the player's score.</summary>
+    /// <summary>
+    /// A bot opponent (IsBot) with a random hero and that hero's faction, at the player's score; kept
+    /// with the players, so its profile can be seen like theirs.
+    /// </summary>
     private PlayerProfile NewBot(PlayerProfile opponent)
     {
         var heroes = state.Data.Heroes.Values.Where(h => h.IsEnabled).ToList();
         var hero = heroes[Random.Shared.Next(heroes.Count)];
-        var bot = new PlayerProfile
+        var bot = state.AddPlayer(new PlayerProfile
         {
-            Id = "bot_" + Guid.NewGuid().ToString("N"), Name = BotNames[Random.Shared.Next(BotNames.Length)], IsBot = true,
+            Name = BotNames[Random.Shared.Next(BotNames.Length)], IsBot = true,
             Faction = hero.Faction, HeroType = hero.Id, UnlockedHeroes = [hero.Id], TotalScore = opponent.TotalScore
-        };
+        });
         bot.HeroLevels[hero.Id] = 1;
         return bot;
     }
