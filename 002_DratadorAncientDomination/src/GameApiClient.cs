@@ -959,7 +959,7 @@ namespace Dratador.AncientDomination
                         var content = await response.Content.ReadFromJsonAsync<Dictionary<string, object>>();
                         if (content != null && content.ContainsKey("message"))
                         {
-                            shopResponse.Message = content["message"].ToString();
+                            shopResponse.Message = content["message"]?.ToString();
                         }
                     }
                     return shopResponse;
