@@ -277,8 +277,13 @@ public partial class GameBoardPage : ContentPage
     {
         SKPath? factionPath = null;
         foreach (var prov in _provinces.Where(pr => pr.Faction == faction && pr.Path != null && !pr.Path.IsEmpty))
-            factionPath = factionPath == null ? new SKPath(prov.Path) : factionPath.Op(prov.Path, SKPathOp.Union);
+        {
+            var nextPath = factionPath == null ? new SKPath(prov.Path) : factionPath.Op(prov.Path, SKPathOp.Union);
+            factionPath?.Dispose();
+            factionPath = nextPath;
+        }
 
+        using var ownedFactionPath = factionPath;
         if (factionPath == null || factionPath.IsEmpty) return;
         
         using var borderPaint = new SKPaint
