@@ -75,7 +75,7 @@ public partial class GameShopPage : ContentPage, IQueryAttributable
         // از Dispatcher استفاده می‌کنیم تا با MAUI 10 سازگار باشد
         _timer = Application.Current!.Dispatcher.CreateTimer();
         _timer.Interval = TimeSpan.FromSeconds(1);
-        _timer.Tick += (s, e) => UpdateDailyTimers();
+        _timer.Tick += (s, e) => { if (!_isAdLoading) UpdateDailyTimers(); };
         _timer.Start();
         // Runs once right away so the labels are correct before the first one-second tick.
         UpdateDailyTimers();
