@@ -2,6 +2,8 @@ using Dratador.AncientDomination.Pages;
 using Dratador.AncientDomination.State;
 using Dratador.AncientDomination.Tests.Support;
 using Dratador.AncientDomination.Views;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Host;
 
@@ -39,6 +41,28 @@ public class StartTests
 		await app.StartServerAsync ();
 		app.Phone.Tap ("RetryButton");
 		app.WaitForPage<MainMenuPage> ();
+	}
+
+	/// <summary>A guest login the server refuses is retried as a failed step, not passed with no player; the menu opens
+	/// once it goes through.</summary>
+	[Fact]
+	public async Task AGuestLoginTheServerRefusesIsRetriedAndTheMenuOpensOnceItGoesThrough ()
+	{
+		await using var app = await AppSession.StartAsync (serverUp: false);
+		var refuse = true;
+		await app.StartServerAsync (server => server.Use ((context, next) => {
+			if (!refuse || context.Request.Path != "/api/auth/guest-login")
+				return next (context);
+			context.Response.StatusCode = StatusCodes.Status500InternalServerError;
+			return Task.CompletedTask;
+		}));
+
+		app.WaitForText ("در حال ساخت حساب مهمان");
+		app.WaitForText ("ارتباط با سرور برقرار نشد");
+		Assert.IsType<SplashPage> (app.Phone.Page);
+		refuse = false;
+		app.WaitForPage<MainMenuPage> ();
+		Assert.NotNull (app.Services.GetRequiredService<GameState> ().CurrentPlayer);
 	}
 
 	/// <summary>Issue 5 item 4. GameResultsPage is left out: its view model is the finished game's, which GameBoardPage

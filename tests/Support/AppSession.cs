@@ -58,6 +58,14 @@ public sealed class AppSession : IAsyncDisposable
 	/// <summary>Starts the server on the session's port.</summary>
 	public async Task StartServerAsync (params string[] args) => server = await GameServerHost.StartAsync (url, ["--Logging:LogLevel:Default", "Warning", .. args]);
 
+	/// <summary>Starts the server on the session's port after <paramref name="configure"/> adds to it (e.g. a middleware).</summary>
+	public async Task StartServerAsync (Action<WebApplication> configure, params string[] args)
+	{
+		server = GameServerHost.Build (["--urls", url, "--Logging:LogLevel:Default", "Warning", .. args]);
+		configure (server);
+		await server.StartAsync ();
+	}
+
 	/// <summary>Polls the condition on the UI thread until it holds; fails with the screen when it does not in time.</summary>
 	public void WaitFor (Func<Phone, bool> condition, string what, TimeSpan? timeout = null)
 		=> Assert.True (Phone.WaitFor (condition, timeout ?? Timeout), $"Waited in vain for {what}. Screen:\n{Phone.Screen ()}");

@@ -290,6 +290,7 @@ public partial class SplashPage : ContentPage
                 gameState.Token = newPlayer.Token;
                 gameState.CurrentPlayer = newPlayer.Profile;
             }
+            else throw new Exception("Guest login failed.");
             return true; 
         }
         else
