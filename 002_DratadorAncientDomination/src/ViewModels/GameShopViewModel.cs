@@ -260,6 +260,10 @@ public partial class GameShopViewModel : ObservableObject
             // The input is cleared only after a successful redeem.
             GiftCodeText = string.Empty; // clear input
         }
+        else
+        {
+            await AlertService.ShowCustomAlertAsync("خطا", response?.Message ?? "خطا در ثبت کد هدیه.", "باشه", null, "#C9973B", null);
+        }
     }
 
     [RelayCommand]
