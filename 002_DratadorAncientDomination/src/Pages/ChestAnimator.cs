@@ -2,8 +2,8 @@ namespace Dratador.AncientDomination.Pages;
 
 public partial class MainMenuPage
 {
-    // The chest pulse loop StartPulseAnimation runs (MainMenuPage.2.xaml.cs). The loop itself is
-    // LoopAnimations (MainMenuPage.3.xaml.cs).
+    // The chest pulse loop StartPulseAnimation runs (MainMenuPage.AdvisorAndButtons.xaml.cs). The loop itself is
+    // LoopAnimations (MainMenuPage.Chests.xaml.cs).
     private sealed class ChestAnimator
     {
         public MainMenuPage Owner;
