@@ -82,7 +82,7 @@ namespace Dratador.AncientDomination.Helpers
                 // Neutral tone, e.g. id 7 gives index 1, tone 80 and colour (120,110,90) at alpha
                 // 85. The largest tone, 90+40=130, still fits a byte.
                 byte[] tones = new byte[] { 75, 80, 70, 85, 65, 90 };
-                int tIdx = (int)(provinceId % tones.Length);
+                int tIdx = provinceId % tones.Length;
                 byte baseTone = tones[tIdx];
                 return new SKColor((byte)(baseTone + 40), (byte)(baseTone + 30), (byte)(baseTone + 10), 85);
             }
@@ -93,7 +93,7 @@ namespace Dratador.AncientDomination.Helpers
                 {
                     0x1A5276, 0x1F618D, 0x154360, 0x1A6B9A, 0x217AB0, 0x125A85, 0x0E4D7A, 0x1E5F8E, 0x2471A3
                 };
-                int hIdx = (int)(provinceId % myHexes.Length);
+                int hIdx = provinceId % myHexes.Length;
                 int hex = myHexes[hIdx];
                 // The packed RGB is unpacked byte by byte, e.g. 0x1A5276 gives (26,82,118) at
                 // alpha 105.
@@ -106,7 +106,7 @@ namespace Dratador.AncientDomination.Helpers
                 {
                     0x922B21, 0xA93226, 0x7B241C, 0xB03A2E, 0x96281B, 0xAB2727, 0x8E2020, 0xBD3027, 0x7F1F1F
                 };
-                int hIdx = (int)(provinceId % enemyHexes.Length);
+                int hIdx = provinceId % enemyHexes.Length;
                 int hex = enemyHexes[hIdx];
                 return new SKColor((byte)((hex >> 16) & 0xFF), (byte)((hex >> 8) & 0xFF), (byte)(hex & 0xFF), 105);
             }
