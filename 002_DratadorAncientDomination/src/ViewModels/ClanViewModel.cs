@@ -918,11 +918,10 @@ public partial class ClanViewModel : ObservableObject
             if (await _clanApiService.JoinClanAsync(PlayerToken, clanId))
             {
                 // Refresh profile to get new ClanId
-                var apiClient = Application.Current!.MainPage!.Handler!.MauiContext!.Services.GetService<GameApiClient>()!;
                 // The profile is refreshed so CurrentPlayer.ClanId holds the new clan, and
                 // InitializeAsync then loads it. If the profile comes back null, the old state is
                 // kept and InitializeAsync shows the search view.
-                var profile = await apiClient.GetMyProfileAsync(PlayerToken);
+                var profile = await _gameApiClient.GetMyProfileAsync(PlayerToken);
                 if (profile != null)
                 {
                     _gameState.CurrentPlayer = profile;

@@ -227,8 +227,7 @@ namespace Dratador.AncientDomination.ViewModels
                 items.Add(currentPlayerItem);
 
                 // Sort by SortOrder
-                var sortedItems = items.OrderBy(x => x.SortOrder).ToList();
-                loadedItems = sortedItems;
+                loadedItems = items.OrderBy(x => x.SortOrder).ToList();
                 // The count covers normal-track claims only.
                 CurrentMilestoneTitle = $"شما در امتیاز {CurrentScore} هستید (دریافت شده: {profile?.ClaimedProgressionLevels?.Count ?? 0})";
             }
