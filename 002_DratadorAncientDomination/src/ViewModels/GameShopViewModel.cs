@@ -279,7 +279,7 @@ public partial class GameShopViewModel : ObservableObject
             return;
         }
 
-        if (_gameState.CurrentPlayer.Gems < 250)
+        if (_gameState.CurrentPlayer.Gems < GameDataRegistry.VipPassPrice)
         {
             bool goToGems = await AlertService.ShowCustomAlertAsync(
                 "موجودی ناکافی", 
