@@ -301,10 +301,9 @@ namespace Dratador.AncientDomination
         /// </summary>
         private async Task<T?> SafeApiCallAsync<T>(Func<Task<T>> action, T? fallback = default)
         {
-            // Five is the total number of attempts, not the number of retries after the first. A
-            // POST whose handler throws can therefore reach the server up to five times.
-            int maxRetries = 5;
-            for (int i = 0; i < maxRetries; i++)
+            // A POST whose handler throws can reach the server up to five times.
+            int maxAttempts = 5;
+            for (int i = 0; i < maxAttempts; i++)
             {
                 try
                 {
