@@ -328,7 +328,7 @@ public static class MusicService
         catch { }
     }
 
-    public static void PlaySfxAsync(SFXType sfxType)
+    public static void PlaySfx(SFXType sfxType)
     {
         if (!IsSoundEnabled) return;
         // Returns before playback finishes. Unknown enum values fall back to the battle clip.

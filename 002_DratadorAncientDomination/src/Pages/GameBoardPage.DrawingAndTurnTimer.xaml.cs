@@ -310,9 +310,9 @@ namespace Dratador.AncientDomination.Pages
 
                 // پخش موسیقی بلافاصله در پس‌زمینه به محض حل شدن نتیجه
                 if (resultsViewModel.IsWin)
-                    MusicService.PlaySfxAsync(MusicService.SFXType.Victory);
+                    MusicService.PlaySfx(MusicService.SFXType.Victory);
                 else
-                    MusicService.PlaySfxAsync(MusicService.SFXType.Defeat);
+                    MusicService.PlaySfx(MusicService.SFXType.Defeat);
 
                 // 3. Short pause before showing the rewards
                 await Task.Delay(1000);
@@ -399,7 +399,7 @@ namespace Dratador.AncientDomination.Pages
                 MainThread.BeginInvokeOnMainThread(() =>
                 {
                     // پخش اولین صدای هشدار برای جایزه پنل صندوق قفل شده
-                    MusicService.PlaySfxAsync(MusicService.SFXType.ChestError);
+                    MusicService.PlaySfx(MusicService.SFXType.ChestError);
 
                     EndGameChestTitleLabel.Text = "صندوق جایزه این نبرد";
                     EndGameChestNameTextLabel.Text = hasChest ? chestName : $"{coinsEarned:N0} سکه پاداش";

@@ -181,7 +181,7 @@ public partial class GameBoardPage : ContentPage
 
                             if (log.Type == ActionType.Attack)
                             {
-                                MusicService.PlaySfxAsync(MusicService.SFXType.Battle);
+                                MusicService.PlaySfx(MusicService.SFXType.Battle);
                                 bool success = log.Captured;
                                 // Green means the outcome favoured the local player: our attack
                                 // captured, or the opponent's attack failed.
