@@ -57,12 +57,12 @@ namespace Dratador.AncientDomination.Services
         }
 
         /// <summary>
-        /// success is false when the status code is not 2xx, the body is not JSON, there is no
+        /// isStatusResponse is false when the status code is not 2xx, the body is not JSON, there is no
         /// "status" field, "status" is not a JSON boolean, or a true status body fails to
         /// deserialize or yields null. Callers then fall back to their own handling. A false status
         /// still counts as handled and gives fallback, or false when T is bool.
         /// </summary>
-        private async Task<(bool success, T result)> TryHandleStatusResponseAsync<T>(HttpResponseMessage response, T fallback = default)
+        private async Task<(bool isStatusResponse, T result)> TryHandleStatusResponseAsync<T>(HttpResponseMessage response, T fallback = default)
         {
             if (response.IsSuccessStatusCode)
             {
@@ -127,7 +127,7 @@ namespace Dratador.AncientDomination.Services
                 var statusResult = await TryHandleStatusResponseAsync<ClanSummaryDto>(response);
                 // A 2xx body without the status envelope falls through to being read as a plain
                 // ClanSummaryDto.
-                if (statusResult.success) return statusResult.result;
+                if (statusResult.isStatusResponse) return statusResult.result;
 
                 // A generic Exception, not HttpRequestException, so SafeApiCallAsync retries it
                 // and finally toasts the response body.
@@ -196,7 +196,7 @@ namespace Dratador.AncientDomination.Services
                 request.Headers.Add("PlayerToken", token);
                 var response = await _http.SendAsync(request);
                 var statusResult = await TryHandleStatusResponseAsync<bool>(response, false);
-                if (statusResult.success) return statusResult.result;
+                if (statusResult.isStatusResponse) return statusResult.result;
 
                 if (!response.IsSuccessStatusCode)
                     throw new Exception(await response.Content.ReadAsStringAsync());
@@ -214,7 +214,7 @@ namespace Dratador.AncientDomination.Services
                 request.Headers.Add("PlayerToken", token);
                 var response = await _http.SendAsync(request);
                 var statusResult = await TryHandleStatusResponseAsync<bool>(response, false);
-                if (statusResult.success) return statusResult.result;
+                if (statusResult.isStatusResponse) return statusResult.result;
 
                 if (!response.IsSuccessStatusCode)
                     throw new Exception(await response.Content.ReadAsStringAsync());
@@ -231,7 +231,7 @@ namespace Dratador.AncientDomination.Services
                 request.Headers.Add("PlayerToken", token);
                 var response = await _http.SendAsync(request);
                 var statusResult = await TryHandleStatusResponseAsync<bool>(response, false);
-                if (statusResult.success) return statusResult.result;
+                if (statusResult.isStatusResponse) return statusResult.result;
 
                 if (!response.IsSuccessStatusCode)
                     throw new Exception(await response.Content.ReadAsStringAsync());
@@ -251,7 +251,7 @@ namespace Dratador.AncientDomination.Services
                 var response = await _http.SendAsync(request);
 
                 var statusResult = await TryHandleStatusResponseAsync<bool>(response, false);
-                if (statusResult.success)
+                if (statusResult.isStatusResponse)
                     return statusResult.result;
                 if (!response.IsSuccessStatusCode)
                     throw new Exception(await response.Content.ReadAsStringAsync());
@@ -267,7 +267,7 @@ namespace Dratador.AncientDomination.Services
                 request.Headers.Add("PlayerToken", token);
                 var response = await _http.SendAsync(request);
                 var statusResult = await TryHandleStatusResponseAsync<bool>(response, false);
-                if (statusResult.success) return statusResult.result;
+                if (statusResult.isStatusResponse) return statusResult.result;
 
                 if (!response.IsSuccessStatusCode)
                     throw new Exception(await response.Content.ReadAsStringAsync());
@@ -285,7 +285,7 @@ namespace Dratador.AncientDomination.Services
                 request.Headers.Add("PlayerToken", token);
                 var response = await _http.SendAsync(request);
                 var statusResult = await TryHandleStatusResponseAsync<bool>(response, false);
-                if (statusResult.success) return statusResult.result;
+                if (statusResult.isStatusResponse) return statusResult.result;
 
                 if (!response.IsSuccessStatusCode)
                     throw new Exception(await response.Content.ReadAsStringAsync());
@@ -305,7 +305,7 @@ namespace Dratador.AncientDomination.Services
                 var statusResult = await TryHandleStatusResponseAsync<bool>(response, false);
                 // Error statuses return false directly, without a toast or retry. A 2xx body
                 // without a status envelope returns true.
-                return statusResult.success ? statusResult.result : response.IsSuccessStatusCode;
+                return statusResult.isStatusResponse ? statusResult.result : response.IsSuccessStatusCode;
             }, false);
         }
 
@@ -330,7 +330,7 @@ namespace Dratador.AncientDomination.Services
                 var response = await _http.SendAsync(request);
                 var statusResult = await TryHandleStatusResponseAsync<bool>(response, false);
                 // An error status gives false with no toast, because nothing is thrown.
-                return statusResult.success ? statusResult.result : response.IsSuccessStatusCode;
+                return statusResult.isStatusResponse ? statusResult.result : response.IsSuccessStatusCode;
             }, false);
         }
     }
