@@ -1,4 +1,4 @@
-// Stands in for the game's server (not in this repository): part 1, start-up, account, heroes, troops,
+// Stands in for the game's server (not in this repository): start-up, account, heroes, troops,
 // progression, leaderboard and history.
 using Dratador.AncientDomination.Common;
 using Microsoft.AspNetCore.Mvc;

@@ -1,4 +1,4 @@
-// Stands in for the game's server (not in this repository): part 1, the resource manifest and its
+// Stands in for the game's server (not in this repository): the resource manifest and its
 // files. The game's art and music are not here, so every listed file is a blank placeholder made at
 // run time: a 1x1 image (SkiaSharp) or a silent MP3.
 using System.Collections.Concurrent;

@@ -1,4 +1,4 @@
-// Stands in for the game's server (not in this repository): part 4, clans over HTTP (the PlayerToken
+// Stands in for the game's server (not in this repository): clans over HTTP (the PlayerToken
 // header; mutations answer with the status envelope). The /clanhub hub is in ClanHub.cs.
 using Dratador.AncientDomination.Common;
 

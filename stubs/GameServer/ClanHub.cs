@@ -1,4 +1,4 @@
-// Stands in for the game's server (not in this repository): part 4, the /clanhub SignalR hub. It is
+// Stands in for the game's server (not in this repository): the /clanhub SignalR hub. It is
 // anonymous: a connection is known as a user once it calls JoinClanGroup(clanId, userId), and every
 // later call is taken only from that user, in that clan. Calls that do not fit are dropped, since the
 // client has no event for a refusal.
@@ -226,7 +226,7 @@ public class ClanHub(ServerState s, ClanChat chat, IServiceProvider services) : 
             && s.Find(me.UserId) is { } p && p.ClanId == clanId ? p : null;
 
     /// <summary>
-    /// A friendly match between two clan mates through part 2's game service; no match id while no
+    /// A friendly match between two clan mates through the game service; no match id while no
     /// game service is registered.
     /// </summary>
     private async Task<string?> CreateMatchAsync(string player1Id, string player2Id)

@@ -26,11 +26,11 @@ public static class GameServerHost
         builder.Services.AddClans();
 
         var app = builder.Build();
-        app.MapAccount();   // part 1: start-up, account, heroes, troops, progression, leaderboard, history
-        app.MapAssets();    // part 1: resource manifest and placeholder files
-        app.MapMatch();     // part 2: matchmaking, /gamehub, game actions
-        app.MapRewards();   // part 3: chests, shop, missions, tutorial, referral, league
-        app.MapClans();     // part 4: clans, /clanhub
+        app.MapAccount();   // start-up, account, heroes, troops, progression, leaderboard, history
+        app.MapAssets();    // resource manifest and placeholder files
+        app.MapMatch();     // matchmaking, /gamehub, game actions
+        app.MapRewards();   // chests, shop, missions, tutorial, referral, league
+        app.MapClans();     // clans, /clanhub
         return app;
     }
 

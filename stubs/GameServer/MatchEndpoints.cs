@@ -1,4 +1,4 @@
-// Stands in for the game's server (not in this repository): part 2, matchmaking, /gamehub and the game
+// Stands in for the game's server (not in this repository): matchmaking, /gamehub and the game
 // actions. The actions carry only the match id and act for the side whose turn it is; each answers a
 // bare bool (true: accepted), while the client learns the result from GameStateUpdated.
 using Dratador.AncientDomination.Api.Services;
@@ -10,7 +10,7 @@ namespace GameServer;
 public static class MatchEndpoints
 {
     /// <summary>
-    /// GameService is one singleton under its own type and as IGameService (e.g. for the clan part's
+    /// GameService is one singleton under its own type and as IGameService (e.g. for the clan
     /// battles: CreateMatchAsync(p1, p2), then send the players the match id).
     /// </summary>
     public static IServiceCollection AddMatch(this IServiceCollection services)

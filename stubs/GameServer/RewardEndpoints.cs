@@ -1,4 +1,4 @@
-// Stands in for the game's server (not in this repository): part 3, chests, shop, missions, tutorial,
+// Stands in for the game's server (not in this repository): chests, shop, missions, tutorial,
 // referral and league.
 using Dratador.AncientDomination.Common;
 

@@ -1,4 +1,4 @@
-// Stands in for the game's server (not in this repository): the in-memory store every part reads and
+// Stands in for the game's server (not in this repository): the in-memory store every endpoint and hub reads and
 // writes. Mutations of one player lock that player's profile object. The league week is the calendar
 // week from Saturday unless LeagueWeekSeconds is configured (e.g. --LeagueWeekSeconds 700): then weeks
 // of that length follow one another from the server's start.
@@ -34,7 +34,7 @@ public class ServerState
 
     public ConcurrentDictionary<string, AdLog> AdLogs { get; } = new();
 
-    /// <summary>Clans by id (kept by the clan part; the league reads names and members from here).</summary>
+    /// <summary>Clans by id (kept by ClanEndpoints; the league reads names and members from here).</summary>
     public ConcurrentDictionary<string, Clan> Clans { get; } = new();
 
     /// <summary>Weekly leagues by week id.</summary>

@@ -23,7 +23,7 @@ public class BoardsAndLeagueTests
 		return at.All (i => i >= 0) && at.SequenceEqual (at.Order ());
 	}
 
-	/// <summary>Issue 8 item 6: the leaderboard ranks the server's players in its order; a row opens that player's profile.</summary>
+	/// <summary>The leaderboard ranks the server's players in its order; a row opens that player's profile.</summary>
 	[Fact]
 	public async Task TheLeaderboardShowsTheServersPlayersInOrderAndOpensTheirProfiles ()
 	{
@@ -88,7 +88,7 @@ public class BoardsAndLeagueTests
 	}
 
 	/// <summary>
-	/// Issue 9 item 4: the league page shows this week's stage, its countdown and the top clans by medals with the player's
+	/// The league page shows this week's stage, its countdown and the top clans by medals with the player's
 	/// own marked, and claims the reward the player's rank earned last week.
 	/// </summary>
 	[Fact]
@@ -125,7 +125,7 @@ public class BoardsAndLeagueTests
 	}
 
 	/// <summary>
-	/// Issue 19: in a 42-second league week the app's clan enters the league from the league page, its player wins a match
+	/// In a 42-second league week the app's clan enters the league from the league page, its player wins a match
 	/// against an enrolled clan's player, which is a league match: a ticket and its medals. Once the week's results are out
 	/// the league page shows the reward, claimed once.
 	/// </summary>

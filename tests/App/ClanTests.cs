@@ -61,7 +61,7 @@ public class ClanTests
 		app.WaitFor (p => p.Find ("گفتگو") is not null, "the clan's tabs");
 	}
 
-	/// <summary>Issue 13: a clan created through ClanApiService, joined by the app's player, chat through the clan hub.</summary>
+	/// <summary>A clan created through ClanApiService, joined by the app's player, chat through the clan hub.</summary>
 	[Fact]
 	public async Task APlayerJoinsAnOpenClanSeesItsMembersAndChatsWithTheLeader ()
 	{
@@ -87,7 +87,7 @@ public class ClanTests
 		app.WaitForText ("خوش آمدی");
 	}
 
-	/// <summary>Issue 13: the leader asks for coins in the chat; the app's player donates and the coins move.</summary>
+	/// <summary>The leader asks for coins in the chat; the app's player donates and the coins move.</summary>
 	[Fact]
 	public async Task DonatingToAClanMatesCoinRequestMovesTenCoins ()
 	{
@@ -148,7 +148,7 @@ public class ClanTests
 		Assert.Null (me.ClanId);
 	}
 
-	/// <summary>Issue 13: a request-only clan's join request is accepted by its leader, who then promotes and kicks the member.</summary>
+	/// <summary>A request-only clan's join request is accepted by its leader, who then promotes and kicks the member.</summary>
 	[Fact]
 	public async Task TheLeaderAcceptsAJoinRequestPromotesTheNewMemberAndKicksThem ()
 	{

@@ -9,11 +9,11 @@ using SkiaSharp.Views.Maui.Controls;
 
 namespace Dratador.AncientDomination.Tests.App;
 
-/// <summary>Job 9: the board of a match, against the server's bot or another player.</summary>
+/// <summary>The board of a match, against the server's bot or another player.</summary>
 public class GameBoardTests
 {
 	/// <summary>
-	/// Issue 6 item 5 and issue 11 item 5: the board opened by matchmaking (its own constructor) draws the map;
+	/// The board opened by matchmaking (its own constructor) draws the map;
 	/// the player selects a capital and its weaker neutral neighbour by touch and attacks with the sheet's
 	/// sliders; the hub's GameStateUpdated shows the province taken, then the bot's move gives the turn back.
 	/// </summary>
@@ -79,7 +79,7 @@ public class GameBoardTests
 	}
 
 	/// <summary>
-	/// Issue 20 item 1: the player's turn runs out on the board (its own 60 s) before the server skips it
+	/// The player's turn runs out on the board (its own 60 s) before the server skips it
 	/// (TurnSeconds 63); once the bot has moved and the turn is back, the capital menu buys troops again.
 	/// </summary>
 	[Fact]

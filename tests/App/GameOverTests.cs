@@ -7,10 +7,10 @@ using Microsoft.Maui.Host;
 
 namespace Dratador.AncientDomination.Tests.App;
 
-/// <summary>Job 10: the end of a match, its chest modal, the results page, sharing and the way back to the menu.</summary>
+/// <summary>The end of a match, its chest modal, the results page, sharing and the way back to the menu.</summary>
 public class GameOverTests
 {
-	/// <summary>Issue 11 item 5: a surrender ends the match with the opponent winning.</summary>
+	/// <summary>A surrender ends the match with the opponent winning.</summary>
 	[Fact]
 	public async Task SurrenderLosesTheMatchShowsScoreAndCoinsThenResultsShareAndTheMenu ()
 	{

@@ -7,10 +7,10 @@ using Microsoft.Maui.Host;
 
 namespace Dratador.AncientDomination.Tests.App;
 
-/// <summary>The city's headquarters, the hero page (job 6), and its barracks (job 7).</summary>
+/// <summary>The city's headquarters, the hero page, and its barracks.</summary>
 public class HeroAndBarracksTests
 {
-	/// <summary>Issues 7 and 10: with a token and the coins, the hero page upgrades the hero on the server.</summary>
+	/// <summary>With a token and the coins, the hero page upgrades the hero on the server.</summary>
 	[Fact]
 	public async Task TheHeroPageUpgradesAHeroWithItsTokenAndCoins ()
 	{
@@ -27,7 +27,7 @@ public class HeroAndBarracksTests
 		app.WaitForText ("HeroLevelLabel سطح 2");
 	}
 
-	/// <summary>Issue 10: short of coins the page keeps the upgrade locked, and the server refuses it too.</summary>
+	/// <summary>Short of coins the page keeps the upgrade locked, and the server refuses it too.</summary>
 	[Fact]
 	public async Task AHeroUpgradeWithoutTheCoinsIsRefused ()
 	{
@@ -73,7 +73,7 @@ public class HeroAndBarracksTests
 		Assert.Equal ((HeroType.Augustus, FactionType.Rome), (player.HeroType, player.Faction));
 	}
 
-	/// <summary>Issue 7: a troop the player owns replaces one in the army, the split moves, and the army is saved on the server.</summary>
+	/// <summary>A troop the player owns replaces one in the army, the split moves, and the army is saved on the server.</summary>
 	[Fact]
 	public async Task TheBarracksEquipsATroopChangesTheSplitAndSavesTheArmy ()
 	{
@@ -113,7 +113,7 @@ public class HeroAndBarracksTests
 		Assert.False (player.TroopLevels.ContainsKey ("archer"));
 	}
 
-	/// <summary>Issue 19: the guest's chest, opened on the menu, gives cards of a troop, with which the barracks upgrades it.</summary>
+	/// <summary>The guest's chest, opened on the menu, gives cards of a troop, with which the barracks upgrades it.</summary>
 	[Fact]
 	public async Task TheBarracksUpgradesATroopWithTheCardsFromAChest ()
 	{

@@ -4,7 +4,7 @@ using Microsoft.Maui.Host;
 
 namespace Dratador.AncientDomination.Tests.App;
 
-/// <summary>The HUD on the main menu (job 4) and the city hub (job 5).</summary>
+/// <summary>The HUD on the main menu and the city hub.</summary>
 public class HudAndCityTests
 {
 	/// <summary>Coins and gems open their shop sections, the profile and the menu's rows open their pages.</summary>
@@ -57,7 +57,7 @@ public class HudAndCityTests
 		}
 	}
 
-	/// <summary>Job 5: a tap on the headquarters or the barracks opens it, a tap elsewhere nothing; enter battle opens matchmaking.</summary>
+	/// <summary>A tap on the headquarters or the barracks opens it, a tap elsewhere nothing; enter battle opens matchmaking.</summary>
 	[Fact]
 	public async Task TheCityOpensTheBuildingTappedAndEntersBattle ()
 	{

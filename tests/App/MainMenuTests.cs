@@ -8,10 +8,10 @@ using Microsoft.Maui.Host;
 
 namespace Dratador.AncientDomination.Tests.App;
 
-/// <summary>The main menu: its chest slots (job 2) and the tutorial advisor on it (job 3).</summary>
+/// <summary>The main menu: its chest slots and the tutorial advisor on it.</summary>
 public class MainMenuTests
 {
-	/// <summary>Issue 7: the three slots come from api/chest/list; a tap on a locked chest starts its unlock.</summary>
+	/// <summary>The three slots come from api/chest/list; a tap on a locked chest starts its unlock.</summary>
 	[Fact]
 	public async Task TheMenuShowsTheThreeChestSlotsAndATapStartsAnUnlock ()
 	{
@@ -19,7 +19,7 @@ public class MainMenuTests
 		var menu = app.WaitForPage<MainMenuPage> ();
 		app.WaitForText ("قفل");
 		var player = HubSteps.ServerPlayer (app);
-		// Issue 10: the profile the menu loads through my-profile is the guest login's player, under its token.
+		// The profile the menu loads through my-profile is the guest login's player, under its token.
 		Assert.Equal ((app.Services.GetRequiredService<GameState> ().Token, 1), (player.Token, app.ServerServices.GetRequiredService<GameServer.ServerState> ().Players.Count));
 		Assert.Equal (["غنائم جنگی", "", ""], MauiHost.RunOnUiThread (() => menu.Chests.Select (c => c.ChestName).ToList ()));
 		Assert.Equal (2, app.Phone.Screen ().Split ('\n').Count (line => line.Trim () == "خالی"));
@@ -99,7 +99,7 @@ public class MainMenuTests
 		Assert.Equal (ChestStatus.Unlocking, player.Chests.Single (c => c.ChestTemplateId == "chest_war_spoils").Status);
 	}
 
-	/// <summary>Job 3: the advisor shows the step, Next moves to the next dialogue, and a done step's reward is claimed.</summary>
+	/// <summary>The advisor shows the step, Next moves to the next dialogue, and a done step's reward is claimed.</summary>
 	[Fact]
 	public async Task TheAdvisorMovesToTheNextStepAndPaysADoneStepsReward ()
 	{

@@ -6,7 +6,7 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace Dratador.AncientDomination.Tests.App;
 
-/// <summary>Job 8: matchmaking, entered from the main menu through the city hub.</summary>
+/// <summary>Matchmaking, entered from the main menu through the city hub.</summary>
 public class MatchTests
 {
 	/// <summary>The server with a short wait for a bot (BotWaitSeconds).</summary>

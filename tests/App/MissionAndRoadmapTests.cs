@@ -66,7 +66,7 @@ public class MissionAndRoadmapTests
 		Assert.True (me.CurrentMissionProgress.Single (t => t.ActionType == MissionActionType.JoinAlliance).IsCompleted);
 	}
 
-	/// <summary>Issue 12: a chest's claim is refused until its unlock time is up, then adds its coins.</summary>
+	/// <summary>A chest's claim is refused until its unlock time is up, then adds its coins.</summary>
 	[Fact]
 	public async Task AChestIsClaimedOnlyOnceItsUnlockTimeIsUpAndAddsItsCoins ()
 	{
@@ -123,7 +123,7 @@ public class MissionAndRoadmapTests
 		app.WaitForText ("12 الماس");
 		app.Phone.Tap ("12 الماس");
 		app.WaitForText ("برای دریافت این جایزه نیاز به نشان فاتحان دارید. آیا می‌خواهید نشان فاتحان را فعال کنید؟");
-		// Issue 10: the server refuses a premium claim without the pass, too.
+		// The server refuses a premium claim without the pass, too.
 		Assert.False ((await api.ClaimPremiumProgressionRewardAsync (Token (app), 1))!.Success);
 		// The prompt's accept opens the shop as the roadmap's own activate button does (GoToShopCommand), tapped here.
 		app.Phone.Tap ("بستن");

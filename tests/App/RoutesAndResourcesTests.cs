@@ -8,7 +8,7 @@ using Microsoft.Maui.Host;
 
 namespace Dratador.AncientDomination.Tests.App;
 
-/// <summary>Issue 8 item 6: navigation by route string (NavigationHelper on AppShell) and the start's resource sync.</summary>
+/// <summary>Navigation by route string (NavigationHelper on AppShell) and the start's resource sync.</summary>
 public class RoutesAndResourcesTests
 {
 	/// <summary>Each route string the pages navigate by (MainMenuPage, HeroSelectionPage, FactionSelectionPage) and AppShell's two others.</summary>

@@ -27,7 +27,7 @@ public class SettingsTests
 		return player;
 	}
 
-	/// <summary>Issue 9 item 4: a new name and portrait are saved through api/player/profile; the menu shows the name.</summary>
+	/// <summary>A new name and portrait are saved through api/player/profile; the menu shows the name.</summary>
 	[Fact]
 	public async Task SavingANewNameAndPortraitUpdatesTheProfileOnTheServer ()
 	{

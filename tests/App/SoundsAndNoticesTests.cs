@@ -9,7 +9,7 @@ using Plugin.Maui.Audio;
 
 namespace Dratador.AncientDomination.Tests.App;
 
-/// <summary>Job 20: MusicService as the screens play it, ToastService and AlertService as the app shows them, the crash log.</summary>
+/// <summary>MusicService as the screens play it, ToastService and AlertService as the app shows them, the crash log.</summary>
 public class SoundsAndNoticesTests
 {
 	readonly int earlierPlayers;

@@ -65,7 +65,7 @@ public class StartTests
 		Assert.NotNull (app.Services.GetRequiredService<GameState> ().CurrentPlayer);
 	}
 
-	/// <summary>Issue 5 item 4. GameResultsPage is left out: its view model is the finished game's, which GameBoardPage
+	/// <summary>GameResultsPage is left out: its view model is the finished game's, which GameBoardPage
 	/// hands on when it opens the page; no service holds one.</summary>
 	[Fact]
 	public async Task EveryPageMauiProgramRegistersResolvesFromTheStartedApp ()
