@@ -39,8 +39,8 @@ public class GameBoardTests
 		app.WaitFor (_ => game.LastAiMove != null && game.CurrentTurn == Faction.Player1, "the bot's move");
 		Assert.Equal (Faction.Player1, target.Faction);
 		Assert.Equal (1, game.Stats.Player1Stats.ProvincesCaptured);
-		// The sliders sent all but the 1000 a province keeps, the hero switch (on) took the hero along.
-		Assert.InRange (capital.TotalTroops, 1000, 1000 + capital.Troops.Count);
+		// The sliders sent all but the MinTroopsLeft a province keeps, the hero switch (on) took the hero along.
+		Assert.InRange (capital.TotalTroops, GameServer.GameService.MinTroopsLeft, GameServer.GameService.MinTroopsLeft + capital.Troops.Count);
 		Assert.Equal (target.Id, game.Player1.HeroProvinceId);
 		app.WaitForText ("BlueProvincesLabel 5");
 		app.WaitForText ("TurnStatusLabel نوبت شما");

@@ -22,7 +22,7 @@ public class GameOverTests
 		app.Phone.Tap ("SurrenderButton");
 		app.Phone.Tap ("تسلیم");
 		app.WaitFor (_ => game.Status == GameStatus.Player2Won, "the bot's win");
-		var player = app.ServerServices.GetRequiredService<ServerState> ().Find (game.Player1.Id)!;
+		var player = app.Server.Find (game.Player1.Id)!;
 		Assert.Equal (1, player.Losses);
 
 		// Score and coins as the results view model works them out (GameLogicHelper), in the chest modal.

@@ -12,7 +12,7 @@ static class HubSteps
 {
 	/// <summary>The app's player as the server keeps it (what the player earns elsewhere is set here).</summary>
 	public static PlayerProfile ServerPlayer (AppSession app)
-		=> app.ServerServices.GetRequiredService<ServerState> ().Find (app.Services.GetRequiredService<GameState> ().CurrentPlayer!.Id)!;
+		=> app.Server.Find (app.Services.GetRequiredService<GameState> ().CurrentPlayer!.Id)!;
 
 	/// <summary>From the main menu into the city (the start battle button).</summary>
 	public static MainHubPage OpenCity (AppSession app)

@@ -20,7 +20,7 @@ public class MainMenuTests
 		app.WaitForText ("قفل");
 		var player = HubSteps.ServerPlayer (app);
 		// The profile the menu loads through my-profile is the guest login's player, under its token.
-		Assert.Equal ((app.Services.GetRequiredService<GameState> ().Token, 1), (player.Token, app.ServerServices.GetRequiredService<GameServer.ServerState> ().Players.Count));
+		Assert.Equal ((app.Services.GetRequiredService<GameState> ().Token, 1), (player.Token, app.Server.Players.Count));
 		Assert.Equal (["غنائم جنگی", "", ""], MauiHost.RunOnUiThread (() => menu.Chests.Select (c => c.ChestName).ToList ()));
 		Assert.Equal (2, app.Phone.Screen ().Split ('\n').Count (line => line.Trim () == "خالی"));
 
@@ -44,7 +44,7 @@ public class MainMenuTests
 		lock (player) {
 			player.Gems = 3;
 			player.TotalScore = 2600;
-			app.ServerServices.GetRequiredService<GameServer.ServerState> ().AddChest (player, "chest_caravan_tribute")!.SlotIndex = 1;
+			app.Server.AddChest (player, "chest_caravan_tribute")!.SlotIndex = 1;
 		}
 		HubSteps.VisitCityAndReturn (app);
 		app.WaitForText ("EraNameLabel عصر یونان باستان");
@@ -82,7 +82,7 @@ public class MainMenuTests
 		app.WaitForText ("قفل");
 		var player = HubSteps.ServerPlayer (app);
 		lock (player)
-			app.ServerServices.GetRequiredService<GameServer.ServerState> ().AddChest (player, "chest_caravan_tribute");
+			app.Server.AddChest (player, "chest_caravan_tribute");
 		HubSteps.VisitCityAndReturn (app);
 		app.WaitForText ("خراج کاروان");
 		app.Phone.Tap ("غنائم جنگی");

@@ -17,7 +17,7 @@ public class MissionAndRoadmapTests
 		await using var app = await AppSession.StartAsync ();
 		app.WaitForPage<MainMenuPage> ();
 		var me = Me (app);
-		var server = app.ServerServices.GetRequiredService<ServerState> ();
+		var server = app.Server;
 
 		app.Phone.Tap ("ماموریت‌ها");
 		app.WaitForPage<MissionPage> ();

@@ -21,7 +21,7 @@ public class ShopTests
 {
 	/// <summary>The player's profile as the server holds it.</summary>
 	internal static PlayerProfile Me (AppSession app)
-		=> app.ServerServices.GetRequiredService<ServerState> ().ByToken (app.Services.GetRequiredService<GameState> ().Token)!;
+		=> app.Server.ByToken (app.Services.GetRequiredService<GameState> ().Token)!;
 
 	internal static string Token (AppSession app) => app.Services.GetRequiredService<GameState> ().Token;
 
@@ -157,7 +157,7 @@ public class ShopTests
 		await using var app = await AppSession.StartAsync ();
 		app.WaitForPage<MainMenuPage> ();
 		var me = Me (app);
-		var server = app.ServerServices.GetRequiredService<ServerState> ();
+		var server = app.Server;
 		var friend = server.AddPlayer (new PlayerProfile { Name = "کورش" });
 
 		app.Phone.Tap ("HamburgerButton");
