@@ -16,9 +16,9 @@ public partial class ClanPage : ContentPage
         /// Returns the layout for one chat row. Every binding without a source resolves against the
         /// message item set as BindingContext.
         /// </summary>
-        internal object BuildContent()
+        internal object BuildChatRow()
         {
-            var innerStack0 = new VerticalStackLayout { Margin = new Thickness(4, 0) };
+            var rowStack = new VerticalStackLayout { Margin = new Thickness(4, 0) };
 
             // Header: avatar, sender name, time and report button
             var headerRow = new HorizontalStackLayout { Spacing = 8, Margin = new Thickness(0, 0, 0, 4) };
@@ -26,11 +26,11 @@ public partial class ClanPage : ContentPage
             // The row's BindingContext is the message item, so the commands are looked up on the
             // nearest ancestor whose BindingContext is a ClanViewModel. Level 1 takes the first
             // match.
-            var role = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ClanViewModel), 1);
+            var viewPlayerSource = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ClanViewModel), 1);
             var avatarTap = new TapGestureRecognizer();
             // The recognizer is on the whole header row, so taps on the name and time also reach
             // ViewPlayerCommand, not just taps on the avatar.
-            avatarTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ViewPlayerCommand", source: role));
+            avatarTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ViewPlayerCommand", source: viewPlayerSource));
             // The avatar tap passes only the sender's id. The report, donate, cancel and battle
             // commands below pass the whole message item through ".".
             avatarTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("SenderId"));
@@ -82,9 +82,9 @@ public partial class ClanPage : ContentPage
                 VerticalOptions = LayoutOptions.Center,
                 Margin = new Thickness(10, 0, 0, 0)
             };
-            var role0 = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ClanViewModel), 1);
+            var reportSource = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ClanViewModel), 1);
             var reportTap = new TapGestureRecognizer();
-            reportTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ReportMessageCommand", source: role0));
+            reportTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ReportMessageCommand", source: reportSource));
             reportTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));
             exclamationBorder.GestureRecognizers.Add(reportTap);
 
@@ -98,7 +98,7 @@ public partial class ClanPage : ContentPage
             ToolTipProperties.SetText(exclamationLabel, "گزارش محتوای نامناسب");
             exclamationBorder.Content = exclamationLabel;
             headerRow.Children.Add(exclamationBorder);
-            innerStack0.Children.Add(headerRow);
+            rowStack.Children.Add(headerRow);
 
             // Message bubble
             var bubbleBorder = new Border
@@ -146,8 +146,8 @@ public partial class ClanPage : ContentPage
                 CornerRadius = 8,
                 HeightRequest = 35
             };
-            var role1 = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ClanViewModel), 1);
-            donateButton.SetBinding(Button.CommandProperty, new Binding("DonateCoinsCommand", source: role1));
+            var donateSource = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ClanViewModel), 1);
+            donateButton.SetBinding(Button.CommandProperty, new Binding("DonateCoinsCommand", source: donateSource));
             donateButton.SetBinding(Button.CommandParameterProperty, new Binding("."));
             // The donate button starts visible and is hidden when the request is fulfilled or when
             // the viewer sent it. Only other members' open requests offer it.
@@ -164,8 +164,8 @@ public partial class ClanPage : ContentPage
                 HeightRequest = 35,
                 IsVisible = false
             };
-            var role2 = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ClanViewModel), 1);
-            cancelButton.SetBinding(Button.CommandProperty, new Binding("CancelCoinRequestCommand", source: role2));
+            var cancelRequestSource = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ClanViewModel), 1);
+            cancelButton.SetBinding(Button.CommandProperty, new Binding("CancelCoinRequestCommand", source: cancelRequestSource));
             cancelButton.SetBinding(Button.CommandParameterProperty, new Binding("."));
             // The cancel button starts hidden and appears only on the viewer's own request. The
             // next trigger hides it again once the request is fulfilled.
@@ -199,7 +199,7 @@ public partial class ClanPage : ContentPage
 
             // Accept, cancel and the waiting button share one cell, the same way as the coin
             // actions.
-            var actionGrid0 = new Grid();
+            var battleActionGrid = new Grid();
 
             var acceptBattleButton = new Button
             {
@@ -210,15 +210,15 @@ public partial class ClanPage : ContentPage
                 CornerRadius = 8,
                 HeightRequest = 35
             };
-            var role3 = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ClanViewModel), 1);
-            acceptBattleButton.SetBinding(Button.CommandProperty, new Binding("AcceptBattleGroupCommand", source: role3));
+            var acceptBattleSource = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ClanViewModel), 1);
+            acceptBattleButton.SetBinding(Button.CommandProperty, new Binding("AcceptBattleGroupCommand", source: acceptBattleSource));
             acceptBattleButton.SetBinding(Button.CommandParameterProperty, new Binding("."));
             // Accept is hidden once the battle is accepted, while an accept is in progress, or on
             // the viewer's own request.
             acceptBattleButton.Triggers.Add(VisibilityTrigger(typeof(Button), "IsBattleAccepted", "True", false));
             acceptBattleButton.Triggers.Add(VisibilityTrigger(typeof(Button), "IsAcceptingBattle", "True", false));
             acceptBattleButton.Triggers.Add(VisibilityTrigger(typeof(Button), "IsMine", "True", false));
-            actionGrid0.Children.Add(acceptBattleButton);
+            battleActionGrid.Children.Add(acceptBattleButton);
 
             var cancelBattleButton = new Button
             {
@@ -229,17 +229,17 @@ public partial class ClanPage : ContentPage
                 HeightRequest = 35,
                 IsVisible = false
             };
-            var role4 = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ClanViewModel), 1);
-            cancelBattleButton.SetBinding(Button.CommandProperty, new Binding("CancelBattleGroupCommand", source: role4));
+            var cancelBattleSource = new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(ClanViewModel), 1);
+            cancelBattleButton.SetBinding(Button.CommandProperty, new Binding("CancelBattleGroupCommand", source: cancelBattleSource));
             cancelBattleButton.SetBinding(Button.CommandParameterProperty, new Binding("."));
             cancelBattleButton.Triggers.Add(VisibilityTrigger(typeof(Button), "IsMine", "True", true));
             cancelBattleButton.Triggers.Add(VisibilityTrigger(typeof(Button), "IsBattleAccepted", "True", false));
             cancelBattleButton.Triggers.Add(VisibilityTrigger(typeof(Button), "IsAcceptingBattle", "True", false));
-            actionGrid0.Children.Add(cancelBattleButton);
+            battleActionGrid.Children.Add(cancelBattleButton);
 
             // The waiting button has IsEnabled false and no command, so it only shows progress and
             // cannot be tapped.
-            var forfeitButton = new Button
+            var waitingButton = new Button
             {
                 Text = "در حال انتقال... ⏳",
                 BackgroundColor = Color.FromArgb("#A32F2F"),
@@ -251,9 +251,9 @@ public partial class ClanPage : ContentPage
             };
             // It appears only while IsAcceptingBattle is true. Accept and cancel are hidden by
             // that same flag, so the waiting button replaces them.
-            forfeitButton.Triggers.Add(VisibilityTrigger(typeof(Button), "IsAcceptingBattle", "True", true));
-            actionGrid0.Children.Add(forfeitButton);
-            battleInnerStack.Children.Add(actionGrid0);
+            waitingButton.Triggers.Add(VisibilityTrigger(typeof(Button), "IsAcceptingBattle", "True", true));
+            battleActionGrid.Children.Add(waitingButton);
+            battleInnerStack.Children.Add(battleActionGrid);
 
             var battleAcceptedLabel = new Label
             {
@@ -269,8 +269,8 @@ public partial class ClanPage : ContentPage
             innerStack.Children.Add(battleInnerStack);
 
             bubbleBorder.Content = innerStack;
-            innerStack0.Children.Add(bubbleBorder);
-            return innerStack0;
+            rowStack.Children.Add(bubbleBorder);
+            return rowStack;
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ public partial class ClanPage : ContentPage
             if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
                 return value;
             // A missing key throws while the row is being built, so every key used here must exist
-            // before BuildContent runs.
+            // before BuildChatRow runs.
             throw new KeyNotFoundException($"StaticResource not found for key {key}");
         }
     }

@@ -11,7 +11,7 @@ namespace Dratador.AncientDomination.Pages
     {
         private sealed partial class ClanPageContentBuilder
         {
-            internal object CreateRequestCard()
+            internal object BuildMyRequestCard()
             {
                 // Alpha 0x40 is 64/255, about 25% opaque; alpha 17 is about 7% white.
                 var card = new Border

@@ -13,10 +13,10 @@ public partial class ClanPage : ContentPage
         BindingContext = _vm = vm;
 
         var builder = new ClanPageContentBuilder { OwnerPage = this };
-        BindableLayout.SetItemTemplate(ChatStack, new DataTemplate(builder.BuildContent));
+        BindableLayout.SetItemTemplate(ChatStack, new DataTemplate(builder.BuildChatRow));
         BindableLayout.SetItemTemplate(MembersStack, new DataTemplate(builder.BuildMemberCard));
         BindableLayout.SetItemTemplate(JoinRequestsStack, new DataTemplate(builder.BuildRequestCard));
-        BindableLayout.SetItemTemplate(MyRequestsStack, new DataTemplate(builder.CreateRequestCard));
+        BindableLayout.SetItemTemplate(MyRequestsStack, new DataTemplate(builder.BuildMyRequestCard));
         BindableLayout.SetItemTemplate(LeagueHistoryStack, new DataTemplate(builder.BuildStatsBorder));
     }
 
