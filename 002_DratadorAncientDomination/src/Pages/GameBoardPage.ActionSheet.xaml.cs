@@ -557,8 +557,8 @@ public partial class GameBoardPage : ContentPage
     private void UpdateCountryBorders()
     {
         // Both shapes are reset, so a side with no drawable provinces ends up null.
-        _country1Shape = null;
-        _country2Shape = null;
+        _opponentShape = null;
+        _myShape = null;
 
         Faction opponent = GetOpponentFaction();
 
@@ -568,13 +568,11 @@ public partial class GameBoardPage : ContentPage
 
             if (p.Faction == opponent)
             {
-                // _country1Shape collects the opponent's provinces and _country2Shape collects
-                // this player's, whichever Country value each side holds.
-                _country1Shape = _country1Shape == null ? new SKPath(p.Path) : _country1Shape.Op(p.Path, SKPathOp.Union);
+                _opponentShape = _opponentShape == null ? new SKPath(p.Path) : _opponentShape.Op(p.Path, SKPathOp.Union);
             }
             else if (p.Faction == _myFaction)
             {
-                _country2Shape = _country2Shape == null ? new SKPath(p.Path) : _country2Shape.Op(p.Path, SKPathOp.Union);
+                _myShape = _myShape == null ? new SKPath(p.Path) : _myShape.Op(p.Path, SKPathOp.Union);
             }
         }
     }

@@ -113,12 +113,12 @@ public partial class GameBoardPage : ContentPage
     {
         // Queued on the lock before leaving the caller's thread, so updates are merged in the
         // order they arrived (the bot's move comes right after the player's own).
-        var turnOnLock = _stateUpdateLock.WaitAsync();
+        var lockWait = _stateUpdateLock.WaitAsync();
         return Task.Run(async () =>
         {
             // Serializes updates so each is fully animated and merged before the next starts.
             // Task.Run keeps the caller from waiting on the lock.
-            await turnOnLock;
+            await lockWait;
             try
             {
                 // We must invoke on Main Thread to prevent blinking and modifications inside UI context

@@ -147,7 +147,7 @@ public partial class GameBoardPage : ContentPage
         // _capitalProvince only after the 200 ms fade, so the request built on the next line still
         // sees the capital. Building it after an await would find it null.
         CloseCapitalBottomSheet();
-        var request = new ResourceActionRequest { GameId = _currentGame.Id, ProvinceId = _capitalProvince.Id, Amount = (int)units };
+        var request = new ResourceActionRequest { GameId = _currentGame.Id, ProvinceId = _capitalProvince.Id, Amount = units };
         await ProcessTurnAsync(() => _apiClient.BuyTroopsAsync(request));
     }
 
@@ -364,12 +364,12 @@ public partial class GameBoardPage : ContentPage
         // The texture is drawn at 2x unless its longer side would exceed 4000 px. Bounds of
         // 3000x1500 give a scale of about 1.33 and a 4000x2000 texture; 1000x800 gives 2000x1600.
         float maxTextureSize = 4000f;
-        float requiredScale = Math.Max(bounds.Width, bounds.Height);
+        float longestSide = Math.Max(bounds.Width, bounds.Height);
         
         float imageScale = 2.0f; 
-        if (requiredScale * imageScale > maxTextureSize) 
+        if (longestSide * imageScale > maxTextureSize) 
         {
-            imageScale = maxTextureSize / requiredScale;
+            imageScale = maxTextureSize / longestSide;
         }
 
         int texWidth = (int)Math.Ceiling(bounds.Width * imageScale);

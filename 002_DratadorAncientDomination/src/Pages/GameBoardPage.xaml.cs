@@ -88,8 +88,8 @@ namespace Dratador.AncientDomination.Pages
         private SKBitmap? _heroBitmap;
         private SKImage? _cachedMapImage;
         private SKPath? _worldContinentPath;
-        private SKPath? _country1Shape;
-        private SKPath? _country2Shape;
+        private SKPath? _opponentShape;
+        private SKPath? _myShape;
         private readonly Dictionary<string, SKBitmap> _biomeBitmaps = new();
         private readonly Dictionary<string, SKShader> _biomeShaders = new();
         private bool _texturesLoaded;
@@ -456,15 +456,15 @@ namespace Dratador.AncientDomination.Pages
         {
             if (_currentGame == null) return;
 
-            var p1 = _myFaction == Faction.Player1 ? _currentGame.Player1 : _currentGame.Player2;
-            var p2 = _myFaction == Faction.Player1 ? _currentGame.Player2 : _currentGame.Player1;
+            var me = _myFaction == Faction.Player1 ? _currentGame.Player1 : _currentGame.Player2;
+            var opponent = _myFaction == Faction.Player1 ? _currentGame.Player2 : _currentGame.Player1;
 
-            OpponentNameLabel.Text = UIHelper.TruncateName(p2?.Name ?? "---", 10);
-            PlayerNameLabel.Text = UIHelper.TruncateName(p1?.Name ?? "---", 10);
-            RedGoldLabel.Text = UIHelper.FormatNumber(p2.Gold);
-            BlueGoldLabel.Text = UIHelper.FormatNumber(p1.Gold);
-            UIHelper.SetAvatarIfValid(OpponentAvatarImage, p2?.DisplayAvatar ?? string.Empty);
-            UIHelper.SetAvatarIfValid(PlayerAvatarImage, p1?.DisplayAvatar ?? string.Empty);
+            OpponentNameLabel.Text = UIHelper.TruncateName(opponent?.Name ?? "---", 10);
+            PlayerNameLabel.Text = UIHelper.TruncateName(me?.Name ?? "---", 10);
+            RedGoldLabel.Text = UIHelper.FormatNumber(opponent.Gold);
+            BlueGoldLabel.Text = UIHelper.FormatNumber(me.Gold);
+            UIHelper.SetAvatarIfValid(OpponentAvatarImage, opponent?.DisplayAvatar ?? string.Empty);
+            UIHelper.SetAvatarIfValid(PlayerAvatarImage, me?.DisplayAvatar ?? string.Empty);
         }
 
         private void UpdateTurnStatusUI()
@@ -657,8 +657,8 @@ namespace Dratador.AncientDomination.Pages
 
         private float GetMinScale()
         {
-            // 0.2 is used until the world path and screen size are known.
-            float minS = 0.2f;
+            // MinScale is used until the world path and screen size are known.
+            float minS = MinScale;
             if (_worldContinentPath != null && !_worldContinentPath.IsEmpty && _screenWidth > 0 && _screenHeight > 0)
             {
                 var bounds = _worldContinentPath.Bounds;
@@ -697,7 +697,7 @@ namespace Dratador.AncientDomination.Pages
                 if (oldScale <= 0) oldScale = MinScale;
 
                 // محاسبه مقیاس جدید و محدود سازی با GetMinScale
-                float newScale = Math.Clamp(_currentScale * factor, GetMinScale(), 4f);
+                float newScale = Math.Clamp(_currentScale * factor, GetMinScale(), MaxScale);
 
                 if (float.IsNaN(newScale) || float.IsInfinity(newScale)) return;
 
@@ -816,7 +816,7 @@ namespace Dratador.AncientDomination.Pages
                 // that area can fall off screen. The clamp below still applies.
                 targetScale = scale * 1.69f;
 
-                targetScale = Math.Clamp(targetScale, GetMinScale(), 4f);
+                targetScale = Math.Clamp(targetScale, GetMinScale(), MaxScale);
 
                 float centralX = minX + (centralWidth / 2f);
                 float centralY = minY + (centralHeight / 2f);
@@ -827,8 +827,8 @@ namespace Dratador.AncientDomination.Pages
             else
             {
                 // Standard world fit if provinces are not loaded yet
-                targetScale = (_screenWidth * 0.9f) / 3344f;
-                targetScale = Math.Clamp(targetScale, GetMinScale(), 4f);
+                targetScale = (_screenWidth * 0.9f) / WorldWidth;
+                targetScale = Math.Clamp(targetScale, GetMinScale(), MaxScale);
                 targetPanX = (_screenWidth - (WorldWidth * targetScale)) / 2f;
                 targetPanY = (_screenHeight - (WorldHeight * targetScale)) / 2f;
             }
