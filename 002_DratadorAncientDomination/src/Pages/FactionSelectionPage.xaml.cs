@@ -146,12 +146,11 @@ public partial class FactionSelectionPage : ContentPage
         // target below take over its overlay and scale.
         foreach (var kvp in _ui)
         {
-            var type_ = kvp.Key;
             var (card, selBorder, overlay) = kvp.Value;
 
             _ = overlay.FadeTo(1, 200, Easing.CubicOut);
             selBorder.IsVisible = false;
-            card.Stroke = Color.FromArgb(_defaultStrokes[type_]);
+            card.Stroke = Color.FromArgb(_defaultStrokes[kvp.Key]);
             _ = card.ScaleTo(1.0, 150, Easing.CubicOut);
         }
 

@@ -138,9 +138,8 @@ public partial class HeroSelectionPage : ContentPage
                         }
                         if (h != null && _heroCards.TryGetValue(h, out var card))
                         {
-                            var savedHero = h;
                             _selectedHero = null;
-                            SelectHero(savedHero, card);
+                            SelectHero(h, card);
                         }
                     });
                 }

@@ -423,7 +423,7 @@ public partial class MainMenuPage : ContentPage
                                 _speedUpChestId = chestVM.Chest.Id;
                                 // One gem per started 10 minutes left, with a minimum of 1. E.g.
                                 // 25 minutes gives 3 gems, and 30 seconds gives 1.
-                                _speedUpGemCost = Math.Max(1, (int)Math.Ceiling((double)timeRemaining.TotalMinutes / 10.0)); // Cost in gems
+                                _speedUpGemCost = Math.Max(1, (int)Math.Ceiling(timeRemaining.TotalMinutes / 10.0)); // Cost in gems
                                 
                                 string chestName = "صندوق";
                                 if (GameDataRegistry.Chests.TryGetValue(templateId, out var chestInfo))
