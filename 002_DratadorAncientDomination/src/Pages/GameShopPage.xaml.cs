@@ -135,12 +135,12 @@ public partial class GameShopPage : ContentPage, IQueryAttributable
         NavVipBorder.Style   = section == "Vip"   ? activeStyle : normalStyle;
         // Text colors
         var goldColor = Microsoft.Maui.Graphics.Color.FromArgb("#E8C97A");
-        var whiteColor = Microsoft.Maui.Graphics.Color.FromArgb("#AAAAAA");
-        NavChestLabel.TextColor = section == "Chest" ? goldColor : whiteColor;
-        NavGemsLabel.TextColor  = section == "Gem"   ? goldColor : whiteColor;
-        NavCoinsLabel.TextColor = section == "Coin"  ? goldColor : whiteColor;
-        NavDailyLabel.TextColor = section == "Daily" ? goldColor : whiteColor;
-        NavVipLabel.TextColor   = section == "Vip"   ? goldColor : whiteColor;
+        var greyColor = Microsoft.Maui.Graphics.Color.FromArgb("#AAAAAA");
+        NavChestLabel.TextColor = section == "Chest" ? goldColor : greyColor;
+        NavGemsLabel.TextColor  = section == "Gem"   ? goldColor : greyColor;
+        NavCoinsLabel.TextColor = section == "Coin"  ? goldColor : greyColor;
+        NavDailyLabel.TextColor = section == "Daily" ? goldColor : greyColor;
+        NavVipLabel.TextColor   = section == "Vip"   ? goldColor : greyColor;
         ViewModel?.SelectCategoryCommand.Execute(section);
     }
     // ==========================================
