@@ -20,7 +20,7 @@ namespace Dratador.AncientDomination.Pages;
 
 public partial class SettingsPage
 {
-    private const int SpeechToTextRequestCode = 42;
+    internal const int SpeechToTextRequestCode = 42;
 
     private async void OnEditNameIconTapped(object? sender, EventArgs e)
     {
@@ -96,12 +96,10 @@ public static class ActivityResultHelper
 {
     public static void ProcessActivityResult(SettingsPage page, int requestCode, int resultCode, Intent? data)
     {
-        // 42 must equal SpeechToTextRequestCode.
-        if (requestCode == 42) // SpeechToText
+        if (requestCode == SettingsPage.SpeechToTextRequestCode)
         {
-            // -1 is Activity Result.Ok. A cancelled recognition or a null intent is dropped
-            // without feedback.
-            if (resultCode == -1 && data != null) // Result.Ok
+            // A cancelled recognition or a null intent is dropped without feedback.
+            if (resultCode == (int)Android.App.Result.Ok && data != null)
             {
                 var matches = data.GetStringArrayListExtra(RecognizerIntent.ExtraResults);
                 if (matches != null && matches.Count > 0)
