@@ -97,7 +97,7 @@ public static class GameDataRegistry
 
         // Level tables come from CreateLevels, so each hero's Levels[1].Ability equals its base
         // Ability.
-        var chestsHero = new Dictionary<HeroType, HeroInfo>
+        var heroes = new Dictionary<HeroType, HeroInfo>
         {
             [HeroType.Cyrus] = new HeroInfo
             {
@@ -247,7 +247,7 @@ public static class GameDataRegistry
 
         // Percent is signed. The Egypt entry is negative, and FillAbilityStrings prints it with
         // its sign.
-        var chestsFaction = new Dictionary<FactionType, FactionInfo>
+        var factions = new Dictionary<FactionType, FactionInfo>
         {
             [FactionType.Persia] = new FactionInfo
             {
@@ -281,13 +281,13 @@ public static class GameDataRegistry
 
         // The label strings are derived from Ability, so they must be filled after the
         // dictionaries are built and before the document is returned.
-        foreach (var faction in chestsFaction.Values)
+        foreach (var faction in factions.Values)
             FillAbilityStrings(faction);
 
-        foreach (var hero in chestsHero.Values)
+        foreach (var hero in heroes.Values)
             FillHeroStrings(hero);
 
-        var chestsWall = new Dictionary<WallType, WallInfo>
+        var walls = new Dictionary<WallType, WallInfo>
         {
             [WallType.Wooden] = new WallInfo { Type = WallType.Wooden, Name = "چوبی", SupportLevel = 500 },
             [WallType.Brick] = new WallInfo { Type = WallType.Brick, Name = "آجری", SupportLevel = 1_000 },
@@ -299,9 +299,9 @@ public static class GameDataRegistry
         // Keys are turned back into enum names so that Load's Enum.Parse can read them again.
         return new GameDataDoc
         {
-            Factions = chestsFaction.ToDictionary(k => k.Key.ToString(), v => v.Value),
-            Heroes = chestsHero.ToDictionary(k => k.Key.ToString(), v => v.Value),
-            Walls = chestsWall.ToDictionary(k => k.Key.ToString(), v => v.Value),
+            Factions = factions.ToDictionary(k => k.Key.ToString(), v => v.Value),
+            Heroes = heroes.ToDictionary(k => k.Key.ToString(), v => v.Value),
+            Walls = walls.ToDictionary(k => k.Key.ToString(), v => v.Value),
             Chests = chests.ToDictionary(k => k.Key.ToString(), v => v.Value),
             Troops = new Dictionary<string, TroopInfo>(),
             MaxCoinRequestAmount = maxCoinReq,

@@ -27,11 +27,11 @@ public class GameMatchStateDto
 
 public class ProvinceStateDto
 {
-    /// <summary>
-    /// Computed from Troops rather than stored, so it cannot drift from the per-troop counts.
-    /// </summary>
     public int Id { get; set; }
-    /// <summary>Sum of all troop counts in the province.</summary>
+    /// <summary>
+    /// Sum of all troop counts in the province. Computed from Troops rather than stored, so it
+    /// cannot drift from the per-troop counts.
+    /// </summary>
     public int TotalTroops => Troops?.Values.Sum() ?? 0;
     public int Gold { get; set; }
     public int Miners { get; set; }
