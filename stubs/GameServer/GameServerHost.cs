@@ -33,15 +33,4 @@ public static class GameServerHost
         app.MapClans();     // clans, /clanhub
         return app;
     }
-
-    /// <summary>
-    /// Starts the server on the given URL, e.g. "http://127.0.0.1:0" for a free loopback port in a
-    /// test (app.Urls then holds the port taken). Extra args set configuration (e.g. "--Maintenance", "true").
-    /// </summary>
-    public static async Task<WebApplication> StartAsync(string url, params string[] args)
-    {
-        var app = Build(["--urls", url, .. args]);
-        await app.StartAsync();
-        return app;
-    }
 }

@@ -56,7 +56,7 @@ public sealed class AppSession : IAsyncDisposable
 	}
 
 	/// <summary>Starts the server on the session's port.</summary>
-	public async Task StartServerAsync (params string[] args) => server = await GameServerHost.StartAsync (url, ["--Logging:LogLevel:Default", "Warning", .. args]);
+	public Task StartServerAsync (params string[] args) => StartServerAsync (_ => { }, args);
 
 	/// <summary>Starts the server on the session's port after <paramref name="configure"/> adds to it (e.g. a middleware).</summary>
 	public async Task StartServerAsync (Action<WebApplication> configure, params string[] args)
