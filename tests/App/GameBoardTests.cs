@@ -2,7 +2,9 @@ using System.Reflection;
 using Dratador.AncientDomination.Common;
 using Dratador.AncientDomination.Pages;
 using Dratador.AncientDomination.Services;
+using Dratador.AncientDomination.State;
 using Dratador.AncientDomination.Tests.Support;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Host;
 using SkiaSharp;
 using SkiaSharp.Views.Maui.Controls;
@@ -130,6 +132,36 @@ public class GameBoardTests
 		await using var back = new SignalRClientService ();
 		await back.JoinGameAsync (game.Id!, rival.Id);
 		app.WaitFor (p => p.Screen ().Contains ("TurnStatusLabel نوبت") && dot.BackgroundColor != Colors.Gray, "the opponent back");
+	}
+
+	/// <summary>
+	/// Matched second, after another player who waited first: the board shows the app's own name, and its province
+	/// panel the app's own wall, not the first player's (upgraded on the server).
+	/// </summary>
+	[Fact]
+	public async Task PlayingSecondTheBoardShowsTheAppsOwnNameAndWall ()
+	{
+		await using var app = await MatchTests.StartAsync ("30");
+		var api = new GameApiClient (new HttpClient ());
+		var rival = (await api.GuestLoginAsync ())!.Profile!;
+		var rivalMatch = api.FindMatchAsync (rival);
+		MatchTests.EnterBattle (app);
+		var board = app.WaitForPage<GameBoardPage> ();
+		var game = MatchTests.Repository (app).InProgress.Single ();
+		Assert.Equal (rival.Id, game.Player1.Id);
+		var me = app.Services.GetRequiredService<GameState> ().CurrentPlayer!;
+		app.WaitForText ($"PlayerNameLabel {Helpers.UIHelper.TruncateName (me.Name, 10)}");
+		await using var hub = new SignalRClientService ();
+		await hub.JoinGameAsync (game.Id!, rival.Id);
+		await hub.SendPlayerReadyAsync (game.Id!, rival.Id);
+
+		game.Player1.WallType = WallType.Steel;
+		Assert.True (await api.PassTurnAsync (game.Id!));
+		app.WaitForText ("TurnStatusLabel نوبت شما");
+		app.WaitFor (_ => !Field<bool> (board, "_isCameraAnimating"), "the camera's intro");
+		TouchProvince (app, board, game.Provinces.Single (p => p.IsCapital && p.Faction == Faction.Player2));
+		app.WaitForText ($"InfoProvWall {GameDataRegistry.Walls [WallType.Wooden].Name}");
+		await rivalMatch;
 	}
 
 	static T Field<T> (GameBoardPage board, string name)

@@ -208,9 +208,9 @@ public partial class GameBoardPage : ContentPage
         InfoProvMiners.Text = province.Miners.ToString();
 
         // Wall level
-        var myWallType = _currentGame.Player1?.WallType ?? WallType.Wooden;
-        // When Player1 is null the type defaults to Wooden. A type missing from the registry shows
-        // the plain fallback label.
+        var myWallType = (_myFaction == Faction.Player1 ? _currentGame.Player1 : _currentGame.Player2)?.WallType ?? WallType.Wooden;
+        // When the local player's profile is null the type defaults to Wooden. A type missing from
+        // the registry shows the plain fallback label.
         if (GameDataRegistry.Walls.TryGetValue(myWallType, out var wallInfo))
         {
             InfoProvWall.Text = $"{wallInfo.Name} (+{UIHelper.FormatNumber(wallInfo.SupportLevel)})";
@@ -344,8 +344,10 @@ public partial class GameBoardPage : ContentPage
                     catch { }
 
                     // The green confirmation stays on screen for 2 seconds before fading out. The
-                    // overlay is hidden only after the fade finishes.
+                    // overlay is hidden only after the fade finishes, and not at all when a new
+                    // outage has shown its warning meanwhile.
                     await Task.Delay(2000);
+                    if (_disconnectCts != null) return;
                     await ConnectionStatusOverlay.FadeTo(0, 300);
                     ConnectionStatusOverlay.IsVisible = false;
                 });

@@ -461,8 +461,8 @@ namespace Dratador.AncientDomination.Pages
 
             OpponentNameLabel.Text = UIHelper.TruncateName(opponent?.Name ?? "---", 10);
             PlayerNameLabel.Text = UIHelper.TruncateName(me?.Name ?? "---", 10);
-            RedGoldLabel.Text = UIHelper.FormatNumber(opponent.Gold);
-            BlueGoldLabel.Text = UIHelper.FormatNumber(me.Gold);
+            RedGoldLabel.Text = UIHelper.FormatNumber(opponent?.Gold ?? 0);
+            BlueGoldLabel.Text = UIHelper.FormatNumber(me?.Gold ?? 0);
             UIHelper.SetAvatarIfValid(OpponentAvatarImage, opponent?.DisplayAvatar ?? string.Empty);
             UIHelper.SetAvatarIfValid(PlayerAvatarImage, me?.DisplayAvatar ?? string.Empty);
         }
