@@ -4,6 +4,8 @@ using Dratador.AncientDomination.Pages;
 using Dratador.AncientDomination.Services;
 using Dratador.AncientDomination.State;
 using Dratador.AncientDomination.Tests.Support;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Dratador.AncientDomination.Tests.App;
@@ -85,6 +87,36 @@ public class ClanTests
 		app.WaitFor (p => p.Screen () is var s && s.Contains ("entry ChatEntry \"\"") && s.Contains ("درود بر جاویدان"), "the message in the chat");
 		await leader.Hub.SendMessageAsync (clanId, leader.Profile.Name, "خوش آمدی");
 		app.WaitForText ("خوش آمدی");
+	}
+
+	/// <summary>
+	/// The network drops the clan hub's connections: both phones reconnect on their own, join the clan's group again
+	/// (new connection ids), and a message the leader sends then reaches the app's chat.
+	/// </summary>
+	[Fact]
+	public async Task AfterTheNetworkDropsTheClanChatReconnectsIntoTheClan ()
+	{
+		await using var app = await AppSession.StartAsync (serverUp: false);
+		var drop = new CancellationTokenSource ();
+		await app.StartServerAsync (server => server.Use (async (context, next) => {
+			// The hub's own connection (a GET /clanhub, upgraded to a WebSocket) is cut.
+			using var dropped = context.Request.Path == "/clanhub" && HttpMethods.IsGet (context.Request.Method) ? drop.Token.Register (context.Abort) : default;
+			await next (context);
+		}));
+		await using var leader = await OtherPlayer.SignInAsync (app);
+		var clanId = await leader.CreateClanAsync ("Immortals");
+		JoinTheListedClan (app);
+		app.Phone.Tap ("گفتگو");
+		var chat = app.ServerServices.GetRequiredService<GameServer.ClanChat> ();
+		app.WaitFor (_ => chat.Online (clanId).Count == 2, "both members online");
+		var before = chat.Connections.Keys.ToList ();
+
+		var dropping = drop;
+		drop = new CancellationTokenSource ();
+		dropping.Cancel ();
+		app.WaitFor (_ => chat.Online (clanId).Count == 2 && !chat.Connections.Keys.Intersect (before).Any (), "both back in the clan's group");
+		await leader.Hub.SendMessageAsync (clanId, leader.Profile.Name, "هنوز اینجایی؟");
+		app.WaitForText ("هنوز اینجایی؟");
 	}
 
 	/// <summary>The leader asks for coins in the chat; the app's player donates and the coins move.</summary>

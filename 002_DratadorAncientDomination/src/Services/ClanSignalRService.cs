@@ -7,6 +7,9 @@ public class ClanSignalRService : IAsyncDisposable
 {
     private readonly SemaphoreSlim _connectionLock = new(1, 1);
     private HubConnection _connection = null!;
+    // The clan group joined last, joined again after an automatic reconnect.
+    private string? _clanId;
+    private string? _userId;
 
     // Events exposed to other components
     public event Action<ClanMessage>? OnMessageReceived;
@@ -33,6 +36,13 @@ public class ClanSignalRService : IAsyncDisposable
                     .WithUrl(hubUrl)
                     .WithAutomaticReconnect()
                     .Build();
+
+                // A reconnected hub has a new connection id, which is in no server group yet.
+                _connection.Reconnected += async (connectionId) =>
+                {
+                    if (_clanId != null)
+                        await _connection.InvokeAsync("JoinClanGroup", _clanId, _userId);
+                };
 
                 // Subscribe to server messages once
                 _connection.On<ClanMessage>("ReceiveClanMessage", (message) =>
@@ -95,11 +105,13 @@ public class ClanSignalRService : IAsyncDisposable
         if (_connection?.State == HubConnectionState.Connected)
         {
             await _connection.InvokeAsync("JoinClanGroup", clanId, userId);
+            (_clanId, _userId) = (clanId, userId);
         }
     }
 
     public async Task LeaveClanGroupAsync(string clanId, string userId)
     {
+        _clanId = null;
         if (_connection?.State == HubConnectionState.Connected)
         {
             await _connection.InvokeAsync("LeaveClanGroup", clanId, userId);
